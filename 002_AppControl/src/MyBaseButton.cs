@@ -135,6 +135,68 @@ namespace AppControl
 
 
         /// <summary>
+        /// 是否选中: a toggled (latched down) button, painted as pressed while set.
+        /// </summary>
+        [Category("附加属性"), Description("是否选中"), DefaultValue(false)]
+        public bool Checked
+        {
+            get { return _checked; }
+            set { _checked = value; Invalidate(); }
+        }
+        private bool _checked;
+
+        /// <summary>
+        /// 按钮按下: the same latched state as Checked.
+        /// </summary>
+        [Browsable(false)]
+        public bool ButtonDown
+        {
+            get { return Checked; }
+            set { Checked = value; }
+        }
+
+        /// <summary>
+        /// 字体颜色: the ForeColor.
+        /// </summary>
+        [Browsable(false)]
+        public Color FontColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; }
+        }
+
+        /// <summary>
+        /// 图标: the Image, drawn at the left in the owner-drawn mode.
+        /// </summary>
+        [Browsable(false)]
+        public Image IconImage
+        {
+            get { return Image; }
+            set { Image = value; }
+        }
+
+        /// <summary>
+        /// 图标位置: the ImageAlign.
+        /// </summary>
+        [Browsable(false)]
+        public ContentAlignment IconImageAlign
+        {
+            get { return ImageAlign; }
+            set { ImageAlign = value; }
+        }
+
+        /// <summary>
+        /// 文字位置 in the owner-drawn mode, where OnPaint keeps TextAlign centred.
+        /// </summary>
+        [Category("附加属性"), Description("文字位置"), DefaultValue(typeof(ContentAlignment), "MiddleCenter")]
+        public ContentAlignment TextAlighn
+        {
+            get { return _textAlighn; }
+            set { _textAlighn = value; Invalidate(); }
+        }
+        private ContentAlignment _textAlighn = ContentAlignment.MiddleCenter;
+
+        /// <summary>
         /// 按钮状态
         /// </summary>
         internal ControlState ControlState

@@ -94,6 +94,39 @@ namespace AppControl
         }
 
         /// <summary>
+        /// 数据源: one enabled, visible button per string (its Text and Name), replacing the items.
+        /// </summary>
+        [Browsable(false)]
+        public List<string> DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                _dataSource = value;
+                _items.Clear();
+                _selectedIndex = -1;
+                if (value != null)
+                {
+                    foreach (string text in value)
+                    {
+                        _items.Add(new ButtonItem() { Text = text, Name = text, Enable = true, Visible = true });
+                    }
+                }
+                Invalidate();
+            }
+        }
+        List<string> _dataSource;
+
+        /// <summary>
+        /// 按钮选中状态: each item's IsSelect, in order.
+        /// </summary>
+        [Browsable(false)]
+        public List<bool> ButtonChecked
+        {
+            get { return _items.ConvertAll(item => item.IsSelect); }
+        }
+
+        /// <summary>
         /// 获取或设置 item 的大小
         /// </summary>
         [Description("Item 的大小")]

@@ -182,6 +182,8 @@ namespace AppControl
 		/// </summary>
 		public MyNewTrackBar()
 		{
+			SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer
+				| ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
 		}
 		#endregion
 		#region Method
