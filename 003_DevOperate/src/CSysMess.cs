@@ -118,29 +118,46 @@ namespace DevOperate
             set { _devListDt = value; }
         }
 
+        /// <summary>
+        /// The current device's block of a module on a channel, or null where it has none.
+        /// </summary>
+        static T CurParam<T>(string module, string channel) where T : class
+        {
+            object dic;
+            if (CurMess == null || !CurMess.Modules.TryGetValue(module, out dic)) return null;
+            T t;
+            return ((Dictionary<string, T>)dic).TryGetValue(channel, out t) ? t : null;
+        }
+
         //bridge
         public static bool IsBridge(string channel)
         {
-            return true;
+            return CurParam<ProAMPOutMode>("AMP_OUT_MODE", channel)?.Mode == "Bridge";
         }
         public static string BridgeOtherChan(string channel)
         {
-            return null;
+            return IsBridge(channel) ? CurParam<ProAMPOutMode>("AMP_OUT_MODE", channel).Pair : null;
         }
 
+        /// <summary>
+        /// Whether the channel is the first of its bridged pair in the device's outputs.
+        /// </summary>
         public static bool IsSetBridge(string channel)
         {
-            return true;
+            string other = BridgeOtherChan(channel);
+            if (other == null) return false;
+            List<string> outs = new List<string>(CurMess.OutputNames.Keys);
+            return outs.IndexOf(channel) < outs.IndexOf(other);
         }
 
         //Prallel
         public static bool IsPrallel(string channel)
         {
-            return true;
+            return CurParam<ProAMPOutMode>("AMP_OUT_MODE", channel)?.Mode == "Parallel";
         }
         public static bool IsStereo(string channel)
         {
-            return true;
+            return CurParam<ProAMPOutMode>("AMP_OUT_MODE", channel)?.Mode == "Stereo";
         }
 
         //通用产品接口
@@ -151,7 +168,7 @@ namespace DevOperate
         }
         static Dictionary<string, DevInterface> _proInterface = new Dictionary<string, DevInterface>();//不同接口下的interface
 
-        public static DevInterface CurInterface => null;
+        public static DevInterface CurInterface => CurMess == null ? DevInterface.None : CurMess.Interface;
 
         static List<DevMess> _devMessList = new List<DevMess>();//进入主视图的设备，进行轮询
         public static List<DevMess> DevMessList
@@ -183,6 +200,7 @@ namespace DevOperate
                 if (CurDeviceBeforeChanged != null) CurDeviceBeforeChanged(_curDevRow, dev.CurRow);
                 _curGUID = value;
                 CurDevRow = dev.CurRow;
+                CurMess = dev;
                 // The name is read from the "eq_name" column with "as string", so a DBNull or
                 // non-string value arrives as null, while a row without that column throws.
                 if (CurDeviceChanged != null) CurDeviceChanged(dev.CurRow["eq_name"] as string, dev.CurRow, dev);
@@ -234,7 +252,7 @@ namespace DevOperate
         public static DbOleCtrl DB { get; set; }//数据库ctrl
         public static SqliteCtrl SQLiteDB { get; set; }//aec data
 
-        public static Dictionary<uint, string> Err => null;
+        public static Dictionary<uint, string> Err => CurMess == null ? null : CurMess.Err;
 
         /// <summary>
         /// Starts at 40 until something assigns another count.
@@ -257,9 +275,9 @@ namespace DevOperate
         /// </summary>
         public static List<string> Outlist = new List<string>() { "Bridge", "Dante L-ch", "Dante R-ch", "Dante C-ch", "Dante LFE-ch", "Dante Ls-ch", "Dante Rs-ch", "Lch", "Rch", "Sub-ch", "1-ch", "2-ch", "3-ch", "4-ch", "5-ch", "6-ch", "7-ch", "8-ch", "9-ch", "10-ch", "11-ch", "12-ch", "13-ch", "14-ch", "15-ch", "16-ch" };
 
-        public static bool IsGPAMatrixMixer { get { return true; } }
-        public static bool IsSS15 { get { return true; } }
+        public static bool IsGPAMatrixMixer { get { return CurInterface == DevInterface.GPA && CurMess.Modules.ContainsKey("MIXER"); } }
+        public static bool IsSS15 { get { return CurDevRow != null && CurDevRow["model"] as string == "SS15"; } }
 
-        public static bool GetChannelIsLock(string chan) { return true; }
+        public static bool GetChannelIsLock(string chan) { return CurParam<ProEQLock>("EQ_LOCK", chan)?.Lock == true; }
     }
 }
