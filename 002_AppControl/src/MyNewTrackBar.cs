@@ -43,7 +43,7 @@ namespace AppControl
 		// LargeChange
 		private int _largeChange=2;
 		// SmallChange
-		private int _smallChange=1;
+		private float _smallChange=1;
 
 		// Orientation
 		private Orientation _orientation=Orientation.Horizontal;
@@ -326,8 +326,8 @@ namespace AppControl
 		/// <summary>
 		/// Gets or sets a value to be added to or subtracted from the Value property when the slider is moved a small distance.
 		/// </summary>
-		[Category("附加属性"), Description("滑块为响应键盘输入（箭头键）而移动的位置数"), DefaultValue(1)]
-		public int SmallChange
+		[Category("附加属性"), Description("滑块为响应键盘输入（箭头键）而移动的位置数"), DefaultValue(1f)]
+		public float SmallChange
 		{
 			set	{_smallChange= value;	this.Refresh();}
 			get	{return _smallChange;}
@@ -575,7 +575,6 @@ namespace AppControl
 				if(this.Value<_minimum)
 				{
 					this.Value=_minimum;
-					OnValueChanged(this.Value);
 				}
 				this.Refresh();
 			}
@@ -601,7 +600,6 @@ namespace AppControl
 				if(this.Value>_maximum)
 				{
 					this.Value=_maximum;
-					OnValueChanged(this.Value);
 				}
 				this.Refresh();
 			}
@@ -787,7 +785,6 @@ namespace AppControl
 				this.Value=Minimum;
 			else
 				this.Value=Maximum;
-			OnValueChanged(this.Value);
 		}
 
 		/// <summary>
@@ -802,7 +799,6 @@ namespace AppControl
 				this.Value-=value;
 			else
 				this.Value=Minimum;
-			OnValueChanged(this.Value);
 		}
 		
 		/// <summary>
@@ -883,7 +879,6 @@ namespace AppControl
 				OnScroll();
 				return;
 			}
-			base.OnMouseMove(e);		
 		}
 		
 		/// <summary>
@@ -896,7 +891,7 @@ namespace AppControl
 			// taking focus lets OnGotFocus set the activity flag.
 			_mouseState=ControlState.Clicked;
             this.Focus();
-			if(!_hideTrackLine)
+			if(!_hideTrackLine && !untouchable)
 			{
 				//判断位置
 				if(this.Orientation==Orientation.Horizontal)
@@ -1039,6 +1034,7 @@ namespace AppControl
 
 			#region Create the tracker
 			DrawTracker(g,ref trackerRect);
+			_trackerRect=trackerRect;
 
 			#endregion
 			
