@@ -80,7 +80,7 @@ namespace AppControl
         public bool ShowEqIco
         {
             get { return _showEqIco; }
-            set { _showEqIco = value; this.Invalidate(); }
+            set { _showEqIco = value; this.EqIcon.Visible = value; this.Invalidate(); }
         }
 
         [Category("附加属性")]
@@ -156,7 +156,7 @@ namespace AppControl
             set
             {
                 _minValue = value;
-                tBar.Minimum = (int)((_maxValue - _minValue) * tBar.PlaceValue);
+                tBar.Maximum = (int)((_maxValue - _minValue) * tBar.PlaceValue);
 
                 // Raises the current value through Value when it is below the new minimum, so the
                 // text and the fader follow.
@@ -790,7 +790,7 @@ namespace AppControl
             // PlaceValue + MinValue) and writes _value and the text directly, so the decimal
             // formatting in Value is not applied. Only this path raises ValueChanged; text-box
             // commits raise UpDowClick instead.
-            _value = tBar.Value / this.tBar.PlaceValue + this._minValue;
+            _value = (float)tBar.Value / this.tBar.PlaceValue + this._minValue;
             upDowTxt.Text = _value + "";
 
             if (this.ValueChanged != null)
@@ -1379,13 +1379,14 @@ namespace AppControl
             this.tBar.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.tBar.Name = "tBar";
             this.tBar.position = new System.Drawing.Point(195, 42);
-            this.tBar.Size = new System.Drawing.Size(27, 8);
+            this.tBar.Orientation = System.Windows.Forms.Orientation.Vertical;
+            this.tBar.Size = new System.Drawing.Size(27, 120);
             this.tBar.SmallChange = 0.25F;
             this.tBar.TabIndex = 10;
-            this.tBar.TrackColor = System.Drawing.Color.Transparent;
+            this.tBar.TrackLineColor = System.Drawing.Color.Transparent;
             this.tBar.untouchable = false;
             this.tBar.Value = 0;
-            this.tBar.ValueChanged += new System.EventHandler(this.tBar_Scroll);
+            this.tBar.ValueChanged += new ValueChangedHandler(this.tBar_Scroll);
             this.tBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.c_MouseDown);
             this.tBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseMove);
             this.tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseUp);
@@ -1427,9 +1428,9 @@ namespace AppControl
             this.upDowTxt.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this.upDowTxt.Location = new System.Drawing.Point(0, 0);
             this.upDowTxt.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.upDowTxt.MaxValue = 20F;
+            this.upDowTxt.MaxValue = 20m;
             this.upDowTxt.MinimumSize = new System.Drawing.Size(0, 14);
-            this.upDowTxt.MinValue = -80F;
+            this.upDowTxt.MinValue = -80m;
             this.upDowTxt.MinValueText = "";
             this.upDowTxt.Name = "upDowTxt";
             this.upDowTxt.Places = 0;
@@ -1437,7 +1438,7 @@ namespace AppControl
             this.upDowTxt.Size = new System.Drawing.Size(55, 14);
             this.upDowTxt.SmallChange = 0.0001F;
             this.upDowTxt.TabIndex = 3;
-            this.upDowTxt.Value = 0F;
+            this.upDowTxt.Value = 0m;
             this.upDowTxt.Click += new System.EventHandler(this.upDowTxt_Click);
             this.upDowTxt.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.upDowTxt_KeyPress);
             this.upDowTxt.ValueChanged += new System.EventHandler(this.upDowTxt_ValueChanged);
@@ -1497,6 +1498,7 @@ namespace AppControl
             this.EqIcon.IsHPF = 0;
             this.EqIcon.IsLPF = 0;
             this.EqIcon.Line_Color = System.Drawing.Color.Yellow;
+            this.EqIcon.Location = new System.Drawing.Point(74, 24);
             this.EqIcon.LPFInfoGain = null;
             this.EqIcon.Main_Line_Color = System.Drawing.Color.Lime;
             this.EqIcon.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -1506,6 +1508,7 @@ namespace AppControl
             this.EqIcon.SubEq = global::AppControl.MyResource.SubEQ;
             this.EqIcon.SubHeadPassFilter = global::AppControl.MyResource.SubHPF;
             this.EqIcon.SubLowPassFilter = global::AppControl.MyResource.SubLPF;
+            this.EqIcon.Size = new System.Drawing.Size(44, 28);
             this.EqIcon.Text_Color = System.Drawing.Color.White;
             this.EqIcon.Writeable = false;
             this.EqIcon.Click += new System.EventHandler(this.EqIcon_Click);
@@ -1513,7 +1516,7 @@ namespace AppControl
             // pBox_Lock
             // 
             this.pBox_Lock.BackColor = System.Drawing.Color.Beige;
-            this.pBox_Lock.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pBox_Lock.BackgroundImage")));
+            this.pBox_Lock.BackgroundImage = MyResource.Placeholder(20, 20, System.Drawing.Color.Goldenrod);
             this.pBox_Lock.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.pBox_Lock.Location = new System.Drawing.Point(0, 0);
             this.pBox_Lock.Name = "pBox_Lock";
@@ -1548,16 +1551,16 @@ namespace AppControl
         /// Height in pixels of the fader band; the tick code divides it by the frequency and sizes
         /// the scale against it.
         /// </summary>
-        private int tBarHeight;
+        private int tBarHeight = 120;
         /// <summary>
         /// Meter height; 0 means unset, and SetControlSize then derives it from tBarTop.
         /// </summary>
-        private int levelHeight;
+        private int levelHeight = 110;
         /// <summary>
         /// Row dividing the fader area from the text box: the text box's bottom rests on it, and
         /// pTick starts tBarHeight below it.
         /// </summary>
-        private int tBarTop;
+        private int tBarTop = 160;
         /// <summary>
         /// Meter top offset; only a negative value is replaced, with btnMuteTop - 12.
         /// </summary>
@@ -1565,7 +1568,7 @@ namespace AppControl
         /// <summary>
         /// Reference row for the meter; the meter's bottom is placed 5 pixels below it.
         /// </summary>
-        private int btnMuteTop;
+        private int btnMuteTop = 135;
         private int btnPhaseTop;
         /// <summary>
         /// Current value in display units; the commit handlers write it directly, even for input
