@@ -1,0 +1,153 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using AppControl;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>C4 the fader MyNewTrackBar, C5 the channel strip MyTextBar.</summary>
+    public class FaderTests
+    {
+        static Form Host(Control c)
+        {
+            var form = new Form { ClientSize = new Size(300, 260), StartPosition = FormStartPosition.Manual, Location = new Point(100, 100) };
+            form.Controls.Add(c);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static void Call(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        static void Press(Control c, int x, int y)
+        {
+            Call(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Call(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+        }
+
+        // C4: a press on the track and a drag move the thumb; each move raises ValueChanged and
+        // Scroll once, and a move without drag raises MouseMove once.
+        [Fact]
+        public void DraggingTheFaderSetsValueAndRaisesEachEventOnce()
+        {
+            var bar = new MyNewTrackBar { Size = new Size(113, 30), Maximum = 10 };
+            using (Host(bar))
+            {
+                int changed = 0, scrolled = 0, moved = 0, last = -1;
+                bar.ValueChanged += (s, e) => { changed++; last = e.Value; };
+                bar.Scroll += (s, e) => scrolled++;
+                bar.MouseMove += (s, e) => moved++;
+                Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 56, 15, 0));
+                Assert.Equal(5, bar.Value);
+                Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 106, 15, 0));
+                Assert.Equal(10, bar.Value);
+                Assert.Equal(new[] { 2, 2, 10 }, new[] { changed, scrolled, last });
+                Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 106, 15, 0));
+                moved = 0;
+                Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 30, 15, 0));
+                Assert.Equal(new[] { 10, 1, 2 }, new[] { bar.Value, moved, changed });
+                bar.Refresh();
+                Assert.Equal(13, bar.ThumbRect.Width);
+            }
+        }
+
+        // Range rules: ends snap, vertical maps along Y, a range change or a step raises
+        // ValueChanged once, and an untouchable fader ignores the mouse.
+        [Fact]
+        public void RangeAndStepRules()
+        {
+            var bar = new MyNewTrackBar { Orientation = Orientation.Vertical, Size = new Size(30, 213), Maximum = 100 };
+            using (Host(bar))
+            {
+                Press(bar, 15, 3);
+                Assert.Equal(0, bar.Value);
+                Press(bar, 15, 106);
+                Assert.Equal(50, bar.Value);
+                int changed = 0;
+                bar.ValueChanged += (s, e) => changed++;
+                bar.Increment(200);
+                Assert.Equal(new[] { 100, 1 }, new[] { bar.Value, changed });
+                bar.Maximum = 40;
+                Assert.Equal(new[] { 40, 2 }, new[] { bar.Value, changed });
+                bar.Decrement(5);
+                Assert.Equal(new[] { 35, 3 }, new[] { bar.Value, changed });
+                bar.untouchable = true;
+                Press(bar, 15, 3);
+                Assert.Equal(35, bar.Value);
+            }
+        }
+
+        static MyTextBar Strip()
+        {
+            var strip = new MyTextBar();
+            strip.Places = 1;
+            strip.MaxValue = 20;
+            strip.MinValue = -80;
+            strip.Value = 0;
+            return strip;
+        }
+
+        // C5: moving the strip's fader changes Value and the box, and raises ValueChanged.
+        [Fact]
+        public void MovingTheStripFaderUpdatesValueAndBox()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                int changed = 0;
+                strip.ValueChanged += (s, e) => changed++;
+                MyNewTrackBar bar = strip.TkBar;
+                Press(bar, bar.Width / 2, bar.Height / 4);
+                Assert.NotEqual(800, bar.Value);
+                Assert.Equal(bar.Value / 10f - 80, strip.Value, 3);
+                Assert.Equal(strip.Value, (float)strip.UpDownText.Value, 3);
+                Assert.True(changed > 0);
+            }
+        }
+
+        // C5: typing a value into the box and pressing Enter moves the fader and raises UpDowClick.
+        [Fact]
+        public void TypingIntoTheBoxMovesTheFader()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                int clicked = 0;
+                strip.UpDowClick += (s, e) => clicked++;
+                foreach (char c in "-12.3\r")
+                    Call(strip.UpDownText, "OnKeyPress", new KeyPressEventArgs(c));
+                Assert.Equal(-12.3f, strip.Value, 3);
+                Assert.Equal(677, strip.TkBar.Value);
+                Assert.Equal("-12.3", strip.UpDownText.Text);
+                Assert.True(clicked > 0);
+            }
+        }
+
+        // The fader's span is (MaxValue - MinValue) * 10^Places from 0, and fader steps map back
+        // with their decimals; a read-only strip keeps its fader still.
+        [Fact]
+        public void SpanAndPlaceValueScaling()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                Assert.Equal(new[] { 0, 1000, 10, 800 }, new[] { strip.TkBar.Minimum, strip.TkBar.Maximum, strip.TkBar.PlaceValue, strip.TkBar.Value });
+                strip.TkBar.Value = 675;
+                Assert.Equal(-12.5f, strip.Value, 3);
+                strip.Places = 2;
+                strip.Value = -12.25f;
+                Assert.Equal(new[] { 10000, 6775 }, new[] { strip.TkBar.Maximum, strip.TkBar.Value });
+                strip.ReadOnly = true;
+                Press(strip.TkBar, 13, 5);
+                Assert.Equal(-12.25f, strip.Value, 3);
+                strip.MinValue = -40;
+                Assert.Equal(new[] { 0, 6000 }, new[] { strip.TkBar.Minimum, strip.TkBar.Maximum });
+            }
+        }
+    }
+}
