@@ -1,9 +1,9 @@
 /*
  * Represents one equalizer band for a Windows Forms control through the IItem contract, with a
  * private backing field beside each public property. Callers read and write the band only through
- * these properties. In the code shown, every getter returns a constant, and every setter leaves
- * the object as it was. So a value written is never read back, and the order of calls has no
- * effect. The band parameters differ from the rest: any caller can read them, but only code in the
+ * these properties; each getter returns its field and each setter stores the value, with no
+ * check or notification. It is the twin of MyEqItem under the IItem/LockType naming. The band
+ * parameters differ from the rest: any caller can read them, but only code in the
  * same assembly can write them.
  */
 using System;
@@ -81,11 +81,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return name;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				name = value;
 			}
 		}
 
@@ -94,11 +95,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return eqIndex;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				eqIndex = value;
 			}
 		}
 
@@ -107,11 +109,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return isSelect;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				isSelect = value;
 			}
 		}
 
@@ -120,11 +123,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return tag;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				tag = value;
 			}
 		}
 
@@ -139,28 +143,30 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return text;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				text = value;
 			}
 		}
 
 		/// <summary>
 		/// Bounds in floating-point coordinates; Rect below holds a separate integer Rectangle, and
-		/// neither is derived from the other. Both getters return an empty rectangle at the origin.
+		/// neither is derived from the other. Both start as an empty rectangle at the origin.
 		/// </summary>
 		public RectangleF Rectangle
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(RectangleF);
+				return rectangle;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				rectangle = value;
 			}
 		}
 
@@ -169,11 +175,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(Rectangle);
+				return rect;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				rect = value;
 			}
 		}
 
@@ -182,11 +189,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(ControlState);
+				return mouseState;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				mouseState = value;
 			}
 		}
 
@@ -199,11 +207,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(uint);
+				return fc;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				fc = value;
 			}
 		}
 
@@ -212,11 +221,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0f;
+				return gain;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				gain = value;
 			}
 		}
 
@@ -225,11 +235,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0f;
+				return q;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				q = value;
 			}
 		}
 
@@ -242,11 +253,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return type;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				type = value;
 			}
 		}
 
@@ -258,17 +270,18 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return 0;
+				return bypass;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal set
 			{
+				bypass = value;
 			}
 		}
 
 		/// <summary>
-		/// The getter returns true, which matches the declared default, so the designer sees
-		/// Visible as unchanged and does not serialize it.
+		/// Starts true, which matches the declared default, so the designer sees Visible as
+		/// unchanged and does not serialize it.
 		/// </summary>
 		[DefaultValue(true)]
 		public bool Visible
@@ -276,11 +289,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return true;
+				return visible;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				visible = value;
 			}
 		}
 
@@ -290,11 +304,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(LockType);
+				return lockParameter;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				lockParameter = value;
 			}
 		}
 
@@ -308,28 +323,30 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return default(Color);
+				return backColor;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				backColor = value;
 			}
 		}
 
 		/// <summary>
 		/// One image for each drawing state: normal, hover, selected, and selected while hovered.
-		/// All four getters return null, so drawing code that reads them receives no image.
+		/// All four start null.
 		/// </summary>
 		public Image NorImage
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return norImage;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				norImage = value;
 			}
 		}
 
@@ -338,11 +355,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return hoverImage;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				hoverImage = value;
 			}
 		}
 
@@ -351,11 +369,12 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return selectedImage;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				selectedImage = value;
 			}
 		}
 
@@ -364,22 +383,32 @@ namespace AppControl
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get
 			{
-				return null;
+				return selectedHoverImage;
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set
 			{
+				selectedHoverImage = value;
 			}
 		}
 
 		/// <summary>
-		/// The constructor sets nothing, so every backing field starts at its type's default: null
-		/// for strings, objects and images, zero for numbers, false for flags, and empty for
-		/// colours and rectangles.
+		/// The constructor sets the same starting values as MyEqItem's field initialisers; the
+		/// other fields start at their type's default.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public EqItem()
 		{
+			name = string.Empty;
+			eqIndex = -1;
+			isSelect = true;
+			text = "EqItem";
+			mouseState = ControlState.Normal;
+			gain = 10;
+			q = 1;
+			visible = true;
+			lockParameter = LockType.None;
+			backColor = Color.Red;
 		}
 	}
 }
