@@ -11,6 +11,7 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
@@ -82,8 +83,8 @@ namespace AppControl
 		[Description("文本")]
 		public override string Text
 		{
-			get { return string.Empty; }
-			set { }
+			get { return base.Text; }
+			set { base.Text = value; }
 		}
 
 		[Category("附加属性")]
@@ -102,18 +103,18 @@ namespace AppControl
         [Description("频段值")]
         public float FreqValue
         {
-            get { return 0; }
-            set { txt_Freq.Value = value; }
+            get { return (float)txt_Freq.Value; }
+            set { txt_Freq.Value = (decimal)value; }
         }
 
         [Category("附加属性")]
         [Description("频段值")]
 		public string[] TypeItems
 		{
-			get { return cob_Type.Items; }
+			get { return cob_Type.Items.Cast<string>().ToArray(); }
 			set 
 			{
-				cob_Type.Items = value; 
+				cob_Type.Items.Clear(); cob_Type.Items.AddRange(value); 
 			}
 		}
 
@@ -122,23 +123,23 @@ namespace AppControl
 		public byte TypeValue
 		{
 			get { return _typeValue; }
-			set { cob_Type.SelectedIndex = value; }
+			set { _typeValue = value; cob_Type.SelectedIndex = value < cob_Type.Items.Count ? value : -1; }
 		}
 
         [Category("附加属性")]
         [Description("Q值")]
         public float QValue
         {
-            get { return 0; }
-            set { txt_Q.Value = value; }
+            get { return (float)txt_Q.Value; }
+            set { txt_Q.Value = (decimal)value; }
         }
 
 		[Category("附加属性")]
 		[Description("增益值")]
 		public float GainValue
         {
-            get { return 0; }
-            set { txt_Gain.Value = value; }
+            get { return (float)txt_Gain.Value; }
+            set { txt_Gain.Value = (decimal)value; }
         }
 
 		[Category("附加属性")]
@@ -163,8 +164,8 @@ namespace AppControl
 		[Description("值输入框是否可用")]
 		public bool QEnable
 		{
-			get { return true; }
-			set {}
+			get { return txt_Q.Enabled; }
+			set { txt_Q.Enabled = value; }
 		}
 
 		[DefaultValue(0.8f)]
@@ -225,8 +226,8 @@ namespace AppControl
 		[Description("指示拉杆控件按钮是否显示图片样式")]
 		public bool ShowBtnBorder
 		{
-			get { return true; }
-			set {}
+			get { return btn_Bypass.ShowBorder; }
+			set { btn_Bypass.ShowBorder = value; }
 		}
 
         void Inlit()
@@ -242,6 +243,7 @@ namespace AppControl
 			set 
 			{
 				_showUpDown = value;
+				txt_Freq.ShowUpDown = txt_Q.ShowUpDown = txt_Gain.ShowUpDown = value;
 			}
 		}
 
@@ -269,7 +271,7 @@ namespace AppControl
 		[Description("增益步进值")]
 		public float GainIncrement
 		{
-            get { return 0; }
+            get { return txt_Gain.UpDownStep; }
 			set { txt_Gain.UpDownStep = value; }
 		}
 
@@ -277,17 +279,32 @@ namespace AppControl
 		[Description("Q值步进值")]
 		public float QIncrement
 		{
-            get { return 0; }
+            get { return txt_Q.UpDownStep; }
 			set { txt_Q.UpDownStep = value; }
 		}
 
 		#region 接口实现
+        /// <summary>
+        /// The captions as "Name=Text,..." pairs, the format SetLableText reads; ByPass is the
+        /// bypass button's caption.
+        /// </summary>
         public string GetLableText()
         {
-            return null;
+            _textList["ByPass"] = btn_Bypass.Text;
+            return string.Join(",", _textList.Select(x => x.Key + "=" + x.Value).ToArray());
         }
 
-		public void SetLableText(string NameAndTexts) { }
+		public void SetLableText(string NameAndTexts)
+		{
+			if (string.IsNullOrEmpty(NameAndTexts)) return;
+			foreach (string item in NameAndTexts.Split(','))
+			{
+				string[] pair = item.Split('=');
+				if (pair.Length != 2) continue;
+				_textList[pair[0].Trim()] = pair[1];
+				if (pair[0].Trim() == "ByPass") btn_Bypass.Text = pair[1];
+			}
+		}
 		#endregion
 
 		#region 事件
@@ -308,8 +325,8 @@ namespace AppControl
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
-			// After each paint the background is set back to Transparent.
-			base.BackColor = Color.Transparent;
+			// After each paint the background is set back to Transparent unless the band is active.
+			if (!_activity) base.BackColor = Color.Transparent;
 		}
 		#endregion
 
@@ -347,6 +364,10 @@ namespace AppControl
             {
                 cob_SlvQ.SelectedIndex = 1;
             } 
+            if (TypeValueChanged != null)
+            {
+                TypeValueChanged(this, e);
+            }
         }
 
         private void cob_SlvQ_MyTextChanged(object sender, EventArgs e)
@@ -425,6 +446,7 @@ namespace AppControl
 
 		private void txt_KeyPress(object sender, KeyPressEventArgs e)
 		{
+			_isKeyPress = true;
 		}
 
 		private void txt_MouseEnter(object sender, EventArgs e)
@@ -435,6 +457,7 @@ namespace AppControl
 
 		private void txt_MouseLeave(object sender, EventArgs e)
 		{
+			tp.Hide((Control)sender);
 		}
 
 		private void txt_GotFocus(object sender, EventArgs e)
@@ -586,7 +609,7 @@ namespace AppControl
             this.cob_Type.ComboBoxWidth = 74;
             this.cob_Type.ForeColor = System.Drawing.Color.White;
             this.cob_Type.ItemHeight = 40;
-            this.cob_Type.Items = new string[] {
+            this.cob_Type.Items.AddRange(new object[] {
         "低架滤波器",
         "二阶低架",
         "三阶低架",
@@ -598,7 +621,7 @@ namespace AppControl
         "高架滤波器",
         "二阶高架滤波器",
         "三阶高架",
-        "二阶带阻滤波器"};
+        "二阶带阻滤波器"});
             this.cob_Type.LableAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.cob_Type.LableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(200)))), ((int)(((byte)(200)))));
             this.cob_Type.LableWidth = 0;
@@ -696,9 +719,9 @@ namespace AppControl
             this.cob_SlvQ.ComboBoxWidth = 74;
             this.cob_SlvQ.ForeColor = System.Drawing.Color.White;
             this.cob_SlvQ.ItemHeight = 60;
-            this.cob_SlvQ.Items = new string[] {
+            this.cob_SlvQ.Items.AddRange(new object[] {
         "Shelf",
-        "1шо╧"};
+        "1шо╧"});
             this.cob_SlvQ.LableAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.cob_SlvQ.LableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(200)))), ((int)(((byte)(200)))));
             this.cob_SlvQ.LableWidth = 60;
