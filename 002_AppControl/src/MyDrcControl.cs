@@ -1360,8 +1360,8 @@ namespace AppControl
         /// <param name="e"></param>
         private void tBar_Scroll(object sender, EventArgs e)
         {
-            // Only TrackBar senders are handled; tBar is the only control wired to this handler.
-            TrackBar trackBar = sender as TrackBar;
+            // Only MyNewTrackBar senders are handled; tBar is the only control wired to this handler.
+            MyNewTrackBar trackBar = sender as MyNewTrackBar;
             if (trackBar != null)
             {
                 // tBar's Name is "tBar", so it takes the else branch and copies its position into
@@ -1450,6 +1450,7 @@ namespace AppControl
             // Hold, Attack, Release and Knee handlers below keep the same order with their own
             // DrcLogo value.
             this._logo = DrcLogo.Thrd;
+            this.ThrdValue = (float)this.txt_Thrd.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1458,6 +1459,7 @@ namespace AppControl
         private void txt_Ratio_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Ratio;
+            this.RatioValue = (float)this.txt_Ratio.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1466,19 +1468,21 @@ namespace AppControl
         private void txt_Hold_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Hold;
+            this.HoldValue = (uint)this.txt_Hold.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
             }
             // After the raise, the slider is moved to match; the decimal is cut to an int, e.g.
-            // 3.7 becomes 3, and a value outside tBar's Minimum..Maximum makes TrackBar.Value
-            // throw ArgumentOutOfRangeException; setting Value in code does not raise
-            // TrackBar.Scroll, so this does not loop back through tBar_Scroll.
+            // 3.7 becomes 3, and a value outside tBar's Minimum..Maximum is clamped to it; setting
+            // Value in code does not raise tBar.Scroll, so this does not loop back through
+            // tBar_Scroll.
             this.tBar.Value = (int)this.txt_Hold.Value;
         }
         private void txt_Attack_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Attack;
+            this.AttackValue = (uint)this.txt_Attack.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1487,6 +1491,7 @@ namespace AppControl
         private void txt_Release_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Release;
+            this.ReleaseValue = (uint)this.txt_Release.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1496,6 +1501,7 @@ namespace AppControl
         private void txt_Knee_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Knee;
+            this.KneeValue = (uint)this.txt_Knee.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1618,7 +1624,7 @@ namespace AppControl
         /// <param name="e"></param>
         private void tBar_MouseMove(object sender, MouseEventArgs e)
         {
-            TrackBar trackBar = sender as TrackBar;
+            MyNewTrackBar trackBar = sender as MyNewTrackBar;
             // Moves are relayed only while the slider's Cursor is Cursors.NoMove2D; under any
             // other cursor they are dropped.
             if (trackBar != null && trackBar.Cursor == System.Windows.Forms.Cursors.NoMove2D)
@@ -1636,7 +1642,7 @@ namespace AppControl
         /// <param name="e"></param>
         private void tBar_MouseWheel(object sender, MouseEventArgs e)
         {
-            TrackBar trackBar = sender as TrackBar;
+            MyNewTrackBar trackBar = sender as MyNewTrackBar;
             // Only a single standard notch, a Delta of exactly +120 or -120, is handled; smaller
             // deltas from fine-grained wheels and combined deltas such as 240 are ignored.
             if (trackBar != null && System.Math.Abs(e.Delta) == 120)
@@ -1669,7 +1675,7 @@ namespace AppControl
         }
         private bool Mod(int a, int b)
         {
-            return true;
+            return a % b == 0;
         }
         /// <summary>
         /// 绘制TrackBar 的Tick刻度
