@@ -1,0 +1,161 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppControl;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>C6 the EQ band editor MyEqControl and the curve thumbnail MyEqIcon, C7 the DRC editor.</summary>
+    public class EditorTests
+    {
+        static Form Host(Control c)
+        {
+            var form = new Form { ClientSize = new Size(700, 260), StartPosition = FormStartPosition.Manual };
+            form.Controls.Add(c);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static T Child<T>(Control c, string name)
+        {
+            return (T)c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
+        }
+
+        static void Call(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        // C6: the user steps the frequency, picks a type, steps Q and gain; each raises its event
+        // and the band reads back what was entered.
+        [Fact]
+        public void EqBandEditorReportsWhatTheUserEnters()
+        {
+            var eq = new MyEqControl();
+            using (Host(eq))
+            {
+                string log = "";
+                eq.FreqValueChanged += (s, e) => log += "F" + eq.FreqValue;
+                eq.TypeValueChanged += (s, e) => log += "T" + eq.TypeValue;
+                eq.EqValueChanged += (s, e) => log += "Q" + eq.QValue;
+                eq.GainValueChanged += (s, e) => log += "G" + eq.GainValue;
+                eq.FreqValue = 1000;
+                Child<MyUpDownText>(eq, "txt_Freq").UpRow();
+                Child<MyComboBox>(eq, "cob_Type").SelectedIndex = 9;
+                Child<MyUpDownText>(eq, "txt_Q").UpRow();
+                Child<MyUpDownText>(eq, "txt_Q").UpRow();
+                Child<MyUpDownText>(eq, "txt_Gain").DownRow();
+                Child<MyUpDownText>(eq, "txt_Gain").DownRow();
+                Assert.Equal("F1000F1001T9Q0.2G-2", log);
+                Assert.Equal(new[] { 1001f, 0.2f, -2f, 9f }, new[] { eq.FreqValue, eq.QValue, eq.GainValue, eq.TypeValue });
+            }
+        }
+
+        // The rules the band editor rests on: a box's first change right after another box's is
+        // not reported; types 0 and 9 show the gain box and take their shelf order from the
+        // second combo (type 9: entry 0 is type 10), other types show that combo; focusing a box
+        // marks the band active (SendMessage goes to the control's own WndProc) and keeps focus.
+        [Fact]
+        public void EqBandEditorRules()
+        {
+            var eq = new MyEqControl();
+            using (Host(eq))
+            {
+                var type = Child<MyComboBox>(eq, "cob_Type");
+                var slv = Child<MyComboBox>(eq, "cob_SlvQ");
+                var gain = Child<MyUpDownText>(eq, "txt_Gain");
+                int types = 0;
+                eq.TypeValueChanged += (s, e) => types++;
+                eq.TypeValue = 9;
+                Assert.Equal(new[] { 1, 1 }, new[] { slv.SelectedIndex, types });
+                Assert.True(gain.Visible);
+                slv.SelectedIndex = 0;
+                Assert.Equal(10, eq.TypeValue);
+                Assert.Equal(new[] { 10, 2 }, new[] { type.SelectedIndex, types });
+                Assert.False(gain.Visible);
+                Assert.True(slv.Visible);
+                Assert.Equal(12, eq.TypeItems.Length);
+
+                int freq = 0;
+                eq.FreqValueChanged += (s, e) => freq++;
+                eq.GainValue = 3;
+                eq.FreqValue = 500;
+                Assert.Equal(0, freq);
+                eq.FreqValue = 600;
+                Assert.Equal(1, freq);
+
+                var box = Child<MyUpDownText>(eq, "txt_Q");
+                box.Focus();
+                Application.DoEvents();
+                Assert.True(eq.Activity);
+                Assert.True(box.Focused);
+            }
+        }
+
+        // C6 thumbnail: a peaking band rises by its gain at fc and is flat far away; bypass is flat.
+        [Fact]
+        public void EqIconDrawsTheBandResponse()
+        {
+            var icon = new MyEqIcon { Size = new Size(301, 40) };
+            icon.SetEq(0, 1000, 6, 2, 5, 0);
+            float[] db = icon.EqInfoGain;
+            int peak = Array.IndexOf(db, db.Max());
+            Assert.Equal(6, db[peak], 1);
+            Assert.InRange(20 * Math.Pow(1000, peak / 300.0), 950, 1050);
+            Assert.Equal(0, db[0], 1);
+            Assert.Equal(0, db[300], 1);
+            icon.SetEq(0, 1000, 6, 2, 5, 1);
+            Assert.All(icon.EqInfoGain, x => Assert.Equal(0, x, 3));
+        }
+
+        // The filter rules: a shelf reaches its gain at its far end and half of it at fc; an HPF
+        // of slope n is -3 dB at fc and falls 6n dB per octave below it, and bypass removes it.
+        [Fact]
+        public void EqIconFilterRules()
+        {
+            var icon = new MyEqIcon { Size = new Size(301, 40) };
+            int at1k = 170;
+            double fc = 20 * Math.Pow(1000, at1k / 300.0);
+            icon.SetEq(0, (float)fc, -12, 0.707f, 1, 0);
+            Assert.Equal(-12, icon.EqInfoGain[0], 1);
+            Assert.Equal(-6, icon.EqInfoGain[at1k], 0);
+            Assert.Equal(0, icon.EqInfoGain[300], 1);
+            icon.SetHlp("H", (float)fc, 2, 0);
+            Assert.Equal(1, icon.IsHPF);
+            Assert.Equal(-3, icon.HPFInfoGain[at1k], 0);
+            Assert.Equal(-12.3, icon.HPFInfoGain[at1k - 30], 0);
+            icon.SetHlp("H", (float)fc, 2, 1);
+            Assert.Equal(new[] { 0, 0f }, new[] { icon.IsHPF, icon.HPFInfoGain.Min() });
+        }
+
+        // C7: dragging the slider moves the Hold box and reports Hold; a Hold entry moves the
+        // slider; the wheel steps the slider and is relayed as BarMouseMove.
+        [Fact]
+        public void DrcSliderAndHoldBoxStayInStep()
+        {
+            var drc = new MyDrcControl();
+            using (Host(drc))
+            {
+                var bar = Child<MyNewTrackBar>(drc, "tBar");
+                var hold = Child<MyUpDownText>(drc, "txt_Hold");
+                string log = "";
+                drc.ValueChanged += (s, e) => log += drc.Logo + "" + drc.HoldValue + ",";
+                int relayed = 0;
+                drc.BarMouseMove += (s, e) => relayed++;
+                Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, bar.Height - 2, 0));
+                Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, bar.Height - 2, 0));
+                Assert.Equal(new[] { 10m, 10m }, new[] { (decimal)bar.Value, hold.Value });
+                Assert.StartsWith("Hold10,", log);
+                hold.Value = 4;
+                Assert.Equal(4, bar.Value);
+                Assert.Equal(4u, drc.HoldValue);
+                Call(bar, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 20, 20, 120));
+                Assert.Equal(new[] { 3, 1 }, new[] { bar.Value, relayed });
+            }
+        }
+    }
+}
