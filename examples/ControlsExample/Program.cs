@@ -43,9 +43,14 @@ namespace ControlsExample
             {
                 tabs.SelectedIndex = i;
                 Application.DoEvents();
+                form.Refresh();
+                System.Threading.Thread.Sleep(200);
+                Application.DoEvents();
                 using (var bmp = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
                 {
-                    form.DrawToBitmap(bmp, new Rectangle(Point.Empty, form.ClientSize));
+                    // A copy of the screen: Mono's DrawToBitmap leaves child controls out.
+                    using (var g = Graphics.FromImage(bmp))
+                        g.CopyFromScreen(form.PointToScreen(Point.Empty), Point.Empty, form.ClientSize);
                     bmp.Save(stem + "-" + i + ".png", System.Drawing.Imaging.ImageFormat.Png);
                 }
                 Console.WriteLine("tab " + i + ": " + tabs.TabPages[i].Text);
