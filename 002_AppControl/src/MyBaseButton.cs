@@ -207,6 +207,10 @@ namespace AppControl
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -289,12 +293,15 @@ namespace AppControl
             if (this._showNice == false)
             {
                 base.OnPaint(e);
+                // A checked button keeps a sunken (latched down) edge.
+                if (_checked)
+                {
+                    ControlPaint.DrawBorder3D(e.Graphics, ClientRectangle, Border3DStyle.Sunken);
+                }
                 return;
             }
             Button pb = (Button)this;
-            // These assignments run on every paint. Because TextAlign is forced to MiddleCenter
-            // here, GetTextFormatFlags below always returns VerticalCenter | HorizontalCenter,
-            // plus RightToLeft when that applies.
+            // These assignments run on every paint; the text is placed by TextAlighn instead.
             pb.FlatStyle = FlatStyle.Standard;
             pb.TextAlign = ContentAlignment.MiddleCenter;
             pb.ImageAlign = ContentAlignment.MiddleLeft;
@@ -313,7 +320,7 @@ namespace AppControl
             // inside the drawable pixels.
             Color c, c2;
             LinearGradientMode linearGradientModeHorizontal;
-            if (_controlState == ControlState.Normal)
+            if (_controlState == ControlState.Normal && _checked == false)
             {
                 //按钮正常状态
                 c = _baseColor;
@@ -322,7 +329,7 @@ namespace AppControl
                 c2 = ControlPaint.Light(_baseColor, 32);
                 linearGradientModeHorizontal = LinearGradientMode.Vertical;
             }
-            else if (_controlState == ControlState.Hover)
+            else if (_controlState == ControlState.Hover && _checked == false)
             {
                 //鼠标经过状态
                 c = Color.FromArgb(32, 138, 255);
@@ -331,16 +338,15 @@ namespace AppControl
             }
             else
             {
-                //鼠标按下状态
+                //鼠标按下状态, and the checked (latched down) state
                 c = Color.FromArgb(128, 208, 255);
                 c2 = Color.FromArgb(128, 208, 255);
                 linearGradientModeHorizontal = LinearGradientMode.Vertical;
             }
             using (LinearGradientBrush b = new LinearGradientBrush(rect, c, c2, linearGradientModeHorizontal))
             {
-                // Every corner is rounded with Radius; RoundStyle.All is passed here rather than
-                // the stored style.
-                GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, RoundStyle.All);
+                // The corners that RoundStyle names are rounded with Radius.
+                GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle);
                 g.FillPath(b, p);
                 // After the fill, the clip is set to the rounded path so the icon cannot draw past
                 // the rounded corners.
@@ -358,7 +364,7 @@ namespace AppControl
             //绘制文字
             using (SolidBrush solidBrush = new SolidBrush(ForeColor))
             {
-                TextFormatFlags flags = GetTextFormatFlags(this.TextAlign, RightToLeft == RightToLeft.Yes);
+                TextFormatFlags flags = GetTextFormatFlags(this._textAlighn, RightToLeft == RightToLeft.Yes);
                 // The clip is replaced by the text rectangle, so text is cut at the icon side and
                 // the inner margins rather than at the rounded outline.
                 g.SetClip(textRect, CombineMode.Replace);
@@ -371,7 +377,7 @@ namespace AppControl
             {
                 // The path is rebuilt, SetClip with one argument replaces the clip with it, and
                 // the border is drawn in a fixed dark blue.
-                GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, RoundStyle.All);
+                GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle);
                 using (Pen pen = new Pen(Color.FromArgb(20, 53, 143), 1.0f))
                 {
                     g.SetClip(p);

@@ -29,7 +29,7 @@ namespace AppControl
         /// </summary>
         EMouseState _mouseState = EMouseState.MouseLeave;
         /// <summary>
-        /// The text is always drawn centered with these flags.
+        /// The text is drawn centered with these flags while TextAlign is not set.
         /// </summary>
         TextFormatFlags _textAlign = TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter;
 
@@ -195,13 +195,25 @@ namespace AppControl
                 g.DrawImage(img, this.AllRect);
             }
 
+            //发光边框: two rings of the normal colour, the inner one stronger.
+            if (_isShowBorder)
+            {
+                using (Pen outer = new Pen(Color.FromArgb(90, MyColorManager.Normal), 3f))
+                using (Pen inner = new Pen(MyColorManager.Normal, 1f))
+                {
+                    g.DrawRectangle(outer, 1, 1, Width - 3, Height - 3);
+                    g.DrawRectangle(inner, 1, 1, Width - 3, Height - 3);
+                }
+            }
+
+            TextFormatFlags flags = TextAlign == 0 ? _textAlign : MyBaseButton.GetTextFormatFlags(TextAlign, RightToLeft == RightToLeft.Yes);
             if (this.Enabled == true)
             {
-                TextRenderer.DrawText(g, this.Text, this.Font, this.TextRect, this.ForeColor, _textAlign);
+                TextRenderer.DrawText(g, this.Text, this.Font, this.TextRect, this.ForeColor, flags);
             }
             else
             {
-                TextRenderer.DrawText(g, this.Text, this.Font, this.TextRect, SystemColors.GrayText, _textAlign);
+                TextRenderer.DrawText(g, this.Text, this.Font, this.TextRect, SystemColors.GrayText, flags);
             }
         }
         protected override void OnMouseEnter(EventArgs e)

@@ -1,8 +1,9 @@
 /*
  * Extends the standard button with designer-visible colour, border, gradient, opacity and shape
  * settings, each stored in a private field that triggers a repaint when it changes. The mouse
- * handlers record the current interaction state in _controlState. When DrawImage is on, they also
- * swap the button's Image to the matching hover, pressed or normal picture. BackColor and
+ * handlers record the current interaction state in _controlState, and OnPaint draws the button
+ * from it. When DrawImage is on, they also swap the button's Image to the matching hover, pressed
+ * or normal picture, drawn in the image-mode colour of that state. BackColor and
  * BackgroundImage are hidden and pinned to transparent and null. A static helper turns a
  * ContentAlignment and a right-to-left flag into TextFormatFlags. SetRegion clips the control to
  * its size at the moment it is called.
@@ -16,8 +17,8 @@ using System.Windows.Forms;
 namespace AppControl
 {
     /// <summary>
-    /// Inherits all click, focus and drawing behaviour from Button; the members below add state
-    /// tracking and property storage on top of it.
+    /// Inherits click and focus behaviour from Button; OnPaint draws the button over the base look
+    /// from the state and the settings below.
     /// </summary>
     public class MyLightButton : Button
     {
@@ -418,13 +419,23 @@ namespace AppControl
         {
             set
             {
-                // Toggling the mode only repaints. The Image already on the button stays until the
-                // next mouse enter, press or leave replaces it.
+                // Turning the mode on makes the three pictures (placeholders in the image-mode
+                // colours) once and shows the normal one.
                 if (_drawimage == value)
                 {
                     return;
                 }
                 _drawimage = value;
+                if (_drawimage && _normal == null)
+                {
+                    _normal = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _NormalColor);
+                    _hover = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _HoverColor);
+                    _pressed = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _PressedColor);
+                }
+                if (_drawimage)
+                {
+                    Image = _normal;
+                }
                 Invalidate();
             }
             get { return _drawimage; }
@@ -583,15 +594,87 @@ namespace AppControl
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            // Only forwards to the base class: releasing leaves _controlState and Image as
-            // OnMouseDown set them, until the pointer leaves or re-enters.
+            // Releasing returns to the hover look, the pointer still being over the button.
             base.OnMouseUp(e);
+            _controlState = ControlState.Hover;
+            if (DrawImage)
+            {
+                Image = _hover;
+            }
+            Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // All drawing is left to the base Button; nothing is painted here.
             base.OnPaint(e);//将调用基类方法确保接收Paint事件
+            // The button is drawn over the base look. Mono calls OnPaint although UserPaint is off.
+            // Colours by state: pressed, hover, focused, normal; a disabled button uses the base
+            // colour and BorderColor.
+            Graphics g = e.Graphics;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            Color fill = _controlState == ControlState.Pressed ? _pressedColor : _controlState == ControlState.Hover ? _hoverColor : Focused ? _focusColor : _normalColor;
+            Color border = _controlState == ControlState.Pressed ? _borderPressedColor : _controlState == ControlState.Hover ? _borderHoverColor : Focused ? _borderFocusColor : _borderNormalColor;
+            if (!Enabled)
+            {
+                fill = _baseColor;
+                border = _borderColor;
+            }
+            // BackColor is pinned to transparent: the corners show the parent's colour.
+            g.Clear(Parent == null ? SystemColors.Control : Parent.BackColor);
+            Rectangle rect = new Rectangle(0, 0, Width - 1, Height - 1);
+            using (GraphicsPath path = CreateShape(rect))
+            {
+                if (_drawimage && Image != null)
+                {
+                    // 图片模式: the state's picture fills the shape.
+                    g.SetClip(path);
+                    g.DrawImage(Image, rect);
+                    g.ResetClip();
+                }
+                else
+                {
+                    // The body in the state colour at Opacity, its upper half glossed from
+                    // BeginColor to EndColor.
+                    using (SolidBrush brush = new SolidBrush(Color.FromArgb(_opacity, fill)))
+                    {
+                        g.FillPath(brush, path);
+                    }
+                    Rectangle upper = new Rectangle(rect.X, rect.Y, rect.Width, Math.Max(rect.Height / 2, 1));
+                    using (LinearGradientBrush gloss = new LinearGradientBrush(upper, Color.FromArgb(_opacity / 2, _beginColor), Color.FromArgb(_opacity / 2, _endColor), LinearGradientMode.Vertical))
+                    {
+                        g.SetClip(upper);
+                        g.FillPath(gloss, path);
+                        g.ResetClip();
+                    }
+                }
+                using (Pen pen = new Pen(_innerBorderColor))
+                using (GraphicsPath inner = CreateShape(Rectangle.Inflate(rect, -1, -1)))
+                {
+                    g.DrawPath(pen, inner);
+                }
+                using (Pen pen = new Pen(border))
+                {
+                    g.DrawPath(pen, path);
+                }
+            }
+            TextRenderer.DrawText(g, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText, GetTextFormatFlags(TextAlign, RightToLeft == RightToLeft.Yes));
+        }
+
+        /// <summary>
+        /// The button's outline in rect: an ellipse when Ellipse is set, else the rectangle.
+        /// </summary>
+        private GraphicsPath CreateShape(Rectangle rect)
+        {
+            var path = new GraphicsPath();
+            if (_ellipse)
+            {
+                path.AddEllipse(rect);
+            }
+            else
+            {
+                path.AddRectangle(rect);
+            }
+            return path;
         }
 
         public void SetRegion()
