@@ -1,7 +1,8 @@
 /*
  * Windows Forms control that holds a collection of ButtonItem entries and turns mouse-up clicks
- * into selection changes and ButtonClick notifications. OnMouseUp hit-tests each enabled item's
- * Rectangle. It then either toggles the item's IsSelect flag (multi-select) or goes through
+ * into selection changes and ButtonClick notifications. OnPaint lays out and draws the visible
+ * items, and the other mouse handlers give them their hover and pressed looks. OnMouseUp
+ * hit-tests each enabled item's Rectangle. It then either toggles the item's IsSelect flag (multi-select) or goes through
  * SelectedIndex, which clears the previously indexed item, marks the new one, raises
  * SelectedIndexChanged and repaints. SelectedName does the same selection by item name.
  * SelectedIndexChanged and SelectedItemChanged are stored in the control's Events list under
@@ -14,6 +15,7 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Windows.Forms;
+using AppHelper;
 namespace AppControl
 {
     /// <summary>
@@ -105,6 +107,7 @@ namespace AppControl
                 _dataSource = value;
                 _items.Clear();
                 _selectedIndex = -1;
+                _selectedItem = null;
                 if (value != null)
                 {
                     foreach (string text in value)
@@ -253,13 +256,14 @@ namespace AppControl
                 // indexer throws.
                 if ((_selectedIndex != value))
                 {
-                    // Runs in both modes. In multi-select mode, moving SelectedIndex therefore
-                    // also clears the flag on the item that was previously indexed.
-                    if ((_selectedIndex != -1) && (value != -1))
+                    // Only in single-select mode: in multi-select mode every item keeps the flag
+                    // that its own clicks toggled.
+                    if (MutiSelect == false && (_selectedIndex != -1))
                     {
                         _items[_selectedIndex].IsSelect = false;
                     }
                     _selectedIndex = value;
+                    _selectedItem = value == -1 ? null : _items[value];
 
                     // Marks the new item only in single-select mode. In multi-select mode
                     // OnMouseUp has already toggled the flag itself.
@@ -270,6 +274,7 @@ namespace AppControl
                     // The flags are updated before the event fires, so handlers see the new
                     // selection state.
                     OnSelectedIndexChanged(EventArgs.Empty);
+                    OnSelectedItemChanged(EventArgs.Empty);
                     Invalidate();
                 }
             }
@@ -300,17 +305,18 @@ namespace AppControl
                         {
                             int currentIndex = _selectedIndex;
                             _selectedIndex = i;
+                            _selectedItem = _items[i];
 
-                            // Flags change only when something was selected before. Starting from
-                            // -1, the index moves but the new item's IsSelect stays as it was.
-                            // Unlike SelectedIndex, this also applies in multi-select mode, where
-                            // both flags are left untouched.
-                            if (MutiSelect == false && (i != -1) && (currentIndex != -1))
+                            // As in SelectedIndex, flags change only in single-select mode; the
+                            // old item is cleared when something was selected before.
+                            if (MutiSelect == false && (i != -1))
                             {
-                                _items[currentIndex].IsSelect = false;
+                                if (currentIndex != -1)
+                                    _items[currentIndex].IsSelect = false;
                                 _items[_selectedIndex].IsSelect = true;
                             }
                             OnSelectedIndexChanged(EventArgs.Empty);
+                            OnSelectedItemChanged(EventArgs.Empty);
                             Invalidate();
                             break;
                         }
@@ -417,6 +423,9 @@ namespace AppControl
             _selectedIndex = -1;
             _multiSelect = false;
             _itemBoder = true;
+            // As the DefaultValue attributes of RoundStyle and Radius say.
+            _roundStyle = RoundStyle.All;
+            _radius = 4;
         }
         /// <summary>
         /// 重写绘图事件
@@ -425,11 +434,60 @@ namespace AppControl
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
+            Graphics g = e.Graphics;
+            g.SmoothingMode = SmoothingMode.AntiAlias;
+            // Visible items are laid out left to right, ItemSpace apart, starting a new row when
+            // the next one would pass the right edge; a hidden item gets an empty Rectangle.
+            int x = 0, y = 0;
+            foreach (ButtonItem item in _items)
+            {
+                if (item.Visible == false)
+                {
+                    item.Rectangle = Rectangle.Empty;
+                    continue;
+                }
+                if (x > 0 && x + _itemSize.Width > Width)
+                {
+                    x = 0;
+                    y += _itemSize.Height + _itemSpace;
+                }
+                item.Rectangle = new Rectangle(new Point(x, y), _itemSize);
+                x += _itemSize.Width + _itemSpace;
+
+                // Selected or normal colour, lighter under the mouse and darker while pressed.
+                Color back = item.IsSelect ? _selectColor : _normalColor;
+                if (item.MouseState == ControlState.Hover)
+                    back = ControlPaint.Light(back);
+                else if (item.MouseState == ControlState.Pressed)
+                    back = ControlPaint.Dark(back);
+                Rectangle rect = new Rectangle(item.Rectangle.X, item.Rectangle.Y, item.Rectangle.Width - 1, item.Rectangle.Height - 1);
+                using (GraphicsPath path = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle))
+                using (SolidBrush brush = new SolidBrush(back))
+                {
+                    g.FillPath(brush, path);
+                    if (_itemBoder)
+                    {
+                        using (Pen pen = new Pen(_borderColor))
+                            g.DrawPath(pen, path);
+                    }
+                }
+                // An image sits at the left, square to the item's height; the text takes the rest.
+                Rectangle textRect = item.Rectangle;
+                if (item.Image != null)
+                {
+                    int side = rect.Height - 4;
+                    g.DrawImage(item.Image, new Rectangle(rect.X + 2, rect.Y + 2, side, side));
+                    textRect = new Rectangle(rect.X + side + 4, rect.Y, rect.Width - side - 4, rect.Height);
+                }
+                TextRenderer.DrawText(g, item.Text, Font, textRect, item.Enable ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter | TextFormatFlags.EndEllipsis);
+            }
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            SetMouseState(e.Location, e.Button == MouseButtons.Left ? ControlState.Pressed : ControlState.Hover);
         }
         /// <summary>
         /// 当鼠标移除过后
@@ -438,6 +496,7 @@ namespace AppControl
         protected override void OnMouseLeave(EventArgs e)
         {
             base.OnMouseLeave(e);
+            SetMouseState(new Point(-1, -1), ControlState.Normal);
         }
         /// <summary>
         /// 鼠标按下
@@ -446,6 +505,27 @@ namespace AppControl
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            SetMouseState(e.Location, ControlState.Pressed);
+        }
+
+        /// <summary>
+        /// Gives the enabled item under point the state hitState and every other item Normal,
+        /// repainting when a state changed.
+        /// </summary>
+        void SetMouseState(Point point, ControlState hitState)
+        {
+            bool changed = false;
+            foreach (ButtonItem item in _items)
+            {
+                ControlState state = item.Enable && item.Rectangle.Contains(point) ? hitState : ControlState.Normal;
+                if (item.MouseState != state)
+                {
+                    item.MouseState = state;
+                    changed = true;
+                }
+            }
+            if (changed)
+                Invalidate();
         }
 
         /// <summary>
@@ -463,8 +543,9 @@ namespace AppControl
         {
             base.OnMouseUp(e);
             // The mouse coordinates are client coordinates, the same space as each item's
-            // Rectangle.
+            // Rectangle, which OnPaint lays out.
             var _point = new Point(e.X, e.Y);
+            SetMouseState(_point, ControlState.Hover);
             var items = _items;
             if (items.Count > 0)
             {
@@ -482,8 +563,7 @@ namespace AppControl
                         {
                             // Only a left click toggles the item here, but any button still moves
                             // SelectedIndex and raises ButtonClick. Example: right-clicking item 3
-                            // leaves its flag alone, sets SelectedIndex to 3, clears the
-                            // previously indexed item and fires ButtonClick.
+                            // leaves its flag alone, sets SelectedIndex to 3 and fires ButtonClick.
                             if (MouseButtons.Left == e.Button)
                             {
                                 items[i].IsSelect = !items[i].IsSelect;
@@ -542,6 +622,7 @@ namespace AppControl
         /// <param name="e"></param>
         protected override void OnSizeChanged(EventArgs e)
         {
+            base.OnSizeChanged(e);
             // Repaints the whole control whenever its size changes.
             Invalidate();
         }

@@ -61,7 +61,8 @@ namespace AppControl
         }
         public int GetIndexOfRange(ToolItem item)
         {
-            return 0;            
+            // The item's position, -1 when it is absent (as ButtonItemCollection).
+            return IndexOf(item);
         }
     }
 }
