@@ -1516,7 +1516,7 @@ namespace AppControl
             // pBox_Lock
             // 
             this.pBox_Lock.BackColor = System.Drawing.Color.Beige;
-            this.pBox_Lock.BackgroundImage = MyResource.Placeholder(20, 20, System.Drawing.Color.Goldenrod);
+            this.pBox_Lock.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pBox_Lock.BackgroundImage")));
             this.pBox_Lock.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
             this.pBox_Lock.Location = new System.Drawing.Point(0, 0);
             this.pBox_Lock.Name = "pBox_Lock";
