@@ -292,27 +292,28 @@ namespace AppControl
             }
             set
             {
-                // The bits of SlopeMath.FLAT are cleared from the byte before the range tests, so
-                // only the remaining amount decides the branch.
-                float fVal = ~(SlopeMath.FLAT) & value;
+                // The bits of SlopeTrans.SLOPE_FLAT are cleared from the byte before the range
+                // tests, so only the remaining amount decides the branch.
+                float fVal = ~(SlopeTrans.SLOPE_FLAT) & value;
 
                 // A masked result of 0 selects flat and clears the box, 1 or 2 falls in the 0 to
                 // 2.5 range, and 6 to 9 selects the 6-to-9 type; anything else, such as 4 or 12,
-                // leaves both the selection and the box unchanged.
+                // leaves both the selection and the box unchanged. The amount goes into the box
+                // before the type is selected, because the selection handler reads the box.
                 if (fVal == 0)
                 {
-                    SlopeId = SlopeMath.FLAT;
+                    SlopeId = SlopeTrans.SLOPE_FLAT;
                     upDowTxt.UpdownValue = 0;
                 }
                 else if (fVal >= 0f && fVal <= 2.5f)
                 {
-                    SlopeId = SlopeMath.SLOPE_2_5DB;
                     upDowTxt.UpdownValue = fVal;
+                    SlopeId = SlopeTrans.SLOPE_2_5DB;
                 }
                 else if (fVal >= 6f && fVal <= 9f)
                 {
-                    SlopeId = SlopeMath.SLOPE_6_9DB;
                     upDowTxt.UpdownValue = fVal;
+                    SlopeId = SlopeTrans.SLOPE_9DB;
                 }
             }
         }
@@ -325,8 +326,8 @@ namespace AppControl
         {
             get
             {
-                // The drop-down index is read as a SlopeWay1 member, and both the 3-to-6 and
-                // 0-to-6 entries map to SLOPE_6DB. An index with no case, including -1 when
+                // The drop-down index is read as a SlopeWay1 member and mapped to its slope id,
+                // the inverse of the setter below. An index with no case, including -1 when
                 // nothing is selected, returns the previously cached id.
                 SlopeWay1 way = (SlopeWay1)cob_Slope.SelectedIndex;
                 switch (way)
@@ -347,7 +348,7 @@ namespace AppControl
                         _slopeId = SlopeTrans.SLOPE_9DB;
                         break;
                     case SlopeWay1.Way_0To6:
-                        _slopeId = SlopeTrans.SLOPE_6DB;
+                        _slopeId = SlopeTrans.SLOPE_6_DB;
                         break;
 
                    default:
@@ -584,7 +585,7 @@ namespace AppControl
         /// 控件中的TrackBar
 	    /// </summary>
         [Description("控件中的TrackBar"), Category("附加属性")]
-        public MyTrackBar TkBar {
+        public MyNewTrackBar TkBar {
 	        get { return tBar; }
 	    }
 
@@ -1160,8 +1161,8 @@ namespace AppControl
         protected override void OnPaint(PaintEventArgs e)
         {
             // base.OnPaint is not called, so handlers of this control's Paint event are not
-            // invoked; painting only asks the bypass button to redraw.
-            this.btn_Bypass.Invalidate();
+            // invoked. The transparent bypass button paints its background through this method,
+            // so invalidating the button here would repaint it without end.
         }
 
         private bool Mod(int a, int b)
@@ -1251,7 +1252,7 @@ namespace AppControl
         {
             this.btn_Bypass = new MyBaseButton();
             this.pnl_Control = new MyPanel();
-            this.tBar = new MyTrackBar();
+            this.tBar = new MyNewTrackBar();
             this.upDowTxt = new MyUpDownText();
             this.cob_Slope = new MyComboBox();
             this.pnl_Control.SuspendLayout();
@@ -1273,6 +1274,7 @@ namespace AppControl
             this.btn_Bypass.Text = "BYPASS";
             this.btn_Bypass.UseVisualStyleBackColor = false;
             this.btn_Bypass.Click += new System.EventHandler(this.btn_Bypass_Click_1);
+            this.btn_Bypass.Click += new System.EventHandler(this.btn_Bypass_Click);
             // 
             // pnl_Control
             // 
@@ -1355,7 +1357,7 @@ namespace AppControl
         /// </summary>
         MyUpDownText upDowTxt;
         MyBaseButton btn_Bypass;
-        MyTrackBar tBar;
+        MyNewTrackBar tBar;
         MyComboBox cob_Slope;
         MyPanel pnl_Control;
         private IContainer components;

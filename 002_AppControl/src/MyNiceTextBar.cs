@@ -161,7 +161,7 @@ namespace AppControl
         private MyBaseButton btn_Phase;
         private ImageList img;
         private MyUpDownText upDowTxt;
-        private MyNewTrackBar tBar;
+        private ZCL_TrackBar tBar;
         /// <summary>
         /// Reparented into upDowTxt by the constructor and painted as up/down arrows; its Visible
         /// flag is the state that ShowUpDown reports.
@@ -270,7 +270,7 @@ namespace AppControl
         /// </summary>
         public void SetFocus()
         {
-            tBar.SetFocus();
+            tBar.Focus();
         }
 
         [Category("附加属性")]
@@ -356,6 +356,13 @@ namespace AppControl
             }
         }
 
+        /// <summary>
+        /// Kept as set; the number box shows its digits either way.
+        /// </summary>
+        [Category("附加属性")]
+        [DefaultValue(false)]
+        [Description("是否密码输入")]
+        public bool IsPassword { get; set; }
 
         /// <summary>
         /// The slider receives the value truncated toward zero (12.7 becomes 12) while the text box
@@ -620,7 +627,7 @@ namespace AppControl
 
         /// <summary>
         /// Hides Control.BackColor with new. Assigning through a Control-typed reference reaches
-        /// only the base property and skips pushing the color to tBar.BackColor1 and upDowTxt.
+        /// only the base property and skips pushing the color to tBar.BackColor and upDowTxt.
         /// </summary>
         public new Color BackColor
         {
@@ -632,7 +639,7 @@ namespace AppControl
             {
                 _backColor = value;
                 base.BackColor = value;
-                tBar.BackColor1 = value;
+                tBar.BackColor = value;
                 upDowTxt.BackColor = value;
                 Refresh();
             }
@@ -900,7 +907,7 @@ namespace AppControl
         }
 
         /// <summary>
-        /// This is the same tBar.BackColor1 that the BackColor setter overwrites, so a later
+        /// This is the same tBar.BackColor that the BackColor setter overwrites, so a later
         /// BackColor assignment replaces it.
         /// </summary>
         [Category("附加属性")]
@@ -909,11 +916,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.BackColor1;
+                return tBar.BackColor;
             }
             set
             {
-                tBar.BackColor1 = value;
+                tBar.BackColor = value;
                 Refresh();
             }
         }
@@ -924,11 +931,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.ScrollColor;
+                return tBar.TrackBarColor;
             }
             set
             {
-                tBar.ScrollColor = value;
+                tBar.TrackBarColor = value;
                 Refresh();
             }
         }
@@ -949,7 +956,7 @@ namespace AppControl
         }
 
         /// <summary>
-        /// TrackBarColor, MuteColor and PhaseColor all read and write tBar.ScrollColor, so
+        /// TrackBarColor, MuteColor and PhaseColor all read and write tBar.TrackBarColor, so
         /// whichever of the three was set last applies to all of them.
         /// </summary>
         [Category("附加属性")]
@@ -958,11 +965,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.ScrollColor;
+                return tBar.TrackBarColor;
             }
             set
             {
-                tBar.ScrollColor = value;
+                tBar.TrackBarColor = value;
                 Refresh();
             }
         }
@@ -973,11 +980,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.ScrollColor;
+                return tBar.TrackBarColor;
             }
             set
             {
-                tBar.ScrollColor = value;
+                tBar.TrackBarColor = value;
                 Refresh();
             }
         }
@@ -1000,7 +1007,7 @@ namespace AppControl
 
         public void SetLableText(string NameAndTexts)
         {
-            _ = NameAndTexts.IndexOf("|");
+            ChannelName = NameAndTexts.Substring(0, NameAndTexts.IndexOf("|"));
         }
 
         /// <summary>
@@ -1393,12 +1400,12 @@ namespace AppControl
             upDowTxt = new AppControl.MyUpDownText();
             btn_Phase = new AppControl.MyBaseButton();
             btn_Mute = new AppControl.MyBaseButton();
-            tBar = new AppControl.MyNewTrackBar();
+            tBar = new AppControl.ZCL_TrackBar();
             img = new System.Windows.Forms.ImageList(components);
             ((System.ComponentModel.ISupportInitialize)pLeft).BeginInit();
             SuspendLayout();
             pLeft.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            pLeft.Image = (System.Drawing.Image)resources.GetObject("pLeft.Image");
+            pLeft.Image = MyResource.Placeholder(41, 20, ColorHelp.Color_BarBackGround);
             pLeft.Location = new System.Drawing.Point(24, 10);
             pLeft.Name = "pLeft";
             pLeft.Size = new System.Drawing.Size(41, 20);
@@ -1485,13 +1492,13 @@ namespace AppControl
             tBar.Padding = new System.Windows.Forms.Padding(10);
             tBar.RectangleColor = System.Drawing.Color.Red;
             tBar.RectangleWidth = 15;
-            tBar.ScrollColor = System.Drawing.Color.Green;
-            tBar.ScrollerColor = System.Drawing.Color.Blue;
+            tBar.TrackBarColor = System.Drawing.Color.Green;
+            tBar.TrackerColor = System.Drawing.Color.Blue;
             tBar.ScrollerHeightMode = ZCL_TrackBar.ScrollerHeightModes.AllControlHeight;
             tBar.ScrollerWidthMode = ZCL_TrackBar.ScrollerWidthModes.Automatic;
             tBar.Size = new System.Drawing.Size(48, 23);
             tBar.TabIndex = 0;
-            tBar.TrackBarHeight = 5;
+            tBar.TrackLineHeight = 5;
             tBar.TrackBarVerticalAlign = ZCL_TrackBar.VerticalAligns.Center;
             tBar.TrackBarWidth = 35;
             tBar.ValueWithMouseWheelOrKeyboardArrows = true;
@@ -1499,7 +1506,7 @@ namespace AppControl
             tBar.MouseDown += new System.Windows.Forms.MouseEventHandler(tBar_MouseDown);
             tBar.MouseMove += new System.Windows.Forms.MouseEventHandler(tBar_MouseMove);
             tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(tBar_MouseUp);
-            img.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("img.ImageStream");
+            for (int i = 0; i < 8; i++) img.Images.Add(MyResource.Placeholder(16, 16, System.Drawing.Color.Gray));
             img.TransparentColor = System.Drawing.Color.Transparent;
             img.Images.SetKeyName(0, "mute.bmp");
             img.Images.SetKeyName(1, "muteOff.bmp");

@@ -1,0 +1,146 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppControl;
+using AppHelper;
+using Xunit;
+
+namespace Tests
+{
+    // C5: MyNiceTextBar (fader + number box) and MyHighLowTextBar (slope editor), shown on a form
+    // and driven through their children's input handlers.
+    public class StripTests
+    {
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        static void Drag(MyNewTrackBar bar, int x)
+        {
+            var at = new MouseEventArgs(MouseButtons.Left, 1, x, bar.Height / 2, 0);
+            Raise(bar, "OnMouseDown", at);
+            Raise(bar, "OnMouseUp", at);
+        }
+
+        static void Type(MyUpDownText box, string keys)
+        {
+            foreach (char c in keys)
+                Raise(box, "OnKeyPress", new KeyPressEventArgs(c));
+        }
+
+        static T Child<T>(Control root) where T : Control
+        {
+            return root.Controls.Cast<Control>().Select(c => c as T ?? Child<T>(c)).FirstOrDefault(c => c != null);
+        }
+
+        static Form Show(Control c)
+        {
+            var form = new Form();
+            form.Controls.Add(c);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void NiceTextBarFaderAndBoxFollowEachOther()
+        {
+            var strip = new MyNiceTextBar { MaxValue = 12, MinValue = -60, Places = 1 };
+            using (Show(strip))
+            {
+                int changes = 0;
+                strip.ValueChanged += (s, e) => changes++;
+                Drag(strip.TkBar, strip.TkBar.Width - 1);
+                Assert.Equal(12f, strip.Value);
+                Assert.Equal(12m, strip.UpDownText.Value);
+                Assert.True(changes > 0);
+
+                Type(strip.UpDownText, "-12.5\r");
+                Assert.Equal(-12.5f, strip.Value);
+                Assert.Equal(-12, strip.TkBar.Value);
+            }
+        }
+
+        [Fact]
+        public void HighLowSlopeChoiceGivesItsFcValue()
+        {
+            var slope = new MyHighLowTextBar();
+            using (Show(slope))
+            {
+                slope.SlopeValues = SlopeTrans.SlopeValues;
+                var types = Child<MyComboBox>(slope);
+                object sender = null;
+                slope.ValueChanged += (s, e) => sender = s;
+                slope.UpDownText.Value = 4;
+                types.SelectedIndex = (int)SlopeWay1.Way_0To5;
+                Assert.Same(types, sender);
+                Assert.Equal(SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_5DB, 4), slope.FcValue);
+
+                // 0~6 dB keeps its own id, also after SlopeId has been read.
+                types.SelectedIndex = (int)SlopeWay1.Way_0To6;
+                Assert.Equal(SlopeTrans.SLOPE_6_DB, slope.SlopeId);
+                Assert.Equal(SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_6_DB, 4), slope.FcValue);
+
+                // The bar and the box move each other.
+                Drag(slope.TkBar, slope.TkBar.Width - 1);
+                Assert.Equal(slope.TkBar.Maximum, (int)slope.UpDownText.Value);
+                slope.UpDownText.Value = 3;
+                Assert.Equal(3, slope.TkBar.Value);
+            }
+        }
+
+        [Fact]
+        public void HighLowBypassButtonTogglesBypassValue()
+        {
+            var slope = new MyHighLowTextBar { BypassValue = 0 };
+            using (Show(slope))
+            {
+                int clicks = 0;
+                slope.BypassButtonClick += (s, e) => clicks++;
+                var bypass = Child<MyBaseButton>(slope);
+                bypass.PerformClick();
+                Assert.Equal(1, slope.BypassValue);
+                bypass.PerformClick();
+                Assert.Equal(0, slope.BypassValue);
+                Assert.Equal(2, clicks);
+            }
+        }
+
+        // Setting FcValue selects the slope and amount it holds, whatever was selected before.
+        [Fact]
+        public void HighLowFcValueSelectsItsSlope()
+        {
+            var slope = new MyHighLowTextBar();
+            using (Show(slope))
+            {
+                slope.SlopeValues = SlopeTrans.SlopeValues;
+                var types = Child<MyComboBox>(slope);
+                slope.FcValue = SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_9DB, 7);
+                Assert.Equal((int)SlopeWay1.Way_6To9, types.SelectedIndex);
+                Assert.Equal(7f, slope.UpDownText.UpdownValue);
+                slope.FcValue = SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_2_5DB, 2);
+                Assert.Equal((int)SlopeWay1.Way_0To2_5, types.SelectedIndex);
+                Assert.Equal(SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_2_5DB, 2), slope.FcValue);
+            }
+        }
+
+        [Fact]
+        public void SlopeConversionsRoundTrip()
+        {
+            foreach (byte id in SlopeTrans.SlopeValues)
+            {
+                foreach (float amount in new[] { 0f, 2.5f, 9f })
+                {
+                    byte backId = 0;
+                    float backAmount = -1;
+                    SlopeTrans.ValueToSlope(SlopeTrans.SlopeToValue(id, amount), ref backId, ref backAmount);
+                    Assert.Equal(id, backId);
+                    Assert.Equal(amount, backAmount, 3);
+                }
+            }
+            Assert.Equal(SlopeTrans.SlopeValues.Length, SlopeTrans.SlopeValues.Select(SlopeTrans.SlopeToString).Distinct().Count());
+        }
+    }
+}
