@@ -18,6 +18,7 @@ namespace ControlsExample
             form.Controls.Add(tabs);
             AddButtons(tabs);   // C1-C3
             AddFaders(tabs);    // C4-C5
+            AddStrips(tabs);    // C5
             AddEditors(tabs);   // C6-C7
             AddMisc(tabs);      // C8-C11
             int shot = Array.IndexOf(args, "--shot");
