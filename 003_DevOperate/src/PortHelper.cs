@@ -1,3 +1,4 @@
+using System;
 using AppControl;
 
 namespace DevOperate
@@ -11,13 +12,25 @@ namespace DevOperate
         private static MySerialPort _comPort = new MySerialPort();
         public static MySerialPort ComPort
         {
-            get { return null; }
-            set { }
+            get { return _comPort; }
+            set { _comPort = value; }
         }
 
         public static bool OpenComPort(string port, int budeRate, int dataBits)
         {
-            return true;
+            try
+            {
+                CloseComPort();
+                _comPort.PortName = port;
+                _comPort.BaudRate = budeRate;
+                _comPort.DataBits = dataBits;
+                _comPort.Open();
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
         public static bool OpenComPort()
         {
@@ -26,11 +39,13 @@ namespace DevOperate
 
         public static bool Exist(string portName)
         {
-            return true;
+            return Array.IndexOf(MySerialPort.GetPortNames(), portName) >= 0;
         }
 
         public static void CloseComPort()
         {
+            if (_comPort.IsOpen)
+                _comPort.Close();
         }
 
     }
