@@ -100,8 +100,8 @@ namespace DevOperate
         public byte[] ByteList;
 
         /// <summary>
-        /// ByReader and ByWriter are independent of NetWork; this class neither creates nor
-        /// disposes them.
+        /// ByReader and ByWriter are independent of NetWork; this class does not create them, and
+        /// DisConnect closes them.
         /// </summary>
         public BinaryReader ByReader
         {
@@ -118,6 +118,15 @@ namespace DevOperate
 
         public void DisConnect()
         {
+            if (ByReader != null)
+                ByReader.Close();
+            if (ByWriter != null)
+                ByWriter.Close();
+            if (NetWork != null)
+                NetWork.Close();
+            ByReader = null;
+            ByWriter = null;
+            NetWork = null;
         }
     }
 }
