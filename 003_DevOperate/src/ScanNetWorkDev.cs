@@ -3,6 +3,7 @@ using System.Net;
 using System.Linq;
 using System.Timers;
 using System.Net.Sockets;
+using System.Net.NetworkInformation;
 using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
@@ -59,23 +60,47 @@ namespace DevOperate
         //发送
         private void SendSocketArgs_Completed(object sender, SocketAsyncEventArgs e)
         {
-
+            ProcessSent(e);
         }
 
         //发送
         private void ProcessSent(SocketAsyncEventArgs e)
         {
-
+            if (debug)
+                Console.WriteLine("Sent " + e.BytesTransferred + " " + e.SocketError);
+            e.Dispose();
         }
 
         //启动扫描
         public void StartReceive()
         {
+            StartReceive(BroadcastIP);
         }
 
         //启动扫描
         public void StartReceive(string ip)
         {
+            if (my_socketList == null)
+            {
+                my_socketList = new Dictionary<string, Socket>();
+                netDevList = new Dictionary<string, NetDev>();
+                ReceiveSocketArgsList = new Dictionary<string, SocketAsyncEventArgs>();
+                SendSocketArgsList = new Dictionary<string, SocketAsyncEventArgs>();
+            }
+            if (my_socketList.ContainsKey(ip))
+                return;
+            Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            socket.EnableBroadcast = true;
+            socket.Blocking = false;
+            // 绑定0.0.0.0才能收到广播
+            socket.Bind(new IPEndPoint(IPAddress.Any, 0));
+            my_socketList[ip] = socket;
+            SocketAsyncEventArgs receiveSocketArgs = new SocketAsyncEventArgs() { RemoteEndPoint = new IPEndPoint(IPAddress.Any, 0) };
+            receiveSocketArgs.SetBuffer(new Byte[102400], 0, 102400);
+            receiveSocketArgs.Completed += ReceiveSocketArgs_Completed;
+            ReceiveSocketArgsList[ip] = receiveSocketArgs;
+            if (!socket.ReceiveFromAsync(receiveSocketArgs))
+                ReceiveSocketArgs_Completed(socket, receiveSocketArgs);
         }
 
         /// <summary>
@@ -85,6 +110,13 @@ namespace DevOperate
         /// <param name="e"></param>
         private void ReceiveSocketArgs_Completed(object sender, SocketAsyncEventArgs e)
         {
+            Socket socket = (Socket)sender;
+            // 套接字已关闭（clearSocket）或出错：不再接收
+            if (e.SocketError != SocketError.Success)
+            {
+                e.Dispose();
+                return;
+            }
             // Data is parsed only when the sender's endpoint is known.
             if (e.RemoteEndPoint != null)
             {
@@ -96,14 +128,14 @@ namespace DevOperate
             }
             // Keeps receiving only while the socket is in non-blocking mode; otherwise the event
             // args are disposed below and this receive loop ends.
-            if (my_socketList[e.RemoteEndPoint.ToString().Split(':')[0]].Blocking == false)
+            if (socket.Blocking == false)
             {
                 //继续异步接收，否则不再接收数据
                 if (e.LastOperation == SocketAsyncOperation.Receive)
                     e.SetBuffer(new Byte[102400], 0, 102400);
 
                 // 开始监听数据接收请求
-                if (!my_socketList[e.RemoteEndPoint.ToString().Split(':')[0]].ReceiveFromAsync(e))
+                if (!socket.ReceiveFromAsync(e))
                 {
                     // ReceiveFromAsync returns false when it finished synchronously; Completed is
                     // then not raised, so the result is handed on here instead.
@@ -169,7 +201,7 @@ namespace DevOperate
 
                     dev.DevID = "";
                     //配置命令
-                    string DevOrder = IPValue[4] + "-" + IPValue[5];
+                    string DevOrder = string.Format("{0:X2}-{1:X2}", IPValue[4], IPValue[5]);
 
                     byte[] IP = new byte[4];
                     Array.Copy(IPValue, 18, IP, 0, 4);
@@ -186,7 +218,7 @@ namespace DevOperate
                         // 138 bytes are needed.
                         if (IPValue.Length < 138)
                             return;
-                        DevOrder = IPValue[6] + "-" + IPValue[7];
+                        DevOrder = string.Format("{0:X2}-{1:X2}", IPValue[6], IPValue[7]);
                         Array.Copy(IPValue, 134, IP, 0, 4);
                         // Unlike the layout above, the gateway port is little-endian, e.g. bytes
                         // 2-3 = 0x60,0xEA give 0xEA*256+0x60 = 60000.
@@ -262,10 +294,10 @@ namespace DevOperate
                     //设置远程IP                    
                     m_RemoteEP = new IPEndPoint(new IPAddress(IP), RemotePort);
 
-                    // MAC bytes are written in decimal, not hex, each followed by ':'; the next
-                    // line keeps at most 17 characters.
+                    // MAC bytes are written in hex, each followed by ':'; the next line keeps at
+                    // most 17 characters.
                     for (int j = 0; j < 6; j++)
-                        dev.DevMac = dev.DevMac + IPValue[19 + j] + ":";
+                        dev.DevMac = dev.DevMac + string.Format("{0:X2}:", IPValue[19 + j]);
                     dev.DevMac = dev.DevMac.Substring(0, Math.Min(17, dev.DevMac.Length));
                     if (IPValue[36] == 0x00 && IPValue[37] == 0x40 && IPValue[38] == 0xe1 && IPValue[39] == 0x30 && IPValue[40] == 0x00 && IPValue[41] == 0x40) ////针对蓝普网关
                     {
@@ -390,6 +422,7 @@ namespace DevOperate
         {
             byte[] cmdLP;
             cmdLP = GetCmdDataLP();
+            ScanStart(cmdLP);
         }
         /// <summary>
         /// 初始化发送指令
@@ -399,10 +432,10 @@ namespace DevOperate
             StartReceive();
             if (debug)
                 Console.WriteLine("Completed NetWork Initialization");
-            IPAddress _hostAddress = IPAddress.Parse("255.255.255.255");
+            IPAddress _hostAddress = IPAddress.Parse(BroadcastIP);
             IPEndPoint comDueue;
 
-            comDueue = new IPEndPoint(_hostAddress, 60000);
+            comDueue = new IPEndPoint(_hostAddress, BroadcastPort);
 
             // The broadcast is sent only if a socket is stored under the broadcast address.
             if (my_socketList.Count > 0 && my_socketList.ContainsKey(_hostAddress.ToString()))
@@ -443,7 +476,15 @@ namespace DevOperate
         /// <returns></returns>
         public static bool PingIP(string DoNameOrIP)
         {
-            return false;
+            try
+            {
+                using (Ping ping = new Ping())
+                    return ping.Send(DoNameOrIP.Split(':')[0], 1000).Status == IPStatus.Success;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
         /// <summary>
         /// 对DevIP进行Ping并且记入日志
@@ -452,6 +493,8 @@ namespace DevOperate
         /// <returns></returns>
         public static void PingIPAndLog(string DoNameOrIP, int pingTimes)
         {
+            for (int i = 0; i < pingTimes; i++)
+                EventLog.WriteEntry("AIP", DoNameOrIP + " ping:" + PingIP(DoNameOrIP), EventLogEntryType.Information);
         }
         public static void clearSocket()
         {
