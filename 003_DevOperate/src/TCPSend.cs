@@ -215,12 +215,12 @@ namespace DevOperate
 		//根据原网站配置进行重连
 		public static bool RestConnectTCP(NetSocket netSocket)
 		{
-			string key = netSocket.Host + ":" + netSocket.Port;
-			CloseTCP(key);
-			if (!ConnectTCP(netSocket))
+			netSocket.Socket.Close();
+			//新的NetSocket替换表中的旧连接；失败时旧连接留在表中，等下次重连
+			if (!ConnectTCP(new NetSocket() { Host = netSocket.Host, Port = netSocket.Port, LocalIP = netSocket.LocalIP, DevMac = netSocket.DevMac, DevModel = netSocket.DevModel }))
 				return false;
 			if (DevReconnect != null)
-				DevReconnect(key);
+				DevReconnect(netSocket.Host + ":" + netSocket.Port);
 			return true;
 		}
 		private static void ConnectCallback(IAsyncResult ar)

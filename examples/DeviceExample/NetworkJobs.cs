@@ -38,7 +38,8 @@ namespace DeviceExample
 
                 // D3: the TCP link, a set and a get of the device name
                 TcpSend.DevOffLine += key => Console.WriteLine("DevOffLine " + key);
-                TcpSend.DevReconnect += key => Console.WriteLine("DevReconnect " + key);
+                ManualResetEvent back = new ManualResetEvent(false);
+                TcpSend.DevReconnect += key => { Console.WriteLine("DevReconnect " + key); back.Set(); };
                 NetSocket link = new NetSocket() { Host = dev.DevIP, Port = int.Parse(dev.DevPort), DevMac = dev.DevMac, DevModel = dev.DevModel };
                 string linkKey = link.Host + ":" + link.Port;
                 Console.WriteLine("ConnectTCP {0}: {1}", linkKey, TcpSend.ConnectTCP(link));
@@ -52,8 +53,7 @@ namespace DeviceExample
                 Thread.Sleep(200);
                 Console.WriteLine("online after drop: " + TcpSend.OnlineTestList[linkKey]);
                 scan.ScanStart();
-                for (int i = 0; i < 40 && !TcpSend.OnlineTestList[linkKey]; i++)
-                    Thread.Sleep(50);
+                back.WaitOne(3000);
                 Console.WriteLine("online after scan: " + TcpSend.OnlineTestList[linkKey]);
                 Request(linkKey, new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
                 TcpSend.CloseTCP(linkKey);
@@ -63,11 +63,15 @@ namespace DeviceExample
                 // D4: the serial line
                 Console.WriteLine("OpenComPort {0}: {1}", stub.SerialPortName, PortHelper.OpenComPort(stub.SerialPortName, 115200, 8));
                 byte[] get = new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]).Buffer;
-                PortHelper.ComPort.BaseStream.Write(get, 0, get.Length);
-                PortHelper.ComPort.BaseStream.Flush();
-                byte[] reply = new byte[64];
-                int n = PortHelper.ComPort.BaseStream.Read(reply, 0, reply.Length);
-                Print("serial", TcpSend.GetByteData(reply, 0, n));
+                PortHelper.ComPort.Write(get, 0, get.Length);
+                byte[] reply = new byte[3];
+                for (int n = 0; n < reply.Length; )
+                {
+                    n += PortHelper.ComPort.Read(reply, n, reply.Length - n);
+                    if (n == 3)
+                        Array.Resize(ref reply, reply[1] << 8 | reply[2]);
+                }
+                Print("serial", reply);
                 PortHelper.CloseComPort();
                 Console.WriteLine("serial port open after close: " + PortHelper.ComPort.IsOpen);
                 Console.WriteLine("Exist /dev/ttyNoSuchPort: {0}, OpenComPort: {1}", PortHelper.Exist("/dev/ttyNoSuchPort"), PortHelper.OpenComPort("/dev/ttyNoSuchPort", 115200, 8));

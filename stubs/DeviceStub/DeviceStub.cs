@@ -32,7 +32,7 @@ namespace DeviceStub
         private TcpListener listener;
         private UdpClient udp;
         private Process socat;
-        private Stream line;
+        private Stream lineIn, lineOut;
         private string dir;
 
         public static void Main(string[] args)
@@ -62,8 +62,10 @@ namespace DeviceStub
             socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={1}", SerialPortName, stubEnd)) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(SerialPortName) && File.Exists(stubEnd)); i++)
                 Thread.Sleep(20);
-            line = new FileStream(stubEnd, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
-            Run(() => Serve(line));
+            // one stream each way: Mono's FileStream shares one buffer between reads and writes
+            lineIn = new FileStream(stubEnd, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            lineOut = new FileStream(stubEnd, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+            Run(() => Serve(lineIn, lineOut));
         }
 
         // The device drops its TCP links; what it stores stays.
@@ -85,7 +87,8 @@ namespace DeviceStub
             if (!socat.HasExited)
                 socat.Kill();
             socat.WaitForExit();
-            line.Close();
+            lineIn.Close();
+            lineOut.Close();
             Directory.Delete(dir, true);
         }
 
@@ -101,9 +104,10 @@ namespace DeviceStub
                 for (; ; )
                 {
                     TcpClient c = listener.AcceptTcpClient();
+                    NetworkStream s = c.GetStream();
                     lock (clients)
                         clients.Add(c);
-                    Run(() => Serve(c.GetStream()));
+                    Run(() => Serve(s, s));
                 }
             }
             catch (SocketException)
@@ -143,25 +147,25 @@ namespace DeviceStub
             }
         }
 
-        private void Serve(Stream s)
+        private void Serve(Stream input, Stream output)
         {
             try
             {
                 byte[] head = new byte[3];
-                while (ReadAll(s, head, 0, 3))
+                while (ReadAll(input, head, 0, 3))
                 {
                     int len = head[1] << 8 | head[2];
                     if (head[0] != DataFrame.Head || len < DataFrame.MinLength)
                         continue;
                     byte[] frame = new byte[len];
                     Array.Copy(head, frame, 3);
-                    if (!ReadAll(s, frame, 3, len - 3))
+                    if (!ReadAll(input, frame, 3, len - 3))
                         break;
                     if (frame[len - 1] != DataFrame.CheckSum(frame, len - 1))
                         continue;
                     byte[] reply = Answer(new DataFrame(frame)).Buffer;
-                    s.Write(reply, 0, reply.Length);
-                    s.Flush();
+                    output.Write(reply, 0, reply.Length);
+                    output.Flush();
                 }
             }
             catch (Exception)
