@@ -54,10 +54,12 @@ namespace Tests
             }
         }
 
-        // Plays a device at a free loopback port: answers the search datagram with these replies.
+        // Plays a device at a free loopback port: answers the search datagram with these replies,
+        // sent from another address (127.0.0.3) as a device answering a broadcast does.
         private static NetDev ScanFake(params byte[][] replies)
         {
             using (UdpClient device = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (UdpClient answer = new UdpClient(new IPEndPoint(IPAddress.Parse("127.0.0.3"), 0)))
             {
                 device.Client.ReceiveTimeout = 2000;
                 Task.Run(() =>
@@ -65,7 +67,7 @@ namespace Tests
                     IPEndPoint from = new IPEndPoint(IPAddress.Any, 0);
                     device.Receive(ref from);
                     foreach (byte[] r in replies)
-                        device.Send(r, r.Length, from);
+                        answer.Send(r, r.Length, from);
                 });
                 return Scan(((IPEndPoint)device.Client.LocalEndPoint).Port);
             }
@@ -91,6 +93,8 @@ namespace Tests
         [Fact]
         public void ScanFindsTheStandInWithItsFields()
         {
+            // a scan socket closed by clearSocket is replaced by the next scan
+            ScanNetWorkDev.clearSocket();
             NetDev dev = Scan(stub.UdpPort);
             Assert.NotNull(dev);
             Assert.Equal("101DTU", dev.DevModel);
