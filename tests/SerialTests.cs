@@ -46,7 +46,9 @@ namespace Tests
         [Fact]
         public void SerialLineGetReturnsWhatSetStored()
         {
-            Assert.True(PortHelper.OpenComPort(stub.SerialPortName, 115200, 8));
+            CSysMess.Port = stub.SerialPortName;
+            CSysMess.BaudRate = 115200;
+            Assert.True(PortHelper.OpenComPort());
             Assert.Equal(CFunIndex.PL_FUN_ACK, Exchange(new DataFrame(CFunIndex.PL_FUN_DEVNAME_SET, Encoding.ASCII.GetBytes("Hall B"))).Code);
             Assert.Equal("Hall B", Encoding.ASCII.GetString(Exchange(new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0])).Data));
             PortHelper.CloseComPort();

@@ -34,7 +34,7 @@ namespace DevOperate
         }
         public static bool OpenComPort()
         {
-            return true;
+            return OpenComPort(CSysMess.Port, CSysMess.BaudRate, 8);
         }
 
         public static bool Exist(string portName)
