@@ -147,6 +147,23 @@ namespace Tests
         }
 
         [Fact]
+        public void CurrentDeviceIsConnectedWhileItsLinkIsUp()
+        {
+            CSysMess.IPAddress = "127.0.0.1";
+            CSysMess.IPPortNo = stub.TcpPort;
+            Assert.False(CSysMess.Connected);
+            Assert.True(TcpSend.ConnectTCP("127.0.0.1", stub.TcpPort));
+            Assert.True(CSysMess.Connected);
+            CSysMess.Offline = true;
+            Assert.False(CSysMess.Connected);
+            CSysMess.Offline = false;
+            stub.Disconnect();
+            for (int i = 0; i < 100 && CSysMess.Connected; i++)
+                Thread.Sleep(20);
+            Assert.False(CSysMess.Connected);
+        }
+
+        [Fact]
         public void BadChecksumAndStrayBytesAreDroppedAndACutFrameIsJoined()
         {
             TcpListener peer = new TcpListener(IPAddress.Loopback, 0);

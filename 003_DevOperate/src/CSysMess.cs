@@ -209,7 +209,24 @@ namespace DevOperate
 
         public static string Port { get; set; }
         public static int BaudRate { get; set; }
-        public static bool Connected { get { return true; } }
+        /// <summary>
+        /// False while Offline; otherwise the network edition asks the TCP link to IPAddress:IPPortNo
+        /// (a dropped link is reported through TcpSend.DevOffLine), and the serial edition the port.
+        /// </summary>
+        public static bool Connected
+        {
+            get
+            {
+                if (Offline) return false;
+                if (!IsNetEdition) return PortHelper.ComPort.IsOpen;
+                NetSocket netSocket;
+                lock (TcpSend.SocketList)
+                {
+                    if (!TcpSend.SocketList.TryGetValue(IPAddress + ":" + IPPortNo, out netSocket)) return false;
+                }
+                return TcpSend.checkSocketState(netSocket);
+            }
+        }
         public static int ProMode { get; set; }//0=com模式，1=db模式
 
         public static bool Saved { get; set; }
