@@ -474,9 +474,10 @@ namespace AppControl
             base.OnMouseMove(e);
             if (leftFlag)
             {
-                // Control.MousePosition is in screen coordinates. Shifted by the grab offset, it
-                // becomes the new Location on every move while the left button is held.
-                Point mouseSet = Control.MousePosition;
+                // Control.MousePosition, taken into the parent's client coordinates and shifted by
+                // the grab offset, becomes the new Location on every move while the left button is
+                // held.
+                Point mouseSet = Parent.PointToClient(Control.MousePosition);
                 mouseSet.Offset(mouseOff.X, mouseOff.Y);  //设置移动后的位置
                 Location = mouseSet;
             }
@@ -497,7 +498,7 @@ namespace AppControl
                 {
                     // Any exception while building the path or reading and showing the file is
                     // caught and ignored, so a failed help lookup leaves the control unchanged.
-                    string pathname = HelperHHTEnvironment.GetSystemRootFolder() + "\\Cfgs\\LogNos\\" + TitleLogNoPathName;
+                    string pathname = Path.Combine(HelperHHTEnvironment.GetSystemRootFolder(), "Cfgs", "LogNos", TitleLogNoPathName);
                     if (File.Exists(pathname))
                     {
                         // The text returned by FrmShowHTML.GetHtmlText is passed to
