@@ -30,8 +30,8 @@ namespace AppControl
             };
 
         /// <summary>
-        /// Rebuilt in place on every InputNum change and bound as the button list's data source; it
-        /// stays empty until InputNum is first set.
+        /// Rebuilt in place by the constructor and on every InputNum change, and bound as the button
+        /// list's data source.
         /// </summary>
         private List<string> _inlist = new List<string>();
         private string _outPutText;
@@ -49,6 +49,7 @@ namespace AppControl
         public RoutingControl()
         {
             InitializeComponent();
+            Inlit();
         }
         /// <summary>
         /// 标签固定文本
@@ -208,6 +209,7 @@ namespace AppControl
             this.btn_Inlist.Location = new Point(3, 40);
             this.btn_Inlist.Name = "btn_Inlist";
             this.btn_Inlist.TabIndex = 2;
+            this.btn_Inlist.MutiSelect = true;
             this.btn_Inlist.ButtonClick += new EventHandler(this.btn_Inlist_ButtonClick);
             // 
             // RoutingControl
