@@ -147,15 +147,18 @@ namespace AppControl {
     /// new row.
     /// </summary>
     public class DataGridViewValueTextColumn : DataGridViewColumn {
+        public DataGridViewValueTextColumn() : base(new DataGridViewValueTextCell()) {
+        }
+
         public override DataGridViewCell CellTemplate {
             get {
                 return base.CellTemplate;
             }
-            // A null template skips the check. Any other value that fails the IsAssignableFrom
-            // test throws InvalidCastException and leaves the existing template in place.
+            // A null template skips the check. Any other value that is not a DataGridViewValueTextCell
+            // throws InvalidCastException and leaves the existing template in place.
             set {
                 // Ensure that the cell used for the template is a DataGridViewValueTextCell.
-                if(value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewValueTextCell))) 
+                if(value != null && !typeof(DataGridViewValueTextCell).IsAssignableFrom(value.GetType())) 
                     throw new InvalidCastException("Must be a DataGridViewValueTextCell");
                 
                 base.CellTemplate = value;
@@ -178,13 +181,17 @@ namespace AppControl {
         private Type defaultValueType=typeof(double);
         public DataGridViewValueTextCell() : base() { }
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle) {
-
-            
+            // Mono's text-box cell would put a text box of its own in place of the grid's editing
+            // control, so the base, which parents the control on .NET, runs only there.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
             
             // The cast holds because EditType names TextEditingControl, so the grid's current
             // editing control is of that type.
             ctl = (TextEditingControl)this.DataGridView.EditingControl;
-           
+            ctl.EditingControlDataGridView = this.DataGridView; // Mono sets it only after this call
+            // Set the value of the editing control to the current cell value.
+            ctl.Value = Value == null ? 0 : Convert.ToDecimal(Value);
             // The EditingControl property below now returns ctl, so this hands the control its own
             // Name.
             ctl.DataBindingValue =this.EditingControl.Name;
@@ -244,8 +251,9 @@ namespace AppControl {
         }
 
         public object EditingControlFormattedValue {
+            // The text-box cell takes its formatted value as a string.
             get {
-                return this.Value;
+                return this.Value.ToString();
             }
             // Same decimal-or-string rule as the up-down editor: "abc" throws and a boxed int 7
             // becomes 0.
