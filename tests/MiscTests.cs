@@ -1,0 +1,146 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppControl;
+using AppControl.Render;
+using AppHelper;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>C8-C11: the menu bar skin, routing, the status screen and grid value editing.</summary>
+    public class MiscTests
+    {
+        static Form Host(Control c, Size size)
+        {
+            var form = new Form { ClientSize = size, StartPosition = FormStartPosition.Manual, Location = new Point(120, 90) };
+            form.Controls.Add(c);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        static Bitmap Shot(Control c)
+        {
+            var bmp = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(bmp, new Rectangle(Point.Empty, c.Size));
+            return bmp;
+        }
+
+        static void Call(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        // C8: Init installs the renderer built on the table; the bar, its border (BaseBorder read as
+        // the table's Border), the bar separator (BaseItemSplitter read as ItemSplitter) and the
+        // hovered bar item are painted from the skin, and a later Base reaches the renderer.
+        [Fact]
+        public void MenuPaintsTheSkinInitInstalls()
+        {
+            var menu = new MyMenuStrip { Dock = DockStyle.None, AutoSize = false, Size = new Size(240, 26), Base = Color.Red, BaseBorder = Color.Blue,
+                BaseItemSplitter = Color.Lime, BaseItemHover = Color.Purple, BaseItemAnamorphosis = false, BaseItemBorderShow = false };
+            menu.Items.AddRange(new ToolStripItem[] { new ToolStripMenuItem("File"), new ToolStripSeparator(), new ToolStripMenuItem("Help") });
+            using (Form form = Host(menu, new Size(300, 60)))
+            {
+                Assert.IsNotType<MacMenuStripRender>(menu.Renderer);
+                menu.Init();
+                Assert.IsType<MacMenuStripRender>(menu.Renderer);
+                Rectangle sep = menu.Items[1].Bounds, help = menu.Items[2].Bounds;
+                menu.Items[2].Select();
+                Bitmap bmp = Shot(menu);
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(230, 4).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(230, 25).ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(sep.X + sep.Width / 2, sep.Y + sep.Height / 2).ToArgb());
+                Assert.Equal(Color.Purple.ToArgb(), bmp.GetPixel(help.X + 2, help.Y + 2).ToArgb());
+                menu.Base = Color.Yellow;
+                Assert.Equal(Color.Yellow.ToArgb(), Shot(menu).GetPixel(230, 4).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void FillPillLeavesTheCornersOfItsRectangle()
+        {
+            var bmp = new Bitmap(40, 20);
+            using (Graphics g = Graphics.FromImage(bmp))
+                DrawMACStyleHelper.FillPill(Brushes.Black, new RectangleF(0, 0, 40, 20), g);
+            Assert.Equal(0, bmp.GetPixel(0, 0).A);
+            Assert.Equal(0, bmp.GetPixel(39, 19).A);
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(20, 10).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(1, 10).ToArgb());
+        }
+
+        // C11: the value column makes rows, its cell loads the value into the editor, and what is
+        // typed there is stored in the cell.
+        [Fact]
+        public void EditingAValueCellStoresTheTypedValue()
+        {
+            var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewValueTextColumn());
+            grid.Rows.Add(3.0);
+            using (Form form = Host(grid, new Size(300, 200)))
+            {
+                grid.CurrentCell = grid[0, 0];
+                Assert.True(grid.BeginEdit(true));
+                var editor = Assert.IsType<TextEditingControl>(grid.EditingControl);
+                Assert.Equal(3m, editor.Value);
+                foreach (char c in "42")
+                    Call(editor, "OnKeyPress", new KeyPressEventArgs(c));
+                Assert.True(grid.EndEdit());
+                Assert.Equal(42.0, grid[0, 0].Value);
+            }
+        }
+
+        [Fact]
+        public void ValueColumnTakesOnlyValueCellsAsTemplate()
+        {
+            var column = new DataGridViewValueTextColumn();
+            Assert.Throws<InvalidCastException>(() => column.CellTemplate = new DataGridViewTextBoxCell());
+            var cell = new SubValueCell();
+            column.CellTemplate = cell;
+            Assert.Same(cell, column.CellTemplate);
+        }
+
+        class SubValueCell : DataGridViewValueTextCell { }
+
+        // C10: the bar fills Value/MaxValue of the width; a drag moves the control by the mouse in
+        // its parent's coordinates; a click opens the help file's text.
+        [Fact]
+        public void StatusScreenDrawsItsBarMovesInItsParentAndShowsHelp()
+        {
+            var screen = new MyTextScreen { Location = new Point(10, 10), Size = new Size(200, 60), BackColor = Color.White,
+                ShowLargeText = false, Value = 40, MaxValue = 160, TitleLogNoPathName = "MiscTestsHelp.txt" };
+            string dir = Path.Combine(HelperHHTEnvironment.GetSystemRootFolder(), "Cfgs", "LogNos");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "MiscTestsHelp.txt"), "help text");
+            using (Form form = Host(screen, new Size(400, 300)))
+            {
+                Bitmap bmp = Shot(screen);
+                Assert.NotEqual(Color.White.ToArgb(), bmp.GetPixel(40, 45).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(60, 45).ToArgb());
+
+                string shown = null;
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<FrmShowHTML>().FirstOrDefault();
+                    if (dlg == null) return;
+                    timer.Stop();
+                    shown = dlg.Text + ":" + dlg.Controls[0].Text;
+                    dlg.Close();
+                };
+                Call(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 6, 0));
+                Cursor.Position = form.PointToScreen(new Point(105, 86));
+                Call(screen, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                Assert.Equal(new Point(100, 80), screen.Location);
+                timer.Start();
+                Call(screen, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 6, 0));
+                timer.Dispose();
+                Assert.Equal("帮助:help text", shown);
+            }
+        }
+    }
+}
