@@ -61,6 +61,41 @@ namespace Tests
             }
         }
 
+        // C9: the default eight inputs; clicking inputs 1 and 3 routes both, clicking 1 again drops it.
+        [Fact]
+        public void ToggledInputsBuildTheRoute()
+        {
+            var routing = new RoutingControl { Size = new Size(520, 80), OutputName = "Out", OutPutText = "Amp" };
+            routing.ButtonList.Size = new Size(500, 30);
+            using (Form form = Host(routing, new Size(540, 100)))
+            {
+                Label label = routing.Controls.OfType<Label>().First(l => l.Name == "lbl_Output");
+                Assert.Equal(8, routing.ButtonList.Items.Count);
+                Click(routing.ButtonList, 0);
+                Click(routing.ButtonList, 2);
+                Assert.Equal("Out→输入1→输入3→Amp", label.Text);
+                Assert.Equal(new[] { "输入1", "输入3" }, routing.RouteList);
+                Click(routing.ButtonList, 0);
+                Assert.Equal("Out→输入3→Amp", label.Text);
+            }
+        }
+
+        [Fact]
+        public void InputNumReplacesTheInputs()
+        {
+            var routing = new RoutingControl();
+            routing.InputNum = 3;
+            routing.InputNum = 2;
+            Assert.Equal(new[] { "输入1", "输入2" }, routing.ButtonList.Items.Select(i => i.Text));
+        }
+
+        static void Click(MyButtonList list, int index)
+        {
+            list.Refresh();
+            var rect = (Rectangle)typeof(ButtonItem).GetProperty("Rectangle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list.Items[index]);
+            Call(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0));
+        }
+
         [Fact]
         public void FillPillLeavesTheCornersOfItsRectangle()
         {
