@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using AppControl;
 using AppHelper;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -13,11 +14,6 @@ namespace Tests
     // painted with DrawToBitmap (which runs OnPaint, as a form's paint does).
     public class ButtonsTests
     {
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
         static MouseEventArgs At(int x, int y, MouseButtons button = MouseButtons.Left)
         {
             return new MouseEventArgs(button, 1, x, y, 0);

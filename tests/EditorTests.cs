@@ -5,29 +5,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
     /// <summary>C6 the EQ band editor MyEqControl and the curve thumbnail MyEqIcon, C7 the DRC editor.</summary>
     public class EditorTests
     {
-        static Form Host(Control c)
-        {
-            var form = new Form { ClientSize = new Size(700, 260), StartPosition = FormStartPosition.Manual };
-            form.Controls.Add(c);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         static T Child<T>(Control c, string name)
         {
             return (T)c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
-        }
-
-        static void Call(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
         // C6: the user steps the frequency, picks a type, steps Q and gain; each raises its event
@@ -146,14 +133,14 @@ namespace Tests
                 drc.ValueChanged += (s, e) => log += drc.Logo + "" + drc.HoldValue + ",";
                 int relayed = 0;
                 drc.BarMouseMove += (s, e) => relayed++;
-                Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, bar.Height - 2, 0));
-                Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, bar.Height - 2, 0));
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 20, bar.Height - 2, 0));
+                Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 20, bar.Height - 2, 0));
                 Assert.Equal(new[] { 10m, 10m }, new[] { (decimal)bar.Value, hold.Value });
                 Assert.StartsWith("Hold10,", log);
                 hold.Value = 4;
                 Assert.Equal(4, bar.Value);
                 Assert.Equal(4u, drc.HoldValue);
-                Call(bar, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 20, 20, 120));
+                Raise(bar, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 20, 20, 120));
                 Assert.Equal(new[] { 3, 1 }, new[] { bar.Value, relayed });
             }
         }

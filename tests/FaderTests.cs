@@ -4,30 +4,17 @@ using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
     /// <summary>C4 the fader MyNewTrackBar, C5 the channel strip MyTextBar.</summary>
     public class FaderTests
     {
-        static Form Host(Control c)
-        {
-            var form = new Form { ClientSize = new Size(300, 260), StartPosition = FormStartPosition.Manual, Location = new Point(100, 100) };
-            form.Controls.Add(c);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
-        static void Call(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
         static void Press(Control c, int x, int y)
         {
-            Call(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
-            Call(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Raise(c, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
         // C4: a press on the track and a drag move the thumb; each move raises ValueChanged and
@@ -42,14 +29,14 @@ namespace Tests
                 bar.ValueChanged += (s, e) => { changed++; last = e.Value; };
                 bar.Scroll += (s, e) => scrolled++;
                 bar.MouseMove += (s, e) => moved++;
-                Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 56, 15, 0));
+                Raise(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 56, 15, 0));
                 Assert.Equal(5, bar.Value);
-                Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 106, 15, 0));
+                Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 106, 15, 0));
                 Assert.Equal(10, bar.Value);
                 Assert.Equal(new[] { 2, 2, 10 }, new[] { changed, scrolled, last });
-                Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 106, 15, 0));
+                Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 106, 15, 0));
                 moved = 0;
-                Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 30, 15, 0));
+                Raise(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 30, 15, 0));
                 Assert.Equal(new[] { 10, 1, 2 }, new[] { bar.Value, moved, changed });
                 bar.Refresh();
                 Assert.Equal(13, bar.ThumbRect.Width);
@@ -120,7 +107,7 @@ namespace Tests
                 int clicked = 0;
                 strip.UpDowClick += (s, e) => clicked++;
                 foreach (char c in "-12.3\r")
-                    Call(strip.UpDownText, "OnKeyPress", new KeyPressEventArgs(c));
+                    Raise(strip.UpDownText, "OnKeyPress", new KeyPressEventArgs(c));
                 Assert.Equal(-12.3f, strip.Value, 3);
                 Assert.Equal(677, strip.TkBar.Value);
                 Assert.Equal("-12.3", strip.UpDownText.Text);

@@ -8,31 +8,18 @@ using AppControl;
 using AppControl.Render;
 using AppHelper;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
     /// <summary>C8-C11: the menu bar skin, routing, the status screen and grid value editing.</summary>
     public class MiscTests
     {
-        static Form Host(Control c, Size size)
-        {
-            var form = new Form { ClientSize = size, StartPosition = FormStartPosition.Manual, Location = new Point(120, 90) };
-            form.Controls.Add(c);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         static Bitmap Shot(Control c)
         {
             var bmp = new Bitmap(c.Width, c.Height);
             c.DrawToBitmap(bmp, new Rectangle(Point.Empty, c.Size));
             return bmp;
-        }
-
-        static void Call(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
         // C8: Init installs the renderer built on the table; the bar, its border (BaseBorder read as
@@ -44,7 +31,7 @@ namespace Tests
             var menu = new MyMenuStrip { Dock = DockStyle.None, AutoSize = false, Size = new Size(240, 26), Base = Color.Red, BaseBorder = Color.Blue,
                 BaseItemSplitter = Color.Lime, BaseItemHover = Color.Purple, BaseItemAnamorphosis = false, BaseItemBorderShow = false };
             menu.Items.AddRange(new ToolStripItem[] { new ToolStripMenuItem("File"), new ToolStripSeparator(), new ToolStripMenuItem("Help") });
-            using (Form form = Host(menu, new Size(300, 60)))
+            using (Form form = Host(menu, 300, 60))
             {
                 Assert.IsNotType<MacMenuStripRender>(menu.Renderer);
                 menu.Init();
@@ -67,7 +54,7 @@ namespace Tests
         {
             var routing = new RoutingControl { Size = new Size(520, 80), OutputName = "Out", OutPutText = "Amp" };
             routing.ButtonList.Size = new Size(500, 30);
-            using (Form form = Host(routing, new Size(540, 100)))
+            using (Form form = Host(routing, 540, 100))
             {
                 Label label = routing.Controls.OfType<Label>().First(l => l.Name == "lbl_Output");
                 Assert.Equal(8, routing.ButtonList.Items.Count);
@@ -93,7 +80,7 @@ namespace Tests
         {
             list.Refresh();
             var rect = (Rectangle)typeof(ButtonItem).GetProperty("Rectangle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list.Items[index]);
-            Call(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0));
+            Raise(list, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0));
         }
 
         [Fact]
@@ -116,14 +103,14 @@ namespace Tests
             var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
             grid.Columns.Add(new DataGridViewValueTextColumn());
             grid.Rows.Add(3.0);
-            using (Form form = Host(grid, new Size(300, 200)))
+            using (Form form = Host(grid, 300, 200))
             {
                 grid.CurrentCell = grid[0, 0];
                 Assert.True(grid.BeginEdit(true));
                 var editor = Assert.IsType<TextEditingControl>(grid.EditingControl);
                 Assert.Equal(3m, editor.Value);
                 foreach (char c in "42")
-                    Call(editor, "OnKeyPress", new KeyPressEventArgs(c));
+                    Raise(editor, "OnKeyPress", new KeyPressEventArgs(c));
                 Assert.True(grid.EndEdit());
                 Assert.Equal(42.0, grid[0, 0].Value);
             }
@@ -151,7 +138,7 @@ namespace Tests
             string dir = Path.Combine(HelperHHTEnvironment.GetSystemRootFolder(), "Cfgs", "LogNos");
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "MiscTestsHelp.txt"), "help text");
-            using (Form form = Host(screen, new Size(400, 300)))
+            using (Form form = Host(screen, 400, 300))
             {
                 Bitmap bmp = Shot(screen);
                 Assert.NotEqual(Color.White.ToArgb(), bmp.GetPixel(40, 45).ToArgb());
@@ -167,12 +154,12 @@ namespace Tests
                     shown = dlg.Text + ":" + dlg.Controls[0].Text;
                     dlg.Close();
                 };
-                Call(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 6, 0));
+                Raise(screen, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 6, 0));
                 Cursor.Position = form.PointToScreen(new Point(105, 86));
-                Call(screen, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
+                Raise(screen, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 0, 0, 0));
                 Assert.Equal(new Point(100, 80), screen.Location);
                 timer.Start();
-                Call(screen, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 6, 0));
+                Raise(screen, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 6, 0));
                 timer.Dispose();
                 Assert.Equal("帮助:help text", shown);
             }

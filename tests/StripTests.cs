@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using AppControl;
 using AppHelper;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -12,11 +13,6 @@ namespace Tests
     // and driven through their children's input handlers.
     public class StripTests
     {
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
         static void Drag(MyNewTrackBar bar, int x)
         {
             var at = new MouseEventArgs(MouseButtons.Left, 1, x, bar.Height / 2, 0);
@@ -35,20 +31,11 @@ namespace Tests
             return root.Controls.Cast<Control>().Select(c => c as T ?? Child<T>(c)).FirstOrDefault(c => c != null);
         }
 
-        static Form Show(Control c)
-        {
-            var form = new Form();
-            form.Controls.Add(c);
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         [Fact]
         public void NiceTextBarFaderAndBoxFollowEachOther()
         {
             var strip = new MyNiceTextBar { MaxValue = 12, MinValue = -60, Places = 1 };
-            using (Show(strip))
+            using (Host(strip))
             {
                 int changes = 0;
                 strip.ValueChanged += (s, e) => changes++;
@@ -67,7 +54,7 @@ namespace Tests
         public void HighLowSlopeChoiceGivesItsFcValue()
         {
             var slope = new MyHighLowTextBar();
-            using (Show(slope))
+            using (Host(slope))
             {
                 slope.SlopeValues = SlopeTrans.SlopeValues;
                 var types = Child<MyComboBox>(slope);
@@ -95,7 +82,7 @@ namespace Tests
         public void HighLowBypassButtonTogglesBypassValue()
         {
             var slope = new MyHighLowTextBar { BypassValue = 0 };
-            using (Show(slope))
+            using (Host(slope))
             {
                 int clicks = 0;
                 slope.BypassButtonClick += (s, e) => clicks++;
@@ -113,7 +100,7 @@ namespace Tests
         public void HighLowFcValueSelectsItsSlope()
         {
             var slope = new MyHighLowTextBar();
-            using (Show(slope))
+            using (Host(slope))
             {
                 slope.SlopeValues = SlopeTrans.SlopeValues;
                 var types = Child<MyComboBox>(slope);
