@@ -157,6 +157,7 @@ namespace Tests
             CSysMess.Offline = true;
             Assert.False(CSysMess.Connected);
             CSysMess.Offline = false;
+            Request("127.0.0.1:" + stub.TcpPort, new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
             stub.Disconnect();
             for (int i = 0; i < 100 && CSysMess.Connected; i++)
                 Thread.Sleep(20);
