@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
 using AppHelper;
@@ -32,12 +31,6 @@ namespace Tests
         {
             Raise(c, "OnMouseDown", At(x, y, button));
             Raise(c, "OnMouseUp", At(x, y, button));
-        }
-
-        // The 300 ms click throttle of MyApp, opened again so that each click counts.
-        static void AllowClick()
-        {
-            typeof(MyApp).GetField("_lastClick", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, DateTime.MinValue);
         }
 
         static MyButtonList NewList(bool multi)
@@ -142,29 +135,35 @@ namespace Tests
             var button = new MyBaseButton { ShowNice = true, Size = new Size(60, 30), BaseColor = Color.Red, RoundStyle = RoundStyle.None, Radius = 8 };
             int clicks = 0;
             button.Click += (s, e) => clicks++;
-            AllowClick();
-            Raise(button, "OnMouseUp", At(5, 5));
-            Assert.Equal(1, clicks);
-            Assert.Equal(255, Pixel(button, 30, 1).R); // the red gradient
-            Assert.Equal(Pixel(button, 30, 1), Pixel(button, 1, 1)); // a square corner
-            button.Checked = true;
-            Color down = Color.FromArgb(128, 208, 255);
-            Assert.Equal(down.ToArgb(), Pixel(button, 30, 15).ToArgb());
-            button.RoundStyle = RoundStyle.All;
-            Assert.NotEqual(down.ToArgb(), Pixel(button, 1, 1).ToArgb());
+            using (Host(button))
+            {
+                Mouse(button, true, 5, 5);
+                Mouse(button, false, 5, 5);
+                Assert.Equal(1, clicks); // one press and release, one Click
+                Assert.Equal(255, Pixel(button, 30, 1).R); // the red gradient
+                Assert.Equal(Pixel(button, 30, 1), Pixel(button, 1, 1)); // a square corner
+                button.Checked = true;
+                Color down = Color.FromArgb(128, 208, 255);
+                Assert.Equal(down.ToArgb(), Pixel(button, 30, 15).ToArgb());
+                button.RoundStyle = RoundStyle.All;
+                Assert.NotEqual(down.ToArgb(), Pixel(button, 1, 1).ToArgb());
+            }
         }
 
         [Fact]
-        public void ImageButtonClicksOnPressAndShowsStateImage()
+        public void ImageButtonClicksOnceAndShowsStateImage()
         {
             var button = new MyButton { Size = new Size(40, 20), NormalImage = new Bitmap(40, 20), DownImage = new Bitmap(40, 20) };
             using (var g = Graphics.FromImage(button.DownImage)) g.Clear(Color.Green);
             int clicks = 0;
             button.Click += (s, e) => clicks++;
-            AllowClick();
-            Raise(button, "OnMouseDown", At(5, 5));
+            using (Host(button))
+            {
+                Mouse(button, true, 5, 5);
+                Assert.Equal(Color.Green.ToArgb(), Pixel(button, 5, 5).ToArgb());
+                Mouse(button, false, 5, 5);
+            }
             Assert.Equal(1, clicks);
-            Assert.Equal(Color.Green.ToArgb(), Pixel(button, 5, 5).ToArgb());
         }
 
         [Fact]

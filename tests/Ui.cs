@@ -23,5 +23,13 @@ namespace Tests
         {
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
+
+        // Sends c the window message of a left press (down) or release at x, y, as the window
+        // system does; the press captures the mouse, so the release raises a button's Click.
+        public static void Mouse(Control c, bool down, int x, int y)
+        {
+            Message m = Message.Create(c.Handle, down ? 0x201 : 0x202, (IntPtr)(down ? 1 : 0), (IntPtr)((y << 16) | (x & 0xFFFF)));
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
+        }
     }
 }

@@ -1,5 +1,3 @@
-using System;
-
 namespace AppHelper
 {
     /// <summary>
@@ -8,24 +6,13 @@ namespace AppHelper
     public static class MyApp
     {
         /// <summary>
-        /// Shortest time between two clicks that the buttons let through.
-        /// </summary>
-        private const int ClickInterval = 300;
-        private static DateTime _lastClick = DateTime.MinValue;
-
-        /// <summary>
-        /// 是否可以点击: true when the last click let through is at least ClickInterval ms old,
-        /// which then counts as the last click; false for a click that follows too soon.
+        /// 是否可以点击: whether a button raises Click itself, beside the Click that its Button base
+        /// raises on release. A Windows Forms window always delivers that release, so the answer
+        /// is false and one press and release gives one Click.
         /// </summary>
         public static bool IsCanClick()
         {
-            DateTime now = DateTime.Now;
-            if ((now - _lastClick).TotalMilliseconds < ClickInterval)
-            {
-                return false;
-            }
-            _lastClick = now;
-            return true;
+            return false;
         }
     }
 }
