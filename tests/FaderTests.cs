@@ -97,7 +97,8 @@ namespace Tests
             }
         }
 
-        // C5: typing a value into the box and pressing Enter moves the fader and raises UpDowClick.
+        // C5: keys typed into the box reach it past the strip: Enter moves the fader and raises
+        // UpDowClick, letters are ignored and a value past the range is held to it.
         [Fact]
         public void TypingIntoTheBoxMovesTheFader()
         {
@@ -106,12 +107,14 @@ namespace Tests
             {
                 int clicked = 0;
                 strip.UpDowClick += (s, e) => clicked++;
-                foreach (char c in "-12.3\r")
-                    Raise(strip.UpDownText, "OnKeyPress", new KeyPressEventArgs(c));
-                Assert.Equal(-12.3f, strip.Value, 3);
-                Assert.Equal(677, strip.TkBar.Value);
-                Assert.Equal("-12.3", strip.UpDownText.Text);
+                strip.UpDownText.Focus();
+                Type(strip.UpDownText, "-2x0\r");
+                Assert.Equal(-20f, strip.Value, 3);
+                Assert.Equal(600, strip.TkBar.Value);
+                Assert.Equal("-20.0", strip.UpDownText.Text);
                 Assert.True(clicked > 0);
+                Type(strip.UpDownText, "50\r");
+                Assert.Equal(20f, strip.Value, 3);
             }
         }
 

@@ -20,12 +20,6 @@ namespace Tests
             Raise(bar, "OnMouseUp", at);
         }
 
-        static void Type(MyUpDownText box, string keys)
-        {
-            foreach (char c in keys)
-                Raise(box, "OnKeyPress", new KeyPressEventArgs(c));
-        }
-
         static T Child<T>(Control root) where T : Control
         {
             return root.Controls.Cast<Control>().Select(c => c as T ?? Child<T>(c)).FirstOrDefault(c => c != null);
@@ -44,9 +38,11 @@ namespace Tests
                 Assert.Equal(12m, strip.UpDownText.Value);
                 Assert.True(changes > 0);
 
-                Type(strip.UpDownText, "-12.5\r");
-                Assert.Equal(-12.5f, strip.Value);
-                Assert.Equal(-12, strip.TkBar.Value);
+                Type(strip.UpDownText, "-2x0\r");
+                Assert.Equal(-20f, strip.Value);
+                Assert.Equal(-20, strip.TkBar.Value);
+                Type(strip.UpDownText, "50\r");
+                Assert.Equal(12f, strip.Value);
             }
         }
 

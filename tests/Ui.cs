@@ -24,6 +24,20 @@ namespace Tests
             c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
         }
 
+        // Types keys into c as the window system does: each key's WM_KEYDOWN goes through
+        // PreProcessMessage (where c and its parents may take it) and, if none did, its KeyPress.
+        public static void Type(Control c, string keys)
+        {
+            foreach (char ch in keys)
+            {
+                Keys key = char.IsDigit(ch) ? Keys.D0 + (ch - '0') : char.IsLetter(ch) ? Keys.A + (char.ToUpper(ch) - 'A')
+                    : ch == '-' ? Keys.OemMinus : ch == '.' ? Keys.OemPeriod : ch == '\r' ? Keys.Enter : Keys.Back;
+                Message m = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+                if (!c.PreProcessMessage(ref m))
+                    Raise(c, "OnKeyPress", new KeyPressEventArgs(ch));
+            }
+        }
+
         // Sends c the window message of a left press (down) or release at x, y, as the window
         // system does; the press captures the mouse, so the release raises a button's Click.
         public static void Mouse(Control c, bool down, int x, int y)
