@@ -137,8 +137,8 @@ namespace Tests
             button.Click += (s, e) => clicks++;
             using (Host(button))
             {
-                Mouse(button, true, 5, 5);
-                Mouse(button, false, 5, 5);
+                Mouse(button, Down, 5, 5);
+                Mouse(button, Up, 5, 5);
                 Assert.Equal(1, clicks); // one press and release, one Click
                 Assert.Equal(255, Pixel(button, 30, 1).R); // the red gradient
                 Assert.Equal(Pixel(button, 30, 1), Pixel(button, 1, 1)); // a square corner
@@ -159,9 +159,9 @@ namespace Tests
             button.Click += (s, e) => clicks++;
             using (Host(button))
             {
-                Mouse(button, true, 5, 5);
+                Mouse(button, Down, 5, 5);
                 Assert.Equal(Color.Green.ToArgb(), Pixel(button, 5, 5).ToArgb());
-                Mouse(button, false, 5, 5);
+                Mouse(button, Up, 5, 5);
             }
             Assert.Equal(1, clicks);
         }

@@ -94,6 +94,14 @@ namespace Tests
                 Assert.Equal(bar.Value / 10f - 80, strip.Value, 3);
                 Assert.Equal(strip.Value, (float)strip.UpDownText.Value, 3);
                 Assert.True(changed > 0);
+
+                // A press and a drag move the thumb and Value with the pointer.
+                Mouse(bar, Down, bar.Width / 2, bar.Height / 2);
+                int pressed = bar.Value;
+                Mouse(bar, Move, bar.Width / 2, bar.Height / 2 + 60);
+                Assert.True(bar.Value > pressed + 100);
+                Assert.Equal(bar.Value / 10f - 80, strip.Value, 3);
+                Mouse(bar, Up, bar.Width / 2, bar.Height / 2 + 60);
             }
         }
 

@@ -38,11 +38,14 @@ namespace Tests
             }
         }
 
-        // Sends c the window message of a left press (down) or release at x, y, as the window
-        // system does; the press captures the mouse, so the release raises a button's Click.
-        public static void Mouse(Control c, bool down, int x, int y)
+        public const int Move = 0x200, Down = 0x201, Up = 0x202;
+
+        // Sends c the window message of a left-button press (Down), drag (Move) or release (Up) at
+        // x, y, as the window system does; a press captures the mouse, so a release raises a
+        // button's Click.
+        public static void Mouse(Control c, int message, int x, int y)
         {
-            Message m = Message.Create(c.Handle, down ? 0x201 : 0x202, (IntPtr)(down ? 1 : 0), (IntPtr)((y << 16) | (x & 0xFFFF)));
+            Message m = Message.Create(c.Handle, message, (IntPtr)(message == Up ? 0 : 1), (IntPtr)((y << 16) | (x & 0xFFFF)));
             typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { m });
         }
     }

@@ -939,7 +939,8 @@ namespace AppControl
 
         private void c_MouseDown(object sender, MouseEventArgs e)
         {
-            // Focusing the strip on a fader press means a later focus loss reaches OnLostFocus.
+            // Focusing the strip when a fader press ends (not while it drags: the fader ends a drag
+            // when it loses focus) means a later focus loss reaches OnLostFocus.
             this.Focus();
         }
 
@@ -1387,7 +1388,7 @@ namespace AppControl
             this.tBar.untouchable = false;
             this.tBar.Value = 0;
             this.tBar.ValueChanged += new ValueChangedHandler(this.tBar_Scroll);
-            this.tBar.MouseDown += new System.Windows.Forms.MouseEventHandler(this.c_MouseDown);
+            this.tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.c_MouseDown);
             this.tBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseMove);
             this.tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseUp);
             this.tBar.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseWheel);
