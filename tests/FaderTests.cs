@@ -126,6 +126,27 @@ namespace Tests
             }
         }
 
+        // A value set or typed comes back unchanged, and one fader move raises one ValueChanged.
+        [Fact]
+        public void ValuesComeBackAsSetOrTyped()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                foreach (float v in new[] { -75.3f, -79.9f, 3.3f })
+                {
+                    strip.Value = v;
+                    Assert.Equal(v, strip.Value);
+                }
+                Type(strip.UpDownText, "-75.3\r");
+                Assert.Equal(-75.3f, strip.Value);
+                int changed = 0;
+                strip.ValueChanged += (s, e) => changed++;
+                strip.TkBar.Value = 833;
+                Assert.Equal(new[] { 3.3f, 1 }, new[] { strip.Value, changed });
+            }
+        }
+
         // The fader's span is (MaxValue - MinValue) * 10^Places from 0, and fader steps map back
         // with their decimals; a read-only strip keeps its fader still.
         [Fact]

@@ -292,7 +292,7 @@ namespace AppControl
                     // Maps to fader steps by offsetting from MinValue and scaling: with MinValue
                     // -80 and PlaceValue 10, -12.5 becomes 67.5 * 10 = 675. The tooltip shows the
                     // same formatted text.
-                    this.tBar.Value = (int)((value + (0f - this.MinValue)) * this.tBar.PlaceValue);
+                    this.tBar.Value = (int)Math.Round((value + (0f - this.MinValue)) * this.tBar.PlaceValue);
                     this.TkBar.ToolTipText = text;
                 }
             }
@@ -787,10 +787,10 @@ namespace AppControl
         private void tBar_Scroll(object sender, EventArgs e)
         {
             // Wired to the fader's ValueChanged. It inverts the mapping in Value (steps /
-            // PlaceValue + MinValue) and writes _value and the text directly, so the decimal
-            // formatting in Value is not applied. Only this path raises ValueChanged; text-box
-            // commits raise UpDowClick instead.
-            _value = (float)tBar.Value / this.tBar.PlaceValue + this._minValue;
+            // PlaceValue + MinValue), in decimal so that 833 steps give 3.3 and not 3.300003, and
+            // writes _value and the text directly, so the decimal formatting in Value is not
+            // applied. Only this path raises ValueChanged; text-box commits raise UpDowClick instead.
+            _value = (float)((decimal)tBar.Value / this.tBar.PlaceValue + (decimal)this._minValue);
             upDowTxt.Text = _value + "";
 
             if (this.ValueChanged != null)
@@ -813,7 +813,7 @@ namespace AppControl
 
             if (_value <= MaxValue && _value >= MinValue)
             {
-                tBar.Value = (int)((_value - MinValue) * tBar.PlaceValue);
+                tBar.Value = (int)Math.Round((_value - MinValue) * tBar.PlaceValue);
             }
             if (this.UpDowClick != null)
             {
@@ -829,9 +829,12 @@ namespace AppControl
             if (!r)
                 return;
 
-            if (_value <= MaxValue && _value >= MinValue)
+            // The strip's own write from tBar_Scroll comes back here too: a fader already at the
+            // value is left alone, as it raises ValueChanged on every assignment.
+            int steps = (int)Math.Round((_value - MinValue) * tBar.PlaceValue);
+            if (_value <= MaxValue && _value >= MinValue && steps != tBar.Value)
             {
-                tBar.Value = (int)((_value - MinValue) * tBar.PlaceValue);
+                tBar.Value = steps;
             }
             if (this.UpDowClick != null)
             {
@@ -851,7 +854,7 @@ namespace AppControl
 
                 if (_value <= MaxValue && _value >= MinValue)
                 {
-                    tBar.Value = (int)((_value - MinValue) * tBar.PlaceValue);
+                    tBar.Value = (int)Math.Round((_value - MinValue) * tBar.PlaceValue);
                 }
                 if (this.UpDowClick != null)
                 {
@@ -869,7 +872,7 @@ namespace AppControl
 
             if (_value <= MaxValue && _value >= MinValue)
             {
-                tBar.Value = (int)((_value - MinValue) * tBar.PlaceValue);
+                tBar.Value = (int)Math.Round((_value - MinValue) * tBar.PlaceValue);
             }
             if (this.UpDowClick != null)
             {
