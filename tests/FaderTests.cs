@@ -147,6 +147,22 @@ namespace Tests
             }
         }
 
+        // The strip's range reaches its box: typed and stepped values stay inside the new range.
+        [Fact]
+        public void RangeReachesTheBox()
+        {
+            MyTextBar strip = Strip();
+            strip.MaxValue = 100;
+            strip.MinValue = 0;
+            using (Host(strip))
+            {
+                Type(strip.UpDownText, "50\r");
+                Assert.Equal(50f, strip.Value);
+                strip.UpDownText.UpRow();
+                Assert.Equal(50.1f, strip.Value, 3);
+            }
+        }
+
         // The fader's span is (MaxValue - MinValue) * 10^Places from 0, and fader steps map back
         // with their decimals; a read-only strip keeps its fader still.
         [Fact]

@@ -141,6 +141,7 @@ namespace AppControl
             {
                 _maxValue = value;
                 tBar.Maximum = (int)((_maxValue - _minValue) * tBar.PlaceValue);
+                upDowTxt.MaxValue = (decimal)value;
                 // Pulls the current value down through the Value setter when it exceeds the new
                 // maximum, which also moves the fader and rewrites the text.
                 if (_value > value)
@@ -157,6 +158,7 @@ namespace AppControl
             {
                 _minValue = value;
                 tBar.Maximum = (int)((_maxValue - _minValue) * tBar.PlaceValue);
+                upDowTxt.MinValue = (decimal)value;
 
                 // Raises the current value through Value when it is below the new minimum, so the
                 // text and the fader follow.
