@@ -91,7 +91,8 @@ namespace Tests
             }
         }
 
-        // Setting FcValue selects the slope and amount it holds, whatever was selected before.
+        // Setting FcValue selects the slope and amount it holds, whatever was selected before, and
+        // reads back the same for every slope type with an amount inside its range.
         [Fact]
         public void HighLowFcValueSelectsItsSlope()
         {
@@ -103,9 +104,11 @@ namespace Tests
                 slope.FcValue = SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_9DB, 7);
                 Assert.Equal((int)SlopeWay1.Way_6To9, types.SelectedIndex);
                 Assert.Equal(7f, slope.UpDownText.UpdownValue);
-                slope.FcValue = SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_2_5DB, 2);
-                Assert.Equal((int)SlopeWay1.Way_0To2_5, types.SelectedIndex);
-                Assert.Equal(SlopeTrans.SlopeToValue(SlopeTrans.SLOPE_2_5DB, 2), slope.FcValue);
+                foreach (float fc in new[] { 0f, 102, 202, 204, 305, 306, 407, 501, 504, 0 })
+                {
+                    slope.FcValue = fc;
+                    Assert.Equal(fc, slope.FcValue);
+                }
             }
         }
 

@@ -267,11 +267,10 @@ namespace AppControl
                 // ValueToSlope returns the id and amount through the ref arguments; both start at
                 // 0, so anything it leaves unwritten stays 0.
                 SlopeTrans.ValueToSlope(_fcValue, ref Id, ref Val);
-                // SlopeId is set before SlopeValue so the drop-down already shows the type, and
-                // the SlopeValue setter may then reselect a type from its own ranges. Val is
-                // truncated by the byte cast, so an amount of 2.5 arrives as 2.
+                // The amount goes into the box before the type is selected, because the selection
+                // handler reads the box; the type is the id's, whatever range the amount is in.
+                upDowTxt.UpdownValue = Val;
                 SlopeId = Id;
-                SlopeValue = (byte)Val;
             }
         }
         
@@ -358,9 +357,8 @@ namespace AppControl
             }
             set
             {
-                // A flat request is cached as the Way_0To6 index value rather than as SLOPE_FLAT;
-                // every other id is cached unchanged.
-                _slopeId = (byte)((SlopeTrans.SLOPE_FLAT == value) ? (byte)SlopeWay1.Way_0To6 : value);
+                // Every id, flat too, is cached unchanged.
+                _slopeId = value;
 
                 // Changing SelectedIndex raises SelectedIndexChanged, which runs
                 // cob_Slope_SelectIdChanged and so raises ValueChanged; setting the index it
@@ -999,10 +997,9 @@ namespace AppControl
             // Marks this as a type change so ValueChanged handlers can tell it apart from an
             // amount edit.
             ChangeValue = ChangeType.Type;
-            // The selected index is passed straight to the SlopeId setter, then the box's
-            // truncated number goes to SlopeValue, which may adjust the selection again.
+            // The selected index is passed straight to the SlopeId setter; the box keeps its
+            // amount, so any type can hold an amount inside its range.
             this.SlopeId = (byte)cob_Slope.SelectedIndex;
-            this.SlopeValue = (byte)upDowTxt.UpdownValue;
 
             // Raised with the drop-down as sender rather than this control.
             if (null != ValueChanged)
