@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -43,6 +44,32 @@ namespace Tests
                 Assert.Equal(-20, strip.TkBar.Value);
                 Type(strip.UpDownText, "50\r");
                 Assert.Equal(12f, strip.Value);
+            }
+        }
+
+        // As its designer code sets it up, the strip's box shows its digits left of the strip's
+        // arrows picture, which it holds, and draws no arrows of its own.
+        [Fact]
+        public void NiceTextBarBoxShowsDigitsBesideOneSetOfArrows()
+        {
+            var strip = new MyNiceTextBar { MaxValue = 12, MinValue = -60, Places = 1, Value = -20 };
+            using (Host(strip))
+            using (var bmp = new Bitmap(strip.UpDownText.Width, strip.UpDownText.Height))
+            {
+                MyUpDownText box = strip.UpDownText;
+                Control arrows = box.Controls[0];
+                box.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size)); // the box alone
+                Color back = bmp.GetPixel(bmp.Width - 3, 2);
+                int left = 0, right = 0;
+                for (int x = 2; x < bmp.Width - 2; x++)
+                    for (int y = 2; y < bmp.Height - 2; y++)
+                        if (bmp.GetPixel(x, y) != back)
+                        {
+                            if (x < arrows.Left) left++;
+                            else if (x >= arrows.Right) right++;
+                        }
+                Assert.True(left > 20);
+                Assert.Equal(0, right);
             }
         }
 

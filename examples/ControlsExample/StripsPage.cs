@@ -19,7 +19,6 @@ namespace ControlsExample
             gain.MinValue = -60;
             gain.Places = 1;
             gain.TrackBarColor = Color.DodgerBlue;
-            gain.UpDownText.TBoxWidth = 34;
             gain.Value = -10;
             gain.ValueChanged += (s, e) => info.Text = "gain: Value " + gain.Value + ", label " + gain.GetLableText();
             gain.MuteButtonClick += (s, e) => info.Text = "gain: mute clicked";
