@@ -165,6 +165,34 @@ namespace Tests
         }
 
         [Fact]
+        public void PollingConnectedWhileRepliesArriveKeepsTheLink()
+        {
+            string key = "127.0.0.1:" + stub.TcpPort;
+            ManualResetEventSlim offline = new ManualResetEventSlim(), done = new ManualResetEventSlim();
+            TcpSend.OffLine onOff = k => offline.Set();
+            TcpSend.DevOffLine += onOff;
+            CSysMess.IPAddress = "127.0.0.1";
+            CSysMess.IPPortNo = stub.TcpPort;
+            Assert.True(TcpSend.ConnectTCP("127.0.0.1", stub.TcpPort));
+            Task poll = Task.Run(() => { while (!done.IsSet && CSysMess.Connected) { } });
+            try
+            {
+                for (int i = 0; i < 1000; i++)
+                    TcpSend.DevFrameList[key].Enqueue(new DataFrame(CFunIndex.PL_FUN_DEVNAME_SET, new byte[1000]));
+                for (int i = 0; i < 250 && TcpSend.ReceiveDataList[key].Count < 1000 && !offline.IsSet; i++)
+                    Thread.Sleep(20);
+            }
+            finally
+            {
+                done.Set();
+                poll.Wait();
+                TcpSend.DevOffLine -= onOff;
+            }
+            Assert.False(offline.IsSet);
+            Assert.Equal(1000, TcpSend.ReceiveDataList[key].Count);
+        }
+
+        [Fact]
         public void BadChecksumAndStrayBytesAreDroppedAndACutFrameIsJoined()
         {
             TcpListener peer = new TcpListener(IPAddress.Loopback, 0);

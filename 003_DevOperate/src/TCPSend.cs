@@ -102,7 +102,8 @@ namespace DevOperate
 			catch (Exception)
 			{
 			}
-			//0字节或出错：对端已关闭
+			//0字节或出错：对端已关闭；先关闭socket，checkSocketState据此报告离线
+			netSocket.Socket.Close();
 			checkSocketState(netSocket);
 		}
 		private static void ReceiveData(byte[] checkBuffer, int byteRead, NetSocket netSocket)
@@ -239,7 +240,9 @@ namespace DevOperate
 		{
 			try
 			{
-				return netSocket.Socket.Connected && !(netSocket.Socket.Poll(0, SelectMode.SelectRead) && netSocket.Socket.Available == 0);
+				//不读socket（会与BeginReceive争数据）：断开由ReceiveCallback关闭socket或OnlineTestList得知
+				lock (SocketList)
+					return OnlineTestList[netSocket.Host + ":" + netSocket.Port] && netSocket.Socket.Connected;
 			}
 			catch (Exception)
 			{
