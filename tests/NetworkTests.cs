@@ -254,6 +254,24 @@ namespace Tests
         }
 
         [Fact]
+        public void FrameQueuedWhileOfflineIsAnsweredAfterTheReconnect()
+        {
+            string key = "127.0.0.1:" + stub.TcpPort;
+            Assert.True(TcpSend.ConnectTCP("127.0.0.1", stub.TcpPort));
+            Request(key, new DataFrame(CFunIndex.PL_FUN_DEVNAME_SET, Encoding.ASCII.GetBytes("Hall C")));
+            stub.Disconnect();
+            for (int i = 0; i < 100 && TcpSend.OnlineTestList[key]; i++)
+                Thread.Sleep(20);
+            TcpSend.DevFrameList[key].Enqueue(new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
+            TcpSend.SetOnlineState(key);
+            byte[] name = null;
+            for (int i = 0; i < 100 && !TcpSend.ReceiveDataList[key].TryDequeue(out name); i++)
+                Thread.Sleep(20);
+            Assert.NotNull(name);
+            Assert.Equal("Hall C", Encoding.ASCII.GetString(new DataFrame(name).Data));
+        }
+
+        [Fact]
         public void NetClientDisConnectClosesItsConnection()
         {
             NetClient client = new NetClient() { NetWork = new TcpClient("127.0.0.1", stub.TcpPort) };

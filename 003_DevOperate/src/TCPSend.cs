@@ -204,8 +204,11 @@ namespace DevOperate
 			lock (SocketList)
 			{
 				SocketList[key] = netSocket;
-				DevFrameList[key] = new ConcurrentQueue<DataFrame>();
-				ReceiveDataList[key] = new ConcurrentQueue<byte[]>();
+				//重连时保留离线期间排队的帧和未取走的回复
+				if (!DevFrameList.ContainsKey(key))
+					DevFrameList[key] = new ConcurrentQueue<DataFrame>();
+				if (!ReceiveDataList.ContainsKey(key))
+					ReceiveDataList[key] = new ConcurrentQueue<byte[]>();
 				OnlineTestList[key] = true;
 				ditTcpTask[key] = task;
 			}
