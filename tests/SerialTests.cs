@@ -56,6 +56,12 @@ namespace Tests
         }
 
         [Fact]
+        public void StandInsLineExists()
+        {
+            Assert.True(PortHelper.Exist(stub.SerialPortName));
+        }
+
+        [Fact]
         public void UnknownPortNeitherExistsNorOpens()
         {
             Assert.False(PortHelper.Exist("/dev/ttyNoSuchPort"));

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using AppControl;
 
 namespace DevOperate
@@ -39,7 +40,9 @@ namespace DevOperate
 
         public static bool Exist(string portName)
         {
-            return Array.IndexOf(MySerialPort.GetPortNames(), portName) >= 0;
+            //Mono只列出/dev/ttyS*等，不列伪终端：Unix上存在的设备文件也算
+            return Array.IndexOf(MySerialPort.GetPortNames(), portName) >= 0
+                || Environment.OSVersion.Platform == PlatformID.Unix && File.Exists(portName);
         }
 
         public static void CloseComPort()

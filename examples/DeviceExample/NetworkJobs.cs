@@ -61,7 +61,7 @@ namespace DeviceExample
                 ScanNetWorkDev.clearSocket();
 
                 // D4: the serial line
-                Console.WriteLine("OpenComPort {0}: {1}", stub.SerialPortName, PortHelper.OpenComPort(stub.SerialPortName, 115200, 8));
+                Console.WriteLine("Exist {0}: {1}, OpenComPort: {2}", stub.SerialPortName, PortHelper.Exist(stub.SerialPortName), PortHelper.OpenComPort(stub.SerialPortName, 115200, 8));
                 byte[] get = new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]).Buffer;
                 PortHelper.ComPort.Write(get, 0, get.Length);
                 byte[] reply = new byte[3];
