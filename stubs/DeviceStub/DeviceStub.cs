@@ -2,7 +2,9 @@
 // listens on loopback only and keeps the device's parameters in memory:
 // - discovery: answers ScanNetWorkDev's search datagram on UDP with a reply in the layout
 //   ScanNetWorkDev.AnalyezReceiveData reads (model 101DTU, its TCP port, its MAC);
-// - TCP and serial line: reads DataFrame frames; a PL_FUN_x_SET frame stores its data and is
+// - TCP and serial line: reads frames A5 | length (2 bytes, big-endian, whole frame) | code
+//   (2 bytes) | data | checksum (low byte of the sum of all earlier bytes), built and checked here
+//   with its own few lines, not DevOperate's; a PL_FUN_x_SET frame stores its data and is
 //   answered with PL_FUN_ACK carrying the set's code, the matching PL_FUN_x_GET frame is answered
 //   with its own code and the stored data; any other frame gets PL_FUN_ACK;
 // - the serial line is a pseudo-terminal pair from socat: the caller opens SerialPortName.
@@ -155,15 +157,15 @@ namespace DeviceStub
                 while (ReadAll(input, head, 0, 3))
                 {
                     int len = head[1] << 8 | head[2];
-                    if (head[0] != DataFrame.Head || len < DataFrame.MinLength)
+                    if (head[0] != 0xA5 || len < 6)
                         continue;
                     byte[] frame = new byte[len];
                     Array.Copy(head, frame, 3);
                     if (!ReadAll(input, frame, 3, len - 3))
                         break;
-                    if (frame[len - 1] != DataFrame.CheckSum(frame, len - 1))
+                    if (frame[len - 1] != Sum(frame, len - 1))
                         continue;
-                    byte[] reply = Answer(new DataFrame(frame)).Buffer;
+                    byte[] reply = Answer(frame);
                     output.Write(reply, 0, reply.Length);
                     output.Flush();
                 }
@@ -174,19 +176,42 @@ namespace DeviceStub
             }
         }
 
-        private DataFrame Answer(DataFrame request)
+        private byte[] Answer(byte[] request)
         {
-            string name = Enum.GetName(typeof(CFunIndex), request.Code) ?? "";
+            int code = request[3] << 8 | request[4];
+            string name = Enum.GetName(typeof(CFunIndex), (CFunIndex)code) ?? "";
             string key = name.Length > 4 ? name.Substring(0, name.Length - 4) : name;
-            byte[] data;
+            byte[] data = new byte[request.Length - 6];
+            Array.Copy(request, 5, data, 0, data.Length);
             lock (store)
             {
                 if (name.EndsWith("_GET"))
-                    return new DataFrame(request.Code, store.TryGetValue(key, out data) ? data : new byte[0]);
+                    return Frame(code, store.TryGetValue(key, out data) ? data : new byte[0]);
                 if (name.EndsWith("_SET"))
-                    store[key] = request.Data;
+                    store[key] = data;
             }
-            return new DataFrame(CFunIndex.PL_FUN_ACK, TcpSend.GetByteData(request.Buffer, 3, 2));
+            return Frame((int)CFunIndex.PL_FUN_ACK, new byte[] { request[3], request[4] });
+        }
+
+        private static byte[] Frame(int code, byte[] data)
+        {
+            byte[] frame = new byte[data.Length + 6];
+            frame[0] = 0xA5;
+            frame[1] = (byte)(frame.Length >> 8);
+            frame[2] = (byte)frame.Length;
+            frame[3] = (byte)(code >> 8);
+            frame[4] = (byte)code;
+            data.CopyTo(frame, 5);
+            frame[frame.Length - 1] = Sum(frame, frame.Length - 1);
+            return frame;
+        }
+
+        private static byte Sum(byte[] bytes, int count)
+        {
+            int sum = 0;
+            for (int i = 0; i < count; i++)
+                sum += bytes[i];
+            return (byte)sum;
         }
 
         private static bool ReadAll(Stream s, byte[] buffer, int offset, int count)
