@@ -165,6 +165,34 @@ namespace Tests
         }
 
         [Fact]
+        public void PollingConnectedWhileRepliesArriveKeepsTheLink()
+        {
+            string key = "127.0.0.1:" + stub.TcpPort;
+            ManualResetEventSlim offline = new ManualResetEventSlim(), done = new ManualResetEventSlim();
+            TcpSend.OffLine onOff = k => offline.Set();
+            TcpSend.DevOffLine += onOff;
+            CSysMess.IPAddress = "127.0.0.1";
+            CSysMess.IPPortNo = stub.TcpPort;
+            Assert.True(TcpSend.ConnectTCP("127.0.0.1", stub.TcpPort));
+            Task poll = Task.Run(() => { while (!done.IsSet && CSysMess.Connected) { } });
+            try
+            {
+                for (int i = 0; i < 1000; i++)
+                    TcpSend.DevFrameList[key].Enqueue(new DataFrame(CFunIndex.PL_FUN_DEVNAME_SET, new byte[1000]));
+                for (int i = 0; i < 250 && TcpSend.ReceiveDataList[key].Count < 1000 && !offline.IsSet; i++)
+                    Thread.Sleep(20);
+            }
+            finally
+            {
+                done.Set();
+                poll.Wait();
+                TcpSend.DevOffLine -= onOff;
+            }
+            Assert.False(offline.IsSet);
+            Assert.Equal(1000, TcpSend.ReceiveDataList[key].Count);
+        }
+
+        [Fact]
         public void BadChecksumAndStrayBytesAreDroppedAndACutFrameIsJoined()
         {
             TcpListener peer = new TcpListener(IPAddress.Loopback, 0);
@@ -223,6 +251,24 @@ namespace Tests
                 TcpSend.DevOffLine -= onOff;
                 TcpSend.DevReconnect -= onBack;
             }
+        }
+
+        [Fact]
+        public void FrameQueuedWhileOfflineIsAnsweredAfterTheReconnect()
+        {
+            string key = "127.0.0.1:" + stub.TcpPort;
+            Assert.True(TcpSend.ConnectTCP("127.0.0.1", stub.TcpPort));
+            Request(key, new DataFrame(CFunIndex.PL_FUN_DEVNAME_SET, Encoding.ASCII.GetBytes("Hall C")));
+            stub.Disconnect();
+            for (int i = 0; i < 100 && TcpSend.OnlineTestList[key]; i++)
+                Thread.Sleep(20);
+            TcpSend.DevFrameList[key].Enqueue(new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
+            TcpSend.SetOnlineState(key);
+            byte[] name = null;
+            for (int i = 0; i < 100 && !TcpSend.ReceiveDataList[key].TryDequeue(out name); i++)
+                Thread.Sleep(20);
+            Assert.NotNull(name);
+            Assert.Equal("Hall C", Encoding.ASCII.GetString(new DataFrame(name).Data));
         }
 
         [Fact]

@@ -102,7 +102,8 @@ namespace DevOperate
 			catch (Exception)
 			{
 			}
-			//0字节或出错：对端已关闭
+			//0字节或出错：对端已关闭；先关闭socket，checkSocketState据此报告离线
+			netSocket.Socket.Close();
 			checkSocketState(netSocket);
 		}
 		private static void ReceiveData(byte[] checkBuffer, int byteRead, NetSocket netSocket)
@@ -203,8 +204,11 @@ namespace DevOperate
 			lock (SocketList)
 			{
 				SocketList[key] = netSocket;
-				DevFrameList[key] = new ConcurrentQueue<DataFrame>();
-				ReceiveDataList[key] = new ConcurrentQueue<byte[]>();
+				//重连时保留离线期间排队的帧和未取走的回复
+				if (!DevFrameList.ContainsKey(key))
+					DevFrameList[key] = new ConcurrentQueue<DataFrame>();
+				if (!ReceiveDataList.ContainsKey(key))
+					ReceiveDataList[key] = new ConcurrentQueue<byte[]>();
 				OnlineTestList[key] = true;
 				ditTcpTask[key] = task;
 			}
@@ -239,7 +243,9 @@ namespace DevOperate
 		{
 			try
 			{
-				return netSocket.Socket.Connected && !(netSocket.Socket.Poll(0, SelectMode.SelectRead) && netSocket.Socket.Available == 0);
+				//不读socket（会与BeginReceive争数据）：断开由ReceiveCallback关闭socket或OnlineTestList得知
+				lock (SocketList)
+					return OnlineTestList[netSocket.Host + ":" + netSocket.Port] && netSocket.Socket.Connected;
 			}
 			catch (Exception)
 			{
