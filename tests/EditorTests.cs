@@ -37,15 +37,30 @@ namespace Tests
                 Child<MyUpDownText>(eq, "txt_Q").UpRow();
                 Child<MyUpDownText>(eq, "txt_Gain").DownRow();
                 Child<MyUpDownText>(eq, "txt_Gain").DownRow();
-                Assert.Equal("F1000F1001T9Q0.2G-2", log);
+                Assert.Equal("F1000F1001T9Q0.1Q0.2G-1G-2", log);
                 Assert.Equal(new[] { 1001f, 0.2f, -2f, 9f }, new[] { eq.FreqValue, eq.QValue, eq.GainValue, eq.TypeValue });
             }
         }
 
-        // The rules the band editor rests on: a box's first change right after another box's is
-        // not reported; types 0 and 9 show the gain box and take their shelf order from the
-        // second combo (type 9: entry 0 is type 10), other types show that combo; focusing a box
-        // marks the band active (SendMessage goes to the control's own WndProc) and keeps focus.
+        // C6: one Q step right after a gain change raises EqValueChanged once, with ChangeValue Q.
+        [Fact]
+        public void EqBandEditorReportsAChangeAfterAnotherBox()
+        {
+            var eq = new MyEqControl();
+            using (Host(eq))
+            {
+                string log = "";
+                eq.EqValueChanged += (s, e) => log += eq.ChangeValue + "" + eq.QValue + ",";
+                eq.GainValue = 3;
+                Child<MyUpDownText>(eq, "txt_Q").UpRow();
+                Assert.Equal("Q0.1,", log);
+            }
+        }
+
+        // The rules the band editor rests on: types 0 and 9 show the gain box and take their shelf
+        // order from the second combo (type 9: entry 0 is type 10), other types show that combo;
+        // focusing a box marks the band active (SendMessage goes to the control's own WndProc)
+        // and keeps focus.
         [Fact]
         public void EqBandEditorRules()
         {
@@ -66,14 +81,6 @@ namespace Tests
                 Assert.False(gain.Visible);
                 Assert.True(slv.Visible);
                 Assert.Equal(12, eq.TypeItems.Length);
-
-                int freq = 0;
-                eq.FreqValueChanged += (s, e) => freq++;
-                eq.GainValue = 3;
-                eq.FreqValue = 500;
-                Assert.Equal(0, freq);
-                eq.FreqValue = 600;
-                Assert.Equal(1, freq);
 
                 var box = Child<MyUpDownText>(eq, "txt_Q");
                 box.Focus();

@@ -3,8 +3,8 @@
  * boxes, frequency, Q and gain step boxes, and a bypass button. InitializeComponent builds the
  * child controls, sets their ranges and steps, and wires their events back to handlers here. The
  * combo handlers swap between the gain box and the shelf-order combo and translate that combo's
- * index into a type number. The value handlers share _changeValue, so a change event fires only
- * once the same input changes twice in a row. The focus handlers share _focus and _lostfocus to
+ * index into a type number. Each value handler records its box in _changeValue and then raises
+ * its change event, so every change is reported. The focus handlers share _focus and _lostfocus to
  * switch the Activity highlight on and off.
  */
 #pragma warning disable
@@ -33,8 +33,7 @@ namespace AppControl
 		}
 
 		/// <summary>
-		/// Tags which input changed last; stored in _changeValue and compared by each value-changed
-		/// handler.
+		/// Tags which input changed last; stored in _changeValue by each value-changed handler.
 		/// </summary>
 		public enum ValueType
 		{
@@ -52,8 +51,7 @@ namespace AppControl
 		private byte _typeValue = 0x00;
 		private int _eqIndex = 0;
 		/// <summary>
-		/// Starts at Freq, so the very first frequency change raises FreqValueChanged straight
-		/// away.
+		/// Starts at Freq, as if the frequency had changed last.
 		/// </summary>
 		private ValueType _changeValue = ValueType.Freq;
 		private int _tBoxWidth = 0;
@@ -391,15 +389,13 @@ namespace AppControl
 
         private void txt_Freq_ValueChanged(object sender, EventArgs e)
         {
-            // An event fires only when the previous change was also a frequency change. Changing Q
-            // and then Freq once raises nothing, and the second Freq change raises
-            // FreqValueChanged. The Q and gain handlers below follow the same rule.
-            if (ChangeValue == ValueType.Freq && FreqValueChanged != null)
+            // The box is recorded first, so a subscriber reads ChangeValue as Freq; every change
+            // raises FreqValueChanged. The Q and gain handlers below follow the same rule.
+            _changeValue = ValueType.Freq;
+            if (FreqValueChanged != null)
             {
                 FreqValueChanged(this, e);
             }
-
-            _changeValue = ValueType.Freq;
         }
 
 		[Category("附加属性")]
@@ -408,12 +404,11 @@ namespace AppControl
 
         private void txt_Q_ValueChanged(object sender, EventArgs e)
         {
-            if (ChangeValue == ValueType.Q && EqValueChanged != null)
+            _changeValue = ValueType.Q;
+            if (EqValueChanged != null)
             {
                 EqValueChanged(this, e);
             }
-
-            _changeValue = ValueType.Q;
         }
 
 		[Category("附加属性")]
@@ -422,12 +417,11 @@ namespace AppControl
 
         private void txt_Gain_ValueChanged(object sender, EventArgs e)
         {
-            if (ChangeValue == ValueType.Gain && GainValueChanged != null)
+            _changeValue = ValueType.Gain;
+            if (GainValueChanged != null)
             {
                 GainValueChanged(this, e);
             }
-
-            _changeValue = ValueType.Gain;
         }
 
 		[Category("附加属性")]
