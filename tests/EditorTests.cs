@@ -151,5 +151,14 @@ namespace Tests
                 Assert.Equal(new[] { 3, 1 }, new[] { bar.Value, relayed });
             }
         }
+
+        // C7: a host shows a device's settings: limits, then values, reach the boxes and the slider.
+        [Fact]
+        public void DrcShowsTheValuesAHostSets()
+        {
+            var drc = new MyDrcControl { ThrdMinValue = -60, ThrdValue = -20, HoldMaxValue = 200, HoldValue = 150 };
+            Assert.Equal(-20m, Child<MyUpDownText>(drc, "txt_Thrd").Value);
+            Assert.Equal(150, Child<MyNewTrackBar>(drc, "tBar").Value);
+        }
     }
 }

@@ -800,6 +800,7 @@ namespace AppControl
             set
             {
                 this._thrdValue = value;
+                this.txt_Thrd.Value = (decimal)value;
             }
         }
         /// <summary>
@@ -816,6 +817,7 @@ namespace AppControl
             set
             {
                 this._thrdMaxValue = value;
+                this.txt_Thrd.MaxValue = (decimal)value;
             }
         }
         /// <summary>
@@ -832,6 +834,7 @@ namespace AppControl
             set
             {
                 this._thrdMinValue = value;
+                this.txt_Thrd.MinValue = (decimal)value;
             }
         }
         /// <summary>
@@ -840,38 +843,44 @@ namespace AppControl
         [Category("附加属性")]
         [Description("压缩比例")]
         [DefaultValue(6)]
-        public float RatioValue { get; set; }
+        public float RatioValue { get { return (float)this.txt_Ratio.Value; } set { this.txt_Ratio.Value = (decimal)value; } }
         /// <summary>
         /// 定义该控件压缩比例的最大值属性
         /// </summary>
         [Description("压缩比例最大值")]
         [Category("附加属性")]
-        public float RatioMaxValue { get; set; }
+        public float RatioMaxValue { get { return (float)this.txt_Ratio.MaxValue; } set { this.txt_Ratio.MaxValue = (decimal)value; } }
         /// <summary>
         /// 定义该控件压缩比例的最小值属性
         /// </summary>
         [Category("附加属性")]
         [Description("压缩比例最小值")]
-        public float RatioMinValue { get; set; }
+        public float RatioMinValue { get { return (float)this.txt_Ratio.MinValue; } set { this.txt_Ratio.MinValue = (decimal)value; } }
         /// <summary>
         /// 定义该控件保持时间属性
         /// </summary>
         [Description("保持时间")]
         [Category("附加属性")]
         [DefaultValue(typeof(uint), "0")]
-        public uint HoldValue { get; set; }
+        public uint HoldValue { get { return (uint)this.txt_Hold.Value; } set { this.txt_Hold.Value = (decimal)value; } }
         /// <summary>
         /// 定义该控件保持时间的最大值属性
         /// </summary>
         [Description("保持时间最大值")]
         [Category("附加属性")]
-        public uint HoldMaxValue { get; set; }
+        public uint HoldMaxValue
+        {
+            get { return (uint)this.txt_Hold.MaxValue; }
+            // The slider takes the range too; it keeps its Minimum below its Maximum, so the
+            // minimum is given again once the maximum is known.
+            set { this.txt_Hold.MaxValue = this.tBar.Maximum = (int)value; this.tBar.Minimum = (int)this.txt_Hold.MinValue; }
+        }
         /// <summary>
         /// 定义该控件保持时间的最小值属性
         /// </summary>
         [Description("保持时间最小值")]
         [Category("附加属性")]
-        public uint HoldMinValue { get; set; }
+        public uint HoldMinValue { get { return (uint)this.txt_Hold.MinValue; } set { this.txt_Hold.MinValue = this.tBar.Minimum = (int)value; } }
         /// <summary>
         /// 定义该控件启控时间属性
         /// </summary>
@@ -916,19 +925,19 @@ namespace AppControl
         [Category("附加属性")]
         [Description("拐点")]
         [DefaultValue(typeof(uint), "0")]
-        public uint KneeValue { get; set; }
+        public uint KneeValue { get { return (uint)this.txt_Knee.Value; } set { this.txt_Knee.Value = (decimal)value; } }
         /// <summary>
         /// 定义该控件拐点的最大值属性
         /// </summary>
         [Category("附加属性")]
         [Description("拐点最大值")]
-        public uint KneeMaxValue { get; set; }
+        public uint KneeMaxValue { get { return (uint)this.txt_Knee.MaxValue; } set { this.txt_Knee.MaxValue = (decimal)value; } }
         /// <summary>
         /// 定义该控件拐点的最小值属性
         /// </summary>
         [Description("拐点最小值")]
         [Category("附加属性")]
-        public uint KneeMinValue { get; set; }
+        public uint KneeMinValue { get { return (uint)this.txt_Knee.MinValue; } set { this.txt_Knee.MinValue = (decimal)value; } }
         /// <summary>
         /// 定义该控件按钮的背景颜色
         /// </summary>

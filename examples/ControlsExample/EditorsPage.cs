@@ -39,7 +39,13 @@ namespace ControlsExample
             eq.GainValueChanged += showBand;
             showBand(eq, null);
 
-            var drc = new MyDrcControl { Location = new Point(10, 240) };
+            // A device's DRC settings, limits before values; Attack and Release pick from a table.
+            var drc = new MyDrcControl
+            {
+                Location = new Point(10, 240), ThrdMinValue = -60, ThrdMaxValue = 0, ThrdValue = -20,
+                RatioMinValue = 1, RatioMaxValue = 20, RatioValue = 4, HoldMaxValue = 50, HoldValue = 20,
+                KneeMaxValue = 12, KneeValue = 6, FixValues = new uint[] { 1, 5, 10, 20, 50, 100 }
+            };
             drc.ValueChanged += (s, e) => drcInfo.Text = string.Format(
                 "{0} changed: Thrd {1}, Ratio {2}, Hold {3}, Attack {4}, Release {5}, Knee {6}",
                 drc.Logo, drc.ThrdValue, drc.RatioValue, drc.HoldValue, drc.AttackValue, drc.ReleaseValue, drc.KneeValue);
