@@ -160,5 +160,14 @@ namespace Tests
             Assert.Equal(-20m, Child<MyUpDownText>(drc, "txt_Thrd").Value);
             Assert.Equal(150, Child<MyNewTrackBar>(drc, "tBar").Value);
         }
+
+        // C7: with a FixValues table the Attack box holds an index and AttackValue is its entry.
+        [Fact]
+        public void DrcAttackIndexGivesTheTableEntry()
+        {
+            var drc = new MyDrcControl { FixValues = new uint[] { 1, 5, 10, 20 } };
+            Child<MyUpDownText>(drc, "txt_Attack").Value = 2;
+            Assert.Equal(10u, drc.AttackValue);
+        }
     }
 }

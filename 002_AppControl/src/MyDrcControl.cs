@@ -1491,7 +1491,9 @@ namespace AppControl
         private void txt_Attack_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Attack;
-            this.AttackValue = (uint)this.txt_Attack.Value;
+            // With a table of two or more entries the box holds an index into FixValues.
+            uint attack = (uint)this.txt_Attack.Value;
+            this.AttackValue = this._fixValues != null && this._fixValues.Length > 1 ? this._fixValues[attack] : attack;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1500,7 +1502,8 @@ namespace AppControl
         private void txt_Release_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Release;
-            this.ReleaseValue = (uint)this.txt_Release.Value;
+            uint release = (uint)this.txt_Release.Value;
+            this.ReleaseValue = this._fixValues != null && this._fixValues.Length > 1 ? this._fixValues[release] : release;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
