@@ -95,24 +95,30 @@ namespace Tests
             Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(1, 10).ToArgb());
         }
 
-        // C11: the value column makes rows, its cell loads the value into the editor, and what is
-        // typed there is stored in the cell.
+        // C11: the value column makes rows; a cell opened and left keeps its value, and a number
+        // typed into its editor (key down, then key press) is stored as typed.
         [Fact]
         public void EditingAValueCellStoresTheTypedValue()
         {
             var grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false };
             grid.Columns.Add(new DataGridViewValueTextColumn());
-            grid.Rows.Add(3.0);
+            grid.Rows.Add(2.75);
             using (Form form = Host(grid, 300, 200))
             {
                 grid.CurrentCell = grid[0, 0];
                 Assert.True(grid.BeginEdit(true));
-                var editor = Assert.IsType<TextEditingControl>(grid.EditingControl);
-                Assert.Equal(3m, editor.Value);
-                foreach (char c in "42")
-                    Raise(editor, "OnKeyPress", new KeyPressEventArgs(c));
                 Assert.True(grid.EndEdit());
-                Assert.Equal(42.0, grid[0, 0].Value);
+                Assert.Equal(2.75, grid[0, 0].Value);
+                Assert.True(grid.BeginEdit(true));
+                var editor = Assert.IsType<TextEditingControl>(grid.EditingControl);
+                foreach (char c in "-5")
+                {
+                    Message m = Message.Create(editor.Handle, 0x100, (IntPtr)(c == '-' ? Keys.OemMinus : Keys.D5), IntPtr.Zero);
+                    if (!editor.PreProcessMessage(ref m))
+                        Raise(editor, "OnKeyPress", new KeyPressEventArgs(c));
+                }
+                Assert.True(grid.EndEdit());
+                Assert.Equal(-5.0, grid[0, 0].Value);
             }
         }
 

@@ -190,8 +190,14 @@ namespace AppControl {
             // editing control is of that type.
             ctl = (TextEditingControl)this.DataGridView.EditingControl;
             ctl.EditingControlDataGridView = this.DataGridView; // Mono sets it only after this call
+            // Any value, with the cell value's decimals and at least six, so the cell keeps its
+            // value and stores what is typed.
+            decimal value = Value == null ? 0 : Convert.ToDecimal(Value);
+            ctl.MinValue = decimal.MinValue;
+            ctl.MaxValue = decimal.MaxValue;
+            ctl.Places = Math.Max(6, (decimal.GetBits(value)[3] >> 16) & 0xFF);
             // Set the value of the editing control to the current cell value.
-            ctl.Value = Value == null ? 0 : Convert.ToDecimal(Value);
+            ctl.Value = value;
             // The EditingControl property below now returns ctl, so this hands the control its own
             // Name.
             ctl.DataBindingValue =this.EditingControl.Name;

@@ -62,7 +62,7 @@ namespace ControlsExample
             grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Band", ReadOnly = true });
             grid.Columns.Add(new DataGridViewValueTextColumn { HeaderText = "Gain" });
             grid.Rows.Add("Low", 3.0);
-            grid.Rows.Add("Mid", 0.0);
+            grid.Rows.Add("Mid", 2.75);
             grid.Rows.Add("High", 6.0);
             grid.CellValueChanged += (s, e) => info.Text = "Grid: row " + e.RowIndex + " = " + grid[e.ColumnIndex, e.RowIndex].Value;
 
