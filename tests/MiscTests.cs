@@ -96,7 +96,7 @@ namespace Tests
         }
 
         // C11: the value column makes rows; a cell opened and left keeps its value, and a number
-        // typed into its editor (key down, then key press) is stored as typed.
+        // typed into its editor is stored as typed.
         [Fact]
         public void EditingAValueCellStoresTheTypedValue()
         {
@@ -111,12 +111,7 @@ namespace Tests
                 Assert.Equal(2.75, grid[0, 0].Value);
                 Assert.True(grid.BeginEdit(true));
                 var editor = Assert.IsType<TextEditingControl>(grid.EditingControl);
-                foreach (char c in "-5")
-                {
-                    Message m = Message.Create(editor.Handle, 0x100, (IntPtr)(c == '-' ? Keys.OemMinus : Keys.D5), IntPtr.Zero);
-                    if (!editor.PreProcessMessage(ref m))
-                        Raise(editor, "OnKeyPress", new KeyPressEventArgs(c));
-                }
+                Type(editor, "-5");
                 Assert.True(grid.EndEdit());
                 Assert.Equal(-5.0, grid[0, 0].Value);
             }
