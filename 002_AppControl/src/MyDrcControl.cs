@@ -1488,12 +1488,19 @@ namespace AppControl
             // tBar_Scroll.
             this.tBar.Value = (int)this.txt_Hold.Value;
         }
+        /// <summary>
+        /// The Attack or Release value a box stands for: with a table of two or more entries the
+        /// box holds an index into FixValues, otherwise the value itself.
+        /// </summary>
+        private uint FixValueOf(MyUpDownText box)
+        {
+            uint value = (uint)box.Value;
+            return this._fixValues != null && this._fixValues.Length > 1 ? this._fixValues[value] : value;
+        }
         private void txt_Attack_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Attack;
-            // With a table of two or more entries the box holds an index into FixValues.
-            uint attack = (uint)this.txt_Attack.Value;
-            this.AttackValue = this._fixValues != null && this._fixValues.Length > 1 ? this._fixValues[attack] : attack;
+            this.AttackValue = this.FixValueOf(this.txt_Attack);
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1502,8 +1509,7 @@ namespace AppControl
         private void txt_Release_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Release;
-            uint release = (uint)this.txt_Release.Value;
-            this.ReleaseValue = this._fixValues != null && this._fixValues.Length > 1 ? this._fixValues[release] : release;
+            this.ReleaseValue = this.FixValueOf(this.txt_Release);
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
