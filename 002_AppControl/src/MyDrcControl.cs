@@ -1468,7 +1468,6 @@ namespace AppControl
         private void txt_Ratio_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Ratio;
-            this.RatioValue = (float)this.txt_Ratio.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1477,7 +1476,6 @@ namespace AppControl
         private void txt_Hold_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Hold;
-            this.HoldValue = (uint)this.txt_Hold.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
@@ -1519,7 +1517,6 @@ namespace AppControl
         private void txt_Knee_ValueChanged(object sender, EventArgs e)
         {
             this._logo = DrcLogo.Knee;
-            this.KneeValue = (uint)this.txt_Knee.Value;
             if (this.ValueChanged != null)
             {
                 this.ValueChanged(this, e);
