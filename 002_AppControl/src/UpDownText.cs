@@ -195,7 +195,7 @@ namespace AppControl {
             decimal value = Value == null ? 0 : Convert.ToDecimal(Value);
             ctl.MinValue = decimal.MinValue;
             ctl.MaxValue = decimal.MaxValue;
-            ctl.Places = Math.Max(6, (decimal.GetBits(value)[3] >> 16) & 0xFF);
+            ctl.Places = Math.Max(6, MyUpDownText.DecimalsOf(value));
             // Set the value of the editing control to the current cell value.
             ctl.Value = value;
             // The EditingControl property below now returns ctl, so this hands the control its own
