@@ -105,6 +105,37 @@ namespace Tests
             }
         }
 
+        // C4: the readout the strip draws beside the fader is repainted after a fader drag, a
+        // typed value and a Value set by code.
+        [Fact]
+        public void EachValueChangeRepaintsTheReadout()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                // OnPaint does not raise Paint, so the test counts the requests to repaint.
+                int painted = 0;
+                strip.Invalidated += (s, e) => painted++;
+                MyNewTrackBar bar = strip.TkBar;
+                Func<Action, int> paintsAfter = change =>
+                {
+                    Application.DoEvents();
+                    painted = 0;
+                    change();
+                    Application.DoEvents();
+                    return painted;
+                };
+                Assert.NotEqual(0, paintsAfter(() =>
+                {
+                    Mouse(bar, Down, bar.Width / 2, bar.Height / 2);
+                    Mouse(bar, Move, bar.Width / 2, bar.Height / 2 + 60);
+                    Mouse(bar, Up, bar.Width / 2, bar.Height / 2 + 60);
+                }));
+                Assert.NotEqual(0, paintsAfter(() => Type(strip.UpDownText, "-20\r")));
+                Assert.NotEqual(0, paintsAfter(() => strip.Value = 5));
+            }
+        }
+
         // C5: keys typed into the box reach it past the strip: Enter moves the fader and raises
         // UpDowClick, letters are ignored and a value past the range is held to it.
         [Fact]

@@ -30,6 +30,10 @@ namespace AppControl
 		[Browsable(false)]
 		public Point position { get; set; }
 
+		/// <summary>
+		/// While true each Value assignment also repaints the parent, which draws the value beside
+		/// the thumb (MyTextBar's readout).
+		/// </summary>
 		[Category("附加属性"), DefaultValue(false)]
 		public bool FlashTrack { get; set; }
 

@@ -519,6 +519,8 @@ namespace AppControl
 					value=Maximum;
 				_value=value;
 				this.Refresh();
+				if(FlashTrack && Parent!=null)
+					Parent.Invalidate();
 				// Raised on every assignment, even when the clamped value equals the old one.
 				OnValueChanged(_value);
 			}
