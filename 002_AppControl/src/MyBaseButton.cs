@@ -344,9 +344,9 @@ namespace AppControl
                 linearGradientModeHorizontal = LinearGradientMode.Vertical;
             }
             using (LinearGradientBrush b = new LinearGradientBrush(rect, c, c2, linearGradientModeHorizontal))
+            using (GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle))
             {
                 // The corners that RoundStyle names are rounded with Radius.
-                GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle);
                 g.FillPath(b, p);
                 // After the fill, the clip is set to the rounded path so the icon cannot draw past
                 // the rounded corners.
@@ -377,7 +377,7 @@ namespace AppControl
             {
                 // The path is rebuilt, SetClip with one argument replaces the clip with it, and
                 // the border is drawn in a fixed dark blue.
-                GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle);
+                using (GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle))
                 using (Pen pen = new Pen(Color.FromArgb(20, 53, 143), 1.0f))
                 {
                     g.SetClip(p);

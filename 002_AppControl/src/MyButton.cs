@@ -187,7 +187,10 @@ namespace AppControl
             // NormalImage. Example: hovering with MoveImage null shows gray.
             if (img == null)
             {
-                g.FillRectangle(new SolidBrush(Color.FromArgb(218, 218, 218)), this.AllRect);//背景
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(218, 218, 218)))
+                {
+                    g.FillRectangle(brush, this.AllRect);//背景
+                }
             }
             else
             {

@@ -111,24 +111,31 @@ namespace AppControl
             }
             if (img != null)
             {
-                // Drawn scaled into the 16×16 area at the top-left corner.
+                // Drawn scaled into the 16×16 area at the top-left corner. The image list hands out
+                // a copy of its image, which is disposed once drawn.
                 g.DrawImage(img, ImageRect);
+                img.Dispose();
             }
-            StringFormat sr = new StringFormat();
-            sr.Alignment = StringAlignment.Near;
-            sr.LineAlignment = StringAlignment.Center;
-            // Text is left-aligned, vertically centered in TextRect and kept on one line.
-            sr.FormatFlags = StringFormatFlags.NoWrap;
-            if (Enabled)
+            using (StringFormat sr = new StringFormat())
             {
-                g.DrawString(Text, base.Font, new SolidBrush(ForeColor), TextRect, sr);
-            }
-            else
-            {
-                // Disabled text is drawn twice in the same rectangle, and the ControlDark pass,
-                // drawn last, ends up on top.
-                g.DrawString(Text, base.Font, SystemBrushes.Control, TextRect, sr);
-                g.DrawString(Text, base.Font, SystemBrushes.ControlDark, TextRect, sr);
+                sr.Alignment = StringAlignment.Near;
+                sr.LineAlignment = StringAlignment.Center;
+                // Text is left-aligned, vertically centered in TextRect and kept on one line.
+                sr.FormatFlags = StringFormatFlags.NoWrap;
+                if (Enabled)
+                {
+                    using (SolidBrush brush = new SolidBrush(ForeColor))
+                    {
+                        g.DrawString(Text, base.Font, brush, TextRect, sr);
+                    }
+                }
+                else
+                {
+                    // Disabled text is drawn twice in the same rectangle, and the ControlDark pass,
+                    // drawn last, ends up on top.
+                    g.DrawString(Text, base.Font, SystemBrushes.Control, TextRect, sr);
+                    g.DrawString(Text, base.Font, SystemBrushes.ControlDark, TextRect, sr);
+                }
             }
         }
 
