@@ -413,7 +413,7 @@ namespace AppControl
         internal ControlState ControlState { get; set; }
 
         [Category("附加属性")]
-        [DefaultValue(200)]
+        [DefaultValue(false)]
         [Description("否以图片显示UI")]
         public bool DrawImage
         {
@@ -679,14 +679,18 @@ namespace AppControl
 
         public void SetRegion()
         {
-            var path = new GraphicsPath();
-            // Covers the control's full bounds as they are now. A later resize does not update the
-            // region unless this method is called again.
-            path.AddRectangle(new Rectangle(0, 0, Width, Height));
+            using (var path = new GraphicsPath())
+            {
+                // Covers the control's full bounds as they are now. A later resize does not update the
+                // region unless this method is called again.
+                path.AddRectangle(new Rectangle(0, 0, Width, Height));
 
-            // Replaces any region assigned earlier, so the control is clipped to this rectangle
-            // from now on.
-            Region = new Region(path); //设置窗体Region为GraphicsPath
+                // Replaces and disposes any region assigned earlier, so the control is clipped to
+                // this rectangle from now on.
+                Region old = Region;
+                Region = new Region(path); //设置窗体Region为GraphicsPath
+                if (old != null) old.Dispose();
+            }
         }
 
         protected override void WndProc(ref Message m)
