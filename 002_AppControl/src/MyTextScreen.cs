@@ -408,13 +408,16 @@ namespace AppControl
             rec2.Height = (int)rec.Height;
             rec2.X = (int)rec.X;
             rec2.Width = (int)rec.Width;
-            g.DrawRectangle(new Pen(Color.Gray, 1), rec2);
-            g.FillRectangle(new SolidBrush(this.BackColor), rec);
+            using (Pen pen = new Pen(Color.Gray, 1))
+                g.DrawRectangle(pen, rec2);
+            using (SolidBrush back = new SolidBrush(this.BackColor))
+                g.FillRectangle(back, rec);
             rec2.X += 1;
             rec2.Y += 1;
             rec2.Height -= 2;
             rec2.Width -= 2;
-            g.DrawRectangle(new Pen(this.BackColor, 2), rec2);
+            using (Pen pen = new Pen(this.BackColor, 2))
+                g.DrawRectangle(pen, rec2);
             int width = 0;
             // MaxValue 0 leaves the filled width at 0, so no gradient rectangle is painted.
             if (MaxValue != 0)
@@ -448,8 +451,8 @@ namespace AppControl
             // skipped.
             if (rec1.Width > 0 && rec1.Height > 0)
             {
-                LinearGradientBrush brush1 = new LinearGradientBrush(rec1, Color.FromArgb(n1, n2, 0), Color.Red, 0, false);
-                g.FillRectangle(brush1, rec1);
+                using (LinearGradientBrush brush1 = new LinearGradientBrush(rec1, Color.FromArgb(n1, n2, 0), Color.Red, 0, false))
+                    g.FillRectangle(brush1, rec1);
             }
             // The white top half is painted over both the fill and the background, leaving only
             // the lower half coloured.
