@@ -293,24 +293,27 @@ namespace AppControl
                 string strContent = Text;
                 SizeF size = new SizeF();
                 Color color1 = this.LargeForeColor;
-                // The large colour is used only when large text is shown; otherwise the control's
-                // ForeColor applies. Both lines below use this.Font, not LargeTextFont.
+                Font font1 = this.LargeTextFont;
+                // The large colour and font are used only when large text is shown; otherwise the
+                // control's ForeColor and Font apply.
                 if (ShowLargeText == false)
                 {
                     color1 = ForeColor;
+                    font1 = Font;
                 }
-                size = TextRenderer.MeasureText(strContent, this.Font, this.ClientRectangle.Size, flags);
+                size = TextRenderer.MeasureText(strContent, font1, this.ClientRectangle.Size, flags);
 
                 int width = (int)size.Width;
                 // Centered horizontally and starting 25 px above mid-height. Example: Width 200,
                 // Height 100 and a measured width of 60 give x = 70, y = 25.
                 Rectangle rect = new Rectangle((Width - width) / 2, Height / 2 - 25, width, (int)(size.Height + 8));
                 g.FillRectangle(Brushes.Transparent, e.ClipRectangle);
-                TextRenderer.DrawText(g, strContent, this.Font, rect, color1, flags);
-                // The same Text is drawn a second time, starting 10 px below the first line's
-                // measured height, in a rectangle that extends Height further down.
-                Rectangle rect2 = new Rectangle((Width - width) / 2, Height / 2 - 25 + (int)(size.Height) + 10, width, Height);
-                TextRenderer.DrawText(g, strContent, Font, rect2, color1, flags);
+                TextRenderer.DrawText(g, strContent, font1, rect, color1, flags);
+                // The title is centered below, starting 10 px under the first line's measured
+                // height, in a rectangle that extends Height further down.
+                Size titleSize = TextRenderer.MeasureText(TitleText, TitleFont, this.ClientRectangle.Size, flags);
+                Rectangle rect2 = new Rectangle((Width - titleSize.Width) / 2, Height / 2 - 25 + (int)(size.Height) + 10, titleSize.Width, Height);
+                TextRenderer.DrawText(g, TitleText, TitleFont, rect2, TitleForeColor, flags);
             }
             else if (_isInBottom == true)
             {
