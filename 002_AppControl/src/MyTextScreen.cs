@@ -293,24 +293,27 @@ namespace AppControl
                 string strContent = Text;
                 SizeF size = new SizeF();
                 Color color1 = this.LargeForeColor;
-                // The large colour is used only when large text is shown; otherwise the control's
-                // ForeColor applies. Both lines below use this.Font, not LargeTextFont.
+                Font font1 = this.LargeTextFont;
+                // The large colour and font are used only when large text is shown; otherwise the
+                // control's ForeColor and Font apply.
                 if (ShowLargeText == false)
                 {
                     color1 = ForeColor;
+                    font1 = Font;
                 }
-                size = TextRenderer.MeasureText(strContent, this.Font, this.ClientRectangle.Size, flags);
+                size = TextRenderer.MeasureText(strContent, font1, this.ClientRectangle.Size, flags);
 
                 int width = (int)size.Width;
                 // Centered horizontally and starting 25 px above mid-height. Example: Width 200,
                 // Height 100 and a measured width of 60 give x = 70, y = 25.
                 Rectangle rect = new Rectangle((Width - width) / 2, Height / 2 - 25, width, (int)(size.Height + 8));
                 g.FillRectangle(Brushes.Transparent, e.ClipRectangle);
-                TextRenderer.DrawText(g, strContent, this.Font, rect, color1, flags);
-                // The same Text is drawn a second time, starting 10 px below the first line's
-                // measured height, in a rectangle that extends Height further down.
-                Rectangle rect2 = new Rectangle((Width - width) / 2, Height / 2 - 25 + (int)(size.Height) + 10, width, Height);
-                TextRenderer.DrawText(g, strContent, Font, rect2, color1, flags);
+                TextRenderer.DrawText(g, strContent, font1, rect, color1, flags);
+                // The title is centered below, starting 10 px under the first line's measured
+                // height, in a rectangle that extends Height further down.
+                Size titleSize = TextRenderer.MeasureText(TitleText, TitleFont, this.ClientRectangle.Size, flags);
+                Rectangle rect2 = new Rectangle((Width - titleSize.Width) / 2, Height / 2 - 25 + (int)(size.Height) + 10, titleSize.Width, Height);
+                TextRenderer.DrawText(g, TitleText, TitleFont, rect2, TitleForeColor, flags);
             }
             else if (_isInBottom == true)
             {
@@ -408,13 +411,16 @@ namespace AppControl
             rec2.Height = (int)rec.Height;
             rec2.X = (int)rec.X;
             rec2.Width = (int)rec.Width;
-            g.DrawRectangle(new Pen(Color.Gray, 1), rec2);
-            g.FillRectangle(new SolidBrush(this.BackColor), rec);
+            using (Pen pen = new Pen(Color.Gray, 1))
+                g.DrawRectangle(pen, rec2);
+            using (SolidBrush back = new SolidBrush(this.BackColor))
+                g.FillRectangle(back, rec);
             rec2.X += 1;
             rec2.Y += 1;
             rec2.Height -= 2;
             rec2.Width -= 2;
-            g.DrawRectangle(new Pen(this.BackColor, 2), rec2);
+            using (Pen pen = new Pen(this.BackColor, 2))
+                g.DrawRectangle(pen, rec2);
             int width = 0;
             // MaxValue 0 leaves the filled width at 0, so no gradient rectangle is painted.
             if (MaxValue != 0)
@@ -448,8 +454,8 @@ namespace AppControl
             // skipped.
             if (rec1.Width > 0 && rec1.Height > 0)
             {
-                LinearGradientBrush brush1 = new LinearGradientBrush(rec1, Color.FromArgb(n1, n2, 0), Color.Red, 0, false);
-                g.FillRectangle(brush1, rec1);
+                using (LinearGradientBrush brush1 = new LinearGradientBrush(rec1, Color.FromArgb(n1, n2, 0), Color.Red, 0, false))
+                    g.FillRectangle(brush1, rec1);
             }
             // The white top half is painted over both the fill and the background, leaving only
             // the lower half coloured.
