@@ -118,6 +118,17 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void HighLowBypassButtonTakesBtnWidth()
+        {
+            var slope = new MyHighLowTextBar { Size = new Size(240, 48) };
+            using (Host(slope))
+            {
+                slope.BtnWidth = 70;
+                Assert.Equal(70, slope.BtnWidth);
+            }
+        }
+
         // Setting FcValue selects the slope and amount it holds, whatever was selected before, and
         // reads back the same for every slope type with an amount inside its range.
         [Fact]

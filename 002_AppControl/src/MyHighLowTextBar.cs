@@ -673,9 +673,8 @@ namespace AppControl
             }
             set
             {
-                // The width is derived from this control's width less the widths of the up/down
-                // box and the track bar.
-                btn_Bypass.Width = this.Width - upDowTxt.Width - tBar.Width;
+                // The button docks left, so the panel beside it takes the rest of the width.
+                btn_Bypass.Width = value;
                 
             }
         }
