@@ -73,6 +73,21 @@ namespace Tests
             }
         }
 
+        // Tab on the strip's slider goes on to the next control, as anywhere else in a form.
+        [Fact]
+        public void NiceTextBarTabMovesFocusOn()
+        {
+            var strip = new MyNiceTextBar();
+            using (Host(strip))
+            {
+                strip.TkBar.Focus();
+                Assert.True(strip.TkBar.Focused);
+                Message tab = Message.Create(strip.TkBar.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                strip.TkBar.PreProcessMessage(ref tab);
+                Assert.False(strip.TkBar.Focused);
+            }
+        }
+
         [Fact]
         public void HighLowSlopeChoiceGivesItsFcValue()
         {

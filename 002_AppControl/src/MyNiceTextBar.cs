@@ -1151,12 +1151,11 @@ namespace AppControl
         }
 
         /// <summary>
-        /// Returns true for every key, so arrows, Tab and other command keys that reach this
-        /// control are treated as handled and go no further.
+        /// Command keys go on to the base handling, so Tab moves focus on as in any form.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
