@@ -88,6 +88,21 @@ namespace Tests
             }
         }
 
+        // UpDownTextWith is the box's width without the arrows, and 18 more than it with them.
+        [Fact]
+        public void NiceTextBarBoxTakesUpDownTextWith()
+        {
+            var strip = new MyNiceTextBar();
+            using (Host(strip))
+            {
+                strip.UpDownTextWith = 60;
+                strip.ShowUpDown = false;
+                Assert.Equal(60, strip.UpDownText.Width);
+                strip.ShowUpDown = true;
+                Assert.Equal(42, strip.UpDownText.Width);
+            }
+        }
+
         [Fact]
         public void HighLowSlopeChoiceGivesItsFcValue()
         {

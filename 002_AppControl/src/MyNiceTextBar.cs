@@ -476,8 +476,8 @@ namespace AppControl
         }
 
         /// <summary>
-        /// Both accessors work from the text box's current width plus one. The setter copies that
-        /// figure into _upDownTextWith, where ShowUpDown picks it up.
+        /// The getter works from the text box's current width plus one. The setter stores the
+        /// assigned width in _upDownTextWith, where ShowUpDown picks it up.
         /// </summary>
         [Category("附加属性")]
         [Description("UpDownText的宽度")]
@@ -489,7 +489,7 @@ namespace AppControl
             }
             set
             {
-                _upDownTextWith = upDowTxt.Width + 1;
+                _upDownTextWith = value;
                 Refresh();
             }
         }
