@@ -112,6 +112,8 @@ namespace AppControl
         /// </summary>
         private Color _backColor;
         private Color _barBackColor = ColorHelp.Color_BarBackGround;
+        private Color _muteColor;
+        private Color _phaseColor;
 
         [Description("Mute按钮事件")]
         [Category("附加属性")]
@@ -494,10 +496,6 @@ namespace AppControl
             }
         }
 
-        /// <summary>
-        /// The stored figure is Places times the assigned value: with Places 2, assigning 0.5
-        /// stores 1; with Places 0 it stores 0.
-        /// </summary>
         [Category("附加属性")]
         [Description("滑块为响应键盘输入（箭头键）而移动的位置数")]
         public float SmallChange
@@ -508,7 +506,7 @@ namespace AppControl
             }
             set
             {
-                _smallChange = Places * value;
+                _smallChange = value;
                 Refresh();
             }
         }
@@ -956,8 +954,7 @@ namespace AppControl
         }
 
         /// <summary>
-        /// TrackBarColor, MuteColor and PhaseColor all read and write tBar.TrackBarColor, so
-        /// whichever of the three was set last applies to all of them.
+        /// MuteColor and PhaseColor are kept apart from TrackBarColor, the slider's own fill.
         /// </summary>
         [Category("附加属性")]
         [Description("静音时颜色")]
@@ -965,11 +962,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.TrackBarColor;
+                return _muteColor;
             }
             set
             {
-                tBar.TrackBarColor = value;
+                _muteColor = value;
                 Refresh();
             }
         }
@@ -980,11 +977,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.TrackBarColor;
+                return _phaseColor;
             }
             set
             {
-                tBar.TrackBarColor = value;
+                _phaseColor = value;
                 Refresh();
             }
         }
