@@ -1183,7 +1183,8 @@ namespace AppControl
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            g.FillRectangle(new SolidBrush(BackColor), 0, 0, Width, Height);
+            using (SolidBrush back = new SolidBrush(BackColor))
+                g.FillRectangle(back, 0, 0, Width, Height);
             if (_borderStyle != BorderStyle.None)
             {
                 ControlPaint.DrawBorder(g, new Rectangle(0, 0, Width, Height), ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid, ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid, ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid, ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid);
@@ -1207,15 +1208,16 @@ namespace AppControl
         {
             Graphics g = e.Graphics;
             Pen p = new Pen(ColorHelp.Color_BarBackGround);
-            g.FillRectangle(new SolidBrush(ColorHelp.Color_BarBackGround), 0, 0, pLeft.Width, pLeft.Height);
+            SolidBrush back = new SolidBrush(ColorHelp.Color_BarBackGround), text = new SolidBrush(ColorHelp.Color_Text0);
+            g.FillRectangle(back, 0, 0, pLeft.Width, pLeft.Height);
             g.DrawRectangle(p, 0, 0, pLeft.Width, pLeft.Height);
-            g.FillPolygon(new SolidBrush(ColorHelp.Color_Text0), new Point[3]
+            g.FillPolygon(text, new Point[3]
             {
             new Point(pLeft.Width / 2, 0),
             new Point(pLeft.Width - 2, pLeft.Height / 2),
             new Point(0, pLeft.Height / 2)
             });
-            g.FillPolygon(new SolidBrush(ColorHelp.Color_Text0), new Point[3]
+            g.FillPolygon(text, new Point[3]
             {
             new Point(0, pLeft.Height / 2),
             new Point(pLeft.Width - 2, pLeft.Height / 2),
@@ -1234,6 +1236,9 @@ namespace AppControl
             new Point(pLeft.Width - 2, pLeft.Height / 2),
             new Point(pLeft.Width / 2, pLeft.Height)
             });
+            p.Dispose();
+            back.Dispose();
+            text.Dispose();
         }
 
         /// <summary>
