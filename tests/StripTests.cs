@@ -73,6 +73,36 @@ namespace Tests
             }
         }
 
+        // Tab on the strip's slider goes on to the next control, as anywhere else in a form.
+        [Fact]
+        public void NiceTextBarTabMovesFocusOn()
+        {
+            var strip = new MyNiceTextBar();
+            using (Host(strip))
+            {
+                strip.TkBar.Focus();
+                Assert.True(strip.TkBar.Focused);
+                Message tab = Message.Create(strip.TkBar.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
+                strip.TkBar.PreProcessMessage(ref tab);
+                Assert.False(strip.TkBar.Focused);
+            }
+        }
+
+        // UpDownTextWith is the box's width without the arrows, and 18 more than it with them.
+        [Fact]
+        public void NiceTextBarBoxTakesUpDownTextWith()
+        {
+            var strip = new MyNiceTextBar();
+            using (Host(strip))
+            {
+                strip.UpDownTextWith = 60;
+                strip.ShowUpDown = false;
+                Assert.Equal(60, strip.UpDownText.Width);
+                strip.ShowUpDown = true;
+                Assert.Equal(42, strip.UpDownText.Width);
+            }
+        }
+
         [Fact]
         public void HighLowSlopeChoiceGivesItsFcValue()
         {
@@ -115,6 +145,17 @@ namespace Tests
                 bypass.PerformClick();
                 Assert.Equal(0, slope.BypassValue);
                 Assert.Equal(2, clicks);
+            }
+        }
+
+        [Fact]
+        public void HighLowBypassButtonTakesBtnWidth()
+        {
+            var slope = new MyHighLowTextBar { Size = new Size(240, 48) };
+            using (Host(slope))
+            {
+                slope.BtnWidth = 70;
+                Assert.Equal(70, slope.BtnWidth);
             }
         }
 

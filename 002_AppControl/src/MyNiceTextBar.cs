@@ -112,6 +112,8 @@ namespace AppControl
         /// </summary>
         private Color _backColor;
         private Color _barBackColor = ColorHelp.Color_BarBackGround;
+        private Color _muteColor;
+        private Color _phaseColor;
 
         [Description("Mute按钮事件")]
         [Category("附加属性")]
@@ -476,8 +478,8 @@ namespace AppControl
         }
 
         /// <summary>
-        /// Both accessors work from the text box's current width plus one. The setter copies that
-        /// figure into _upDownTextWith, where ShowUpDown picks it up.
+        /// The getter works from the text box's current width plus one. The setter stores the
+        /// assigned width in _upDownTextWith, where ShowUpDown picks it up.
         /// </summary>
         [Category("附加属性")]
         [Description("UpDownText的宽度")]
@@ -489,15 +491,11 @@ namespace AppControl
             }
             set
             {
-                _upDownTextWith = upDowTxt.Width + 1;
+                _upDownTextWith = value;
                 Refresh();
             }
         }
 
-        /// <summary>
-        /// The stored figure is Places times the assigned value: with Places 2, assigning 0.5
-        /// stores 1; with Places 0 it stores 0.
-        /// </summary>
         [Category("附加属性")]
         [Description("滑块为响应键盘输入（箭头键）而移动的位置数")]
         public float SmallChange
@@ -508,7 +506,7 @@ namespace AppControl
             }
             set
             {
-                _smallChange = Places * value;
+                _smallChange = value;
                 Refresh();
             }
         }
@@ -956,8 +954,7 @@ namespace AppControl
         }
 
         /// <summary>
-        /// TrackBarColor, MuteColor and PhaseColor all read and write tBar.TrackBarColor, so
-        /// whichever of the three was set last applies to all of them.
+        /// MuteColor and PhaseColor are kept apart from TrackBarColor, the slider's own fill.
         /// </summary>
         [Category("附加属性")]
         [Description("静音时颜色")]
@@ -965,11 +962,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.TrackBarColor;
+                return _muteColor;
             }
             set
             {
-                tBar.TrackBarColor = value;
+                _muteColor = value;
                 Refresh();
             }
         }
@@ -980,11 +977,11 @@ namespace AppControl
         {
             get
             {
-                return tBar.TrackBarColor;
+                return _phaseColor;
             }
             set
             {
-                tBar.TrackBarColor = value;
+                _phaseColor = value;
                 Refresh();
             }
         }
@@ -1151,12 +1148,11 @@ namespace AppControl
         }
 
         /// <summary>
-        /// Returns true for every key, so arrows, Tab and other command keys that reach this
-        /// control are treated as handled and go no further.
+        /// Command keys go on to the base handling, so Tab moves focus on as in any form.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
@@ -1187,7 +1183,8 @@ namespace AppControl
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            g.FillRectangle(new SolidBrush(BackColor), 0, 0, Width, Height);
+            using (SolidBrush back = new SolidBrush(BackColor))
+                g.FillRectangle(back, 0, 0, Width, Height);
             if (_borderStyle != BorderStyle.None)
             {
                 ControlPaint.DrawBorder(g, new Rectangle(0, 0, Width, Height), ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid, ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid, ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid, ColorHelp.Color_SplitterNoAlpha, 1, ButtonBorderStyle.Solid);
@@ -1211,15 +1208,16 @@ namespace AppControl
         {
             Graphics g = e.Graphics;
             Pen p = new Pen(ColorHelp.Color_BarBackGround);
-            g.FillRectangle(new SolidBrush(ColorHelp.Color_BarBackGround), 0, 0, pLeft.Width, pLeft.Height);
+            SolidBrush back = new SolidBrush(ColorHelp.Color_BarBackGround), text = new SolidBrush(ColorHelp.Color_Text0);
+            g.FillRectangle(back, 0, 0, pLeft.Width, pLeft.Height);
             g.DrawRectangle(p, 0, 0, pLeft.Width, pLeft.Height);
-            g.FillPolygon(new SolidBrush(ColorHelp.Color_Text0), new Point[3]
+            g.FillPolygon(text, new Point[3]
             {
             new Point(pLeft.Width / 2, 0),
             new Point(pLeft.Width - 2, pLeft.Height / 2),
             new Point(0, pLeft.Height / 2)
             });
-            g.FillPolygon(new SolidBrush(ColorHelp.Color_Text0), new Point[3]
+            g.FillPolygon(text, new Point[3]
             {
             new Point(0, pLeft.Height / 2),
             new Point(pLeft.Width - 2, pLeft.Height / 2),
@@ -1238,6 +1236,9 @@ namespace AppControl
             new Point(pLeft.Width - 2, pLeft.Height / 2),
             new Point(pLeft.Width / 2, pLeft.Height)
             });
+            p.Dispose();
+            back.Dispose();
+            text.Dispose();
         }
 
         /// <summary>
