@@ -69,6 +69,24 @@ namespace Tests
             }
         }
 
+        // Text in the box that is no number (a lone sign being typed) keeps the strip's value
+        // when the box is clicked or left.
+        [Fact]
+        public void TextThatIsNoNumberKeepsTheValue()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                strip.Value = -20;
+                Type(strip.UpDownText, "-");
+                Raise(strip.UpDownText, "OnClick", EventArgs.Empty);
+                Assert.Equal(-20f, strip.Value);
+                Raise(strip.UpDownText, "OnLostFocus", EventArgs.Empty);
+                Assert.Equal(-20f, strip.Value);
+                Assert.Equal(600, strip.TkBar.Value);
+            }
+        }
+
         static MyTextBar Strip()
         {
             var strip = new MyTextBar();

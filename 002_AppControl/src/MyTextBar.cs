@@ -806,12 +806,13 @@ namespace AppControl
         public event EventHandler UpDowClick;
         private void upDowTxt_Click(object sender, EventArgs e)
         {
-            // Parses the text into _value. A failed parse leaves _value at 0, as TryParse does,
-            // and returns with no event. A parsed value outside MinValue to MaxValue stays in
-            // _value but the fader does not move; UpDowClick fires in both parsed cases.
-            bool r = float.TryParse(upDowTxt.Text, out _value);
+            // Parses the text into _value. A failed parse leaves _value as it was and returns
+            // with no event. A parsed value outside MinValue to MaxValue stays in _value but the
+            // fader does not move; UpDowClick fires in both parsed cases.
+            bool r = float.TryParse(upDowTxt.Text, out float parsed);
             if (!r)
                 return;
+            _value = parsed;
 
             if (_value <= MaxValue && _value >= MinValue)
             {
@@ -827,9 +828,10 @@ namespace AppControl
         {
             // Same parse, move and raise sequence as upDowTxt_Click, run when the text box reports
             // a value change.
-            bool r = float.TryParse(upDowTxt.Text, out _value);
+            bool r = float.TryParse(upDowTxt.Text, out float parsed);
             if (!r)
                 return;
+            _value = parsed;
 
             // The strip's own write from tBar_Scroll comes back here too: a fader already at the
             // value is left alone, as it raises ValueChanged on every assignment.
@@ -850,9 +852,10 @@ namespace AppControl
             // with null event args, so handlers must not read them.
             if (e.KeyChar == 13)
             {
-                bool r = float.TryParse(upDowTxt.Text, out _value);
+                bool r = float.TryParse(upDowTxt.Text, out float parsed);
                 if (!r)
                     return;
+                _value = parsed;
 
                 if (_value <= MaxValue && _value >= MinValue)
                 {
@@ -868,9 +871,10 @@ namespace AppControl
         private void upDowTxt_LostFocus(object sender, EventArgs e)
         {
             // Commits the typed text when the box loses focus, again passing null event args.
-            bool r = float.TryParse(upDowTxt.Text, out _value);
+            bool r = float.TryParse(upDowTxt.Text, out float parsed);
             if (!r)
                 return;
+            _value = parsed;
 
             if (_value <= MaxValue && _value >= MinValue)
             {
@@ -1153,13 +1157,13 @@ namespace AppControl
                 {
                     if (!Mod(i, this._tickLargeStep))
                     {
-                        System.Drawing.Pen pen = new System.Drawing.Pen(tickColor);
-                        g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * num3), smallX + 20f, smallY + (((float)i) * num3));
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * num3), smallX + 20f, smallY + (((float)i) * num3));
                     }
                     else
                     {
-                        System.Drawing.Pen pen2 = new System.Drawing.Pen(tickColor);
-                        g.DrawLine(pen2, smallX + 13.5f, smallY + (((float)i) * num3), smallX + 25f, smallY + (((float)i) * num3));
+                        using (System.Drawing.Pen pen2 = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen2, smallX + 13.5f, smallY + (((float)i) * num3), smallX + 25f, smallY + (((float)i) * num3));
                     }
                 }
             }
@@ -1177,13 +1181,13 @@ namespace AppControl
                 {
                     if (!Mod(i, this._tickLargeStep))
                     {
-                        System.Drawing.Pen pen3 = new System.Drawing.Pen(tickColor);
-                        g.DrawLine(pen3, smallX + 13.5f, smallY + ((i / tickFrequency) * num3), smallX + 20f, smallY + ((i / tickFrequency) * num3));
+                        using (System.Drawing.Pen pen3 = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen3, smallX + 13.5f, smallY + ((i / tickFrequency) * num3), smallX + 20f, smallY + ((i / tickFrequency) * num3));
                     }
                     else
                     {
-                        System.Drawing.Pen pen4 = new System.Drawing.Pen(tickColor);
-                        g.DrawLine(pen4, smallX + 13.5f, smallY + ((i / tickFrequency) * num3), smallX + 25f, smallY + ((i / tickFrequency) * num3));
+                        using (System.Drawing.Pen pen4 = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen4, smallX + 13.5f, smallY + ((i / tickFrequency) * num3), smallX + 25f, smallY + ((i / tickFrequency) * num3));
                     }
                 }
             }
