@@ -69,6 +69,15 @@ namespace Tests
             }
         }
 
+        // SetRange applies the range asked for, also one wholly above the current one.
+        [Fact]
+        public void SetRangeAboveTheOldRange()
+        {
+            var bar = new MyNewTrackBar { Size = new Size(113, 30) };
+            bar.SetRange(20, 30);
+            Assert.Equal(new[] { 20, 30, 25 }, new[] { bar.Minimum, bar.Maximum, bar.Value });
+        }
+
         // Text in the box that is no number (a lone sign being typed) keeps the strip's value
         // when the box is clicked or left.
         [Fact]

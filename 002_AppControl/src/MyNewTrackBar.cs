@@ -810,9 +810,10 @@ namespace AppControl
 		/// <param name="maxValue">New max value</param>
 		public void SetRange(int minValue,int maxValue)
 		{
-			// Minimum is checked against the old Maximum first, so a range wholly above the
-			// current one is narrowed: from 0..10, SetRange(20, 30) leaves Minimum 9, Maximum 30
-			// and Value 25.
+			// Minimum is checked against the old Maximum, so for a range wholly above the
+			// current one Maximum is raised first: from 0..10, SetRange(20, 30) gives 20..30.
+			if(minValue>=this.Maximum)
+				this.Maximum=maxValue;
 			this.Minimum=minValue;
 			this.Maximum=maxValue;
 			// Integer midpoint rounded toward zero, so 0 and 9 give 4; it goes through the setter,
