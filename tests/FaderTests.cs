@@ -78,6 +78,32 @@ namespace Tests
             Assert.Equal(new[] { 20, 30, 25 }, new[] { bar.Minimum, bar.Maximum, bar.Value });
         }
 
+        static Bitmap Shot(Control c)
+        {
+            var bmp = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(bmp, new Rectangle(Point.Empty, c.Size));
+            return bmp;
+        }
+
+        // The track: left of the thumb in TrackBarColor and right of it white, on every paint; an
+        // empty TrackBarColor with no track image paints without one.
+        [Fact]
+        public void TrackShowsTheValue()
+        {
+            var bar = new MyNewTrackBar { Size = new Size(113, 30), Maximum = 10 };
+            using (Host(bar))
+            {
+                Shot(bar);
+                Bitmap bmp = Shot(bar);
+                Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(100, 15).ToArgb());
+                bar.Value = 10;
+                Assert.Equal(Color.Orange.ToArgb(), Shot(bar).GetPixel(50, 15).ToArgb());
+            }
+            var plain = new MyNewTrackBar { Size = new Size(113, 30), TrackerImage = false, TrackBarColor = Color.Empty };
+            using (Host(plain))
+                Assert.Null(Record.Exception(() => Shot(plain)));
+        }
+
         // Text in the box that is no number (a lone sign being typed) keeps the strip's value
         // when the box is clicked or left.
         [Fact]

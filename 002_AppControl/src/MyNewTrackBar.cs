@@ -253,8 +253,7 @@ namespace AppControl
 		{
 			get { return _trackBackImage; }
 			// Drawn stretched over the horizontal track only when TrackBarColor is empty; in the
-			// colored path a non-null image makes the part right of the thumb TrackBarColor
-			// instead of white.
+			// colored path the part right of the thumb is white.
 			set { _trackBackImage = value; this.Refresh(); }
 		}
 		#endregion
@@ -1239,44 +1238,54 @@ namespace AppControl
 				if (this.TrackLineColor == Color.Empty)
 				{
 					GraphicsPath trackLineGP = CreateRoundRectanglePath(g, trackLineRect, 6);
-					g.DrawPath(new Pen(TrackBorder, 1), trackLineGP);
+					using (Pen pen = new Pen(TrackBorder, 1))
+						g.DrawPath(pen, trackLineGP);
 					// The inner outline sits one pixel inside the outer one and becomes the shape
 					// that the fills below use.
 					trackLineRect = new RectangleF(trackLineRect.X + 1, trackLineRect.Y + 1, trackLineRect.Width-2, trackLineRect.Height-2);
+					trackLineGP.Dispose();
 					trackLineGP = CreateRoundRectanglePath(g, trackLineRect, 6);
-					g.DrawPath(new Pen(TrackInnerBorder, 2), trackLineGP);
+					using (Pen pen = new Pen(TrackInnerBorder, 2))
+						g.DrawPath(pen, trackLineGP);
 					if(!TrackBarColor.IsEmpty)
 					{
 						// The whole track is filled with TrackBarColor first; the part up to the
-						// thumb is filled again, and the part right of the thumb is painted over
-						// next.
-						if (TrackBarColor != Color.Empty)
-							g.FillPath(new SolidBrush(TrackBarColor), trackLineGP);
+						// thumb is filled again, and the part right of the thumb is painted white
+						// over it next.
+						using (SolidBrush brush = new SolidBrush(TrackBarColor))
+						{
+							if (TrackBarColor != Color.Empty)
+								g.FillPath(brush, trackLineGP);
 
-						// Its width is the thumb X minus 6, so with the inner track starting at 5
-						// and the thumb at X 50 it spans 5 to 49.
-						trackLineGP = CreateRoundRectanglePath(g, new RectangleF(trackLineRect.X, trackLineRect.Y, trackerRect.X-6, trackLineRect.Height)
-							, 6);
-						g.FillPath(new SolidBrush(TrackBarColor), trackLineGP);
+							// Its width is the thumb X minus 6, so with the inner track starting at 5
+							// and the thumb at X 50 it spans 5 to 49.
+							trackLineGP.Dispose();
+							trackLineGP = CreateRoundRectanglePath(g, new RectangleF(trackLineRect.X, trackLineRect.Y, trackerRect.X-6, trackLineRect.Height)
+								, 6);
+							g.FillPath(brush, trackLineGP);
+						}
 						// Starts 4 pixels past the thumb's left X; the thumb image drawn
 						// afterwards covers the overlap.
+						trackLineGP.Dispose();
 						trackLineGP = CreateRoundRectanglePath(g, new RectangleF(trackerRect.Right+4, trackLineRect.Y,drawRect.Width- trackerRect.Right-(IndentWidth - 2)*2+3, trackLineRect.Height), 6);
-						g.FillPath(new SolidBrush(TrackBackImage!=null ? TrackBarColor: Color.White ), trackLineGP);
+						g.FillPath(Brushes.White, trackLineGP);
 					}
 					else
 					{
 						// Loads TrackBackImage from resources, when TrackerImage is true, before
-						// it is drawn.
+						// it is drawn; with no image the track keeps its outline only.
 						GetButtonImage();
-						g.DrawImage(TrackBackImage, trackLineRect);
+						if (TrackBackImage != null)
+							g.DrawImage(TrackBackImage, trackLineRect);
 					}
+					trackLineGP.Dispose();
 				}
 				else
 				{
-					Pen trackLinePen = new Pen(this.TrackLineColor, this.TrackLineHeight);
 					// Plain line centred at half the band height, running from IndentWidth to
 					// Width - IndentWidth.
-					g.DrawLine(trackLinePen, this.IndentWidth, (drawRect.Height) / 2f, (this.Width - this.IndentWidth), (drawRect.Height) / 2f);
+					using (Pen trackLinePen = new Pen(this.TrackLineColor, this.TrackLineHeight))
+						g.DrawLine(trackLinePen, this.IndentWidth, (drawRect.Height) / 2f, (this.Width - this.IndentWidth), (drawRect.Height) / 2f);
 				}
 				#endregion
 				#region Indent
@@ -1285,11 +1294,13 @@ namespace AppControl
                     // The left mark runs diagonally from (IndentWidth, centre) to the left edge,
                     // IndentHeight higher; the right mark is a vertical stroke IndentHeight tall
                     // at Width - IndentWidth.
-                    Pen shadowPen = new Pen(Color.DarkGray, 1);
-                    //Indent Left
-                    g.DrawLine(shadowPen, this.IndentWidth, drawRect.Height / 2f, this.IndentWidth - this.IndentWidth, drawRect.Height / 2f - this.IndentHeight);
-                    //Indent Right
-                    g.DrawLine(shadowPen, this.Width - this.IndentWidth, drawRect.Height / 2f, this.Width - this.IndentWidth, drawRect.Height / 2f - this.IndentHeight);
+                    using (Pen shadowPen = new Pen(Color.DarkGray, 1))
+                    {
+                        //Indent Left
+                        g.DrawLine(shadowPen, this.IndentWidth, drawRect.Height / 2f, this.IndentWidth - this.IndentWidth, drawRect.Height / 2f - this.IndentHeight);
+                        //Indent Right
+                        g.DrawLine(shadowPen, this.Width - this.IndentWidth, drawRect.Height / 2f, this.Width - this.IndentWidth, drawRect.Height / 2f - this.IndentHeight);
+                    }
                }
                 #endregion //if (!IndentWidth.Equals(0))
 			}
