@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AppControl;
@@ -85,6 +86,20 @@ namespace Tests
             return bmp;
         }
 
+        // Rows of the bitmap where a pixel is near the given color.
+        static bool[] RowsWith(Bitmap bmp, Color color)
+        {
+            var rows = new bool[bmp.Height];
+            for (int y = 0; y < bmp.Height; y++)
+                for (int x = 0; x < bmp.Width; x++)
+                {
+                    Color p = bmp.GetPixel(x, y);
+                    if (Math.Abs(p.R - color.R) + Math.Abs(p.G - color.G) + Math.Abs(p.B - color.B) < 90)
+                        rows[y] = true;
+                }
+            return rows;
+        }
+
         // The track: left of the thumb in TrackBarColor and right of it white, on every paint; an
         // empty TrackBarColor with no track image paints without one.
         [Fact]
@@ -102,6 +117,32 @@ namespace Tests
             var plain = new MyNewTrackBar { Size = new Size(113, 30), TrackerImage = false, TrackBarColor = Color.Empty };
             using (Host(plain))
                 Assert.Null(Record.Exception(() => Shot(plain)));
+        }
+
+        // Ticks and labels are drawn in pixels inside the control: ticks under the thumb, the
+        // border after text labels, and standing labels along the track.
+        [Fact]
+        public void TicksAndLabelsLieInsideTheControl()
+        {
+            var bar = new MyNewTrackBar { Size = new Size(113, 40), TickStyle = TickStyle.BottomRight, TickColor = Color.Red };
+            using (Host(bar))
+            {
+                bool[] rows = RowsWith(Shot(bar), Color.Red);
+                Assert.Contains(true, rows.Skip(25));
+                bar.TickStyle = TickStyle.None;
+                bar.TextTickStyle = TickStyle.TopLeft;
+                bar.BorderStyle = MACBorderStyle.UserPaint;
+                Assert.Equal(Color.Crimson.ToArgb(), Shot(bar).GetPixel(112, 39).ToArgb());
+            }
+            var upright = new MyNewTrackBar { Orientation = Orientation.Vertical, Size = new Size(80, 200), TrackerSize = new Size(13, 24),
+                Maximum = 10, TickFrequency = 5, TextTickStyle = TickStyle.TopLeft, TickColor = Color.Red };
+            upright.Size = new Size(80, 200);
+            using (Host(upright))
+            {
+                bool[] rows = RowsWith(Shot(upright), Color.Red);
+                Assert.Contains(true, rows.Take(40));
+                Assert.Contains(true, rows.Skip(160));
+            }
         }
 
         // Text in the box that is no number (a lone sign being typed) keeps the strip's value

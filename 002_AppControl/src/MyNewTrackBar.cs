@@ -1049,10 +1049,11 @@ namespace AppControl
 			//1:TickStyle BottomRight
 			else if(_tickStyle==TickStyle.BottomRight && this.Orientation==Orientation.Horizontal)
 			{
-				// Ticks go below the thumb. DrawTickLine draws each line from drawRect.Y + smallY
-				// to the bottom of drawRect, so passing drawRect.Height - SmallTickWidth gives
-				// lines SmallTickWidth long at the bottom of this band.
-				RectangleF drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height,this.Width, this.Height-trackerRect.Height);
+				// Ticks go below the thumb, in the half of the space outside it that lies under
+				// it. DrawTickLine draws each line from drawRect.Y + smallY to the bottom of
+				// drawRect, so passing drawRect.Height - SmallTickWidth gives lines SmallTickWidth
+				// long at the bottom of this band, which is the bottom of the control.
+				RectangleF drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height,this.Width, (this.Height-trackerRect.Height)/2f);
                 DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Width / (float)this.Maximum, drawRect.Height - this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
 		
 			}
@@ -1120,17 +1121,17 @@ namespace AppControl
 			//1:TextTickStyle BottomRight
 			if(_textTickStyle==TickStyle.BottomRight && this.Orientation==Orientation.Horizontal)
 			{
-				// Labels are drawn after the tick lines because DrawTickTextLine switches the
-				// Graphics to point units. That unit stays in force for everything drawn later in
-				// this paint, including the border.
+				// Labels are drawn after the tick lines, so their white boxes cover the lines
+				// under the text.
 				RectangleF drawRect;
                 Font tickFont;
-				drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height-doDrawRect.Y,this.Width, this.Height-trackerRect.Height);
+				drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height-doDrawRect.Y,this.Width, (this.Height-trackerRect.Height)/2f);
 				// The label font is a third of the thumb height in points, in the control font's
 				// face and style, so thumb height 9 gives 3; a new Font is made for each band on
-				// every paint.
+				// every paint and disposed after it.
 				tickFont = new Font(Font.Name, (float)TrackerSize.Height/3f, Font.Style);
                 DrawTickTextLine(g, drawRect, TickFrequency, Minimum, Maximum, TickColor, tickFont, Orientation.Horizontal);
+                tickFont.Dispose();
 			}
 			#region
 
@@ -1140,6 +1141,7 @@ namespace AppControl
 				RectangleF drawRect=new RectangleF(0,0,this.Width, this.Height-trackerRect.Height);
 				Font tickFont = new Font(Font.Name, (float)TrackerSize.Height/3f, Font.Style);
 				DrawTickTextLine(g,drawRect,TickFrequency,Minimum,Maximum, TickColor, tickFont, Orientation.Horizontal);
+				tickFont.Dispose();
 			}
 			//3:TextTickStyle Both
 			else if(_textTickStyle==TickStyle.Both && this.Orientation==Orientation.Horizontal)
@@ -1150,6 +1152,7 @@ namespace AppControl
 					RectangleF drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height-doDrawRect.Y,this.Width, (this.Height-trackerRect.Height)/2f);
                     Font tickFont = new Font(Font.Name, (float)TrackerSize.Height / 3f, Font.Style);
                     DrawTickTextLine(g, drawRect, TickFrequency, Minimum, Maximum, TickColor, tickFont, Orientation.Horizontal);
+                    tickFont.Dispose();
 				}
 			
 				{	//write the secondt text line
@@ -1158,6 +1161,7 @@ namespace AppControl
          
 					Font tickFont = new Font(Font.Name , (float)TrackerSize.Height / 3f, Font.Style);
 					DrawTickTextLine(g, drawRect, TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Horizontal);
+					tickFont.Dispose();
 				}
 			}
 		
@@ -1169,6 +1173,7 @@ namespace AppControl
 				drawRect=new RectangleF(this.IndentWidth,0,(this.Width-trackerRect.Width)/2f-this.IndentWidth, this.Height);
 				tickFont = new Font(Font.Name , (float)TrackerSize.Height/3f, Font.Style);
                 DrawTickTextLine(g, drawRect, TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Vertical);
+                tickFont.Dispose();
 		
 			}
 		
@@ -1178,6 +1183,7 @@ namespace AppControl
 				RectangleF drawRect=new RectangleF((this.Width-trackerRect.Width)/2+this.TrackerSize.Width, 0,(this.Width-trackerRect.Width)/2f-this.IndentWidth, this.Height);
 				Font tickFont = new Font(Font.Name ,(float)TrackerSize.Height/3f, Font.Style);
 				DrawTickTextLine(g,drawRect,TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Vertical);	
+				tickFont.Dispose();
 			}
 
 			//6:TickStyle Both
@@ -1189,6 +1195,7 @@ namespace AppControl
 					drawRect=new RectangleF((this.Width-trackerRect.Width)/2f+this.TrackerSize.Width,0,(this.Width-trackerRect.Width/2f-(this.Width-trackerRect.Width)+this.IndentWidth), this.Height);
 					tickFont = new Font(Font.Name ,(float)TrackerSize.Height/3f, Font.Style);
                     DrawTickTextLine(g, drawRect, TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Vertical);
+                    tickFont.Dispose();
 
 				}
 				{
@@ -1197,6 +1204,7 @@ namespace AppControl
 					drawRect=new RectangleF(this.IndentWidth, 0,(this.Width-this.TrackerSize.Width)/2f-this.IndentWidth, this.Height);
 					tickFont=new Font(Font.Name,(float)TrackerSize.Height/3f,Font.Style);
 					DrawTickTextLine(g,drawRect,TickFrequency,this.Minimum,this.Maximum, TickColor, tickFont, Orientation.Vertical);
+					tickFont.Dispose();
 				}
 			}
 			#endregion
@@ -1495,9 +1503,9 @@ namespace AppControl
         /// <param name="orientation"></param>
         private void DrawTickTextLine(Graphics g, RectangleF drawRect, int tickFrequency, int minimum, int maximum, Color foreColor, System.Drawing.Font font, System.Windows.Forms.Orientation orientation)
         {
-            // Switches this Graphics to points for the rest of the paint; at 96 DPI one unit is
-            // 4/3 pixel, and the label positions below are computed in these units.
-            g.PageUnit = GraphicsUnit.Point;
+            // The label positions below are computed in pixels, as is everything drawn later in
+            // this paint, including the border.
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF sizeFont;
             RectangleF rectFont;
             //横排
@@ -1520,12 +1528,13 @@ namespace AppControl
                         sizeFont.Width,
                         sizeFont.Height);
                     // A white box behind each label hides the tick lines under the text.
-                    g.FillRectangle(new SolidBrush(Color.White), rectFont);
-                    g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(),
-                        font,
-                        new SolidBrush(foreColor),
-                        rectFont.X,
-                        rectFont.Y);
+                    g.FillRectangle(Brushes.White, rectFont);
+                    using (SolidBrush brush = new SolidBrush(foreColor))
+                        g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(),
+                            font,
+                            brush,
+                            rectFont.X,
+                            rectFont.Y);
                 }
             }
             //竖排
@@ -1538,13 +1547,14 @@ namespace AppControl
                 int digit = (Minimum.ToString().Length > Maximum.ToString().Length ?
                                 Minimum.ToString().Length : Maximum.ToString().Length) - 1;
                 sizeFont = g.MeasureString(("X" + "1" + "0" + ((int)Math.Pow(10, digit)).ToString()), font);
-                // Labels advance along X by the band width left after the tick width and the
-                // sample width, divided by count; all are drawn at the same height, in the middle
-                // of the band.
-                int widthDescrement = (int)((drawRect.Width - this.SmallTickWidth - sizeFont.Width) / count);
+                // Labels advance down the track, from the thumb centre at Minimum (top) to that at
+                // Maximum, by the thumb's travel divided by count, each centred on its row at the
+                // band's left edge.
+                int heightDescrement = (int)((drawRect.Height - 2 - this.TrackerSize.Width) / count);
                 for (int i = 0; i < count + 1; i++)
                 {
-                    g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(), font, new SolidBrush(foreColor), drawRect.X + 1 + widthDescrement * i, 1 + (drawRect.Height - this.IndentHeight) / 2f - sizeFont.Height / 2);
+                    using (SolidBrush brush = new SolidBrush(foreColor))
+                        g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(), font, brush, drawRect.X + 1, 1 + TrackerSize.Width / 2f + heightDescrement * i - sizeFont.Height / 2);
                 }
             }
         }
