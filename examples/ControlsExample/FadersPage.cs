@@ -14,11 +14,14 @@ namespace ControlsExample
             TabPage page = NewPage(tabs, "Faders");
             var info = new Label { Location = new Point(10, 250), Size = new Size(560, 40), Text = "Drag a fader, type a value into the strip's box and press Enter, click mute or phase" };
 
-            // C4: the fader, once lying and once standing.
-            var across = new MyNewTrackBar { Location = new Point(10, 10), Size = new Size(260, 36), Maximum = 100, Value = 30 };
+            // C4: the fader, once lying with ticks under it and labels over it, and once standing
+            // with labels beside it.
+            var across = new MyNewTrackBar { Location = new Point(10, 10), Size = new Size(260, 50), Maximum = 100, Value = 30,
+                TrackerSize = new Size(13, 24), TickStyle = TickStyle.BottomRight, TextTickStyle = TickStyle.TopLeft, TickFrequency = 20, SmallTickFrequency = 5 };
             across.ValueChanged += (s, e) => info.Text = "Lying fader: Value " + e.Value;
-            var upright = new MyNewTrackBar { Location = new Point(290, 10), Size = new Size(30, 200), Orientation = Orientation.Vertical, TrackLineColor = Color.DimGray, Maximum = 50 };
-            upright.Size = new Size(30, 200);
+            var upright = new MyNewTrackBar { Location = new Point(280, 10), Size = new Size(60, 200), Orientation = Orientation.Vertical, TrackLineColor = Color.DimGray, Maximum = 50,
+                TrackerSize = new Size(13, 24), TextTickStyle = TickStyle.TopLeft, TickFrequency = 10 };
+            upright.Size = new Size(60, 200);
             upright.Value = 20;
             upright.ValueChanged += (s, e) => info.Text = "Standing fader: Value " + e.Value;
 
