@@ -251,6 +251,20 @@ namespace Tests
             }
         }
 
+        // Tab in the strip's box goes on to the next control, as anywhere else in a form.
+        [Fact]
+        public void TabMovesFocusOnFromTheBox()
+        {
+            MyTextBar strip = Strip();
+            using (Host(strip))
+            {
+                strip.UpDownText.Focus();
+                Assert.True(strip.UpDownText.Focused);
+                Type(strip.UpDownText, "\t");
+                Assert.False(strip.UpDownText.Focused);
+            }
+        }
+
         // A value set or typed comes back unchanged, and one fader move raises one ValueChanged.
         [Fact]
         public void ValuesComeBackAsSetOrTyped()

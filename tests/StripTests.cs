@@ -82,8 +82,7 @@ namespace Tests
             {
                 strip.TkBar.Focus();
                 Assert.True(strip.TkBar.Focused);
-                Message tab = Message.Create(strip.TkBar.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero);
-                strip.TkBar.PreProcessMessage(ref tab);
+                Type(strip.TkBar, "\t");
                 Assert.False(strip.TkBar.Focused);
             }
         }

@@ -31,7 +31,7 @@ namespace Tests
             foreach (char ch in keys)
             {
                 Keys key = char.IsDigit(ch) ? Keys.D0 + (ch - '0') : char.IsLetter(ch) ? Keys.A + (char.ToUpper(ch) - 'A')
-                    : ch == '-' ? Keys.OemMinus : ch == '.' ? Keys.OemPeriod : ch == '\r' ? Keys.Enter : Keys.Back;
+                    : ch == '-' ? Keys.OemMinus : ch == '.' ? Keys.OemPeriod : ch == '\r' ? Keys.Enter : ch == '\t' ? Keys.Tab : Keys.Back;
                 Message m = Message.Create(c.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
                 if (!c.PreProcessMessage(ref m))
                     Raise(c, "OnKeyPress", new KeyPressEventArgs(ch));

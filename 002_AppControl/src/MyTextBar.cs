@@ -920,12 +920,11 @@ namespace AppControl
         }
 
         /// <summary>
-        /// Returns true for every key without calling the base, so the base command-key processing
-        /// never runs for keys routed through this control.
+        /// Command keys go on to the base handling, so Tab moves focus on as in any form.
         /// </summary>
         protected override Boolean ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void tBar_MouseWheel(object sender, MouseEventArgs e)
