@@ -80,6 +80,16 @@ namespace Tests
             return reply;
         }
 
+        // One Listener for the whole run, as the application starts it once.
+        private static void StartListener()
+        {
+            if (listener == null)
+            {
+                listener = new Thread(new ScanNetWorkDev().Listener) { IsBackground = true };
+                listener.Start();
+            }
+        }
+
         private static DataFrame Request(string key, DataFrame frame)
         {
             byte[] reply = null;
@@ -235,16 +245,53 @@ namespace Tests
                 Assert.True(offline.Wait(2000));
                 Assert.False(TcpSend.OnlineTestList[key]);
 
-                if (listener == null)
-                {
-                    listener = new Thread(new ScanNetWorkDev().Listener) { IsBackground = true };
-                    listener.Start();
-                }
+                StartListener();
                 lock (ScanNetWorkDev.GetNetDevices)
                     ScanNetWorkDev.GetNetDevices.Enqueue(new NetDev() { DevIP = "127.0.0.1", DevPort = stub.TcpPort.ToString(), DevMac = StubMac });
                 Assert.True(back.Wait(3000));
                 Assert.True(TcpSend.OnlineTestList[key]);
                 Assert.Equal(CFunIndex.PL_FUN_DEVNAME_GET, Request(key, new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0])).Code);
+            }
+            finally
+            {
+                TcpSend.DevOffLine -= onOff;
+                TcpSend.DevReconnect -= onBack;
+            }
+        }
+
+        [Fact]
+        public void ListenerKeepsWatchingAfterAReconnectHandlerThrows()
+        {
+            string key = "127.0.0.1:" + stub.TcpPort;
+            int reconnects = 0;
+            ManualResetEventSlim offline = new ManualResetEventSlim(), back = new ManualResetEventSlim();
+            TcpSend.OffLine onOff = k => { if (k == key) offline.Set(); };
+            // the first reconnect's handler fails, as a handler touching a form from this thread does
+            TcpSend.Reconnect onBack = k =>
+            {
+                if (k == key && Interlocked.Increment(ref reconnects) == 1)
+                    throw new InvalidOperationException("handler failed");
+                back.Set();
+            };
+            TcpSend.DevOffLine += onOff;
+            TcpSend.DevReconnect += onBack;
+            try
+            {
+                Assert.True(TcpSend.ConnectTCP(new NetSocket() { Host = "127.0.0.1", Port = stub.TcpPort, DevMac = StubMac, DevModel = "101DTU" }));
+                StartListener();
+                for (int round = 0; round < 2; round++)
+                {
+                    Request(key, new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
+                    offline.Reset();
+                    stub.Disconnect();
+                    Assert.True(offline.Wait(2000));
+                    lock (ScanNetWorkDev.GetNetDevices)
+                        ScanNetWorkDev.GetNetDevices.Enqueue(new NetDev() { DevIP = "127.0.0.1", DevPort = stub.TcpPort.ToString(), DevMac = StubMac });
+                    for (int i = 0; i < 150 && !TcpSend.OnlineTestList[key]; i++)
+                        Thread.Sleep(20);
+                    Assert.True(TcpSend.OnlineTestList[key]);
+                }
+                Assert.True(back.IsSet);
             }
             finally
             {

@@ -349,11 +349,11 @@ namespace DevOperate
         //监听线程
         public void Listener()
         {
-            // The try wraps the endless loop, so the first exception is logged and listening stops
-            // for good.
-            try
+            // The try sits inside the endless loop, so an exception is logged and the next round
+            // goes on listening.
+            for (; ;)
             {
-                for (; ;)
+                try
                 {
                     // The queue is polled every 500 ms, so at most one device is handled per
                     // interval.
@@ -364,7 +364,7 @@ namespace DevOperate
                         if (dev != null)
                         {
                             // Writing under an event source needs that source to be registered or
-                            // the right to create it; failing that, it throws and ends the loop.
+                            // the right to create it; failing that, it throws and ends this round.
                             EventLog.WriteEntry("AIP", dev.DevIP + "处理上线token" + "::" + dev.DevMac, EventLogEntryType.Warning);
                             if (TcpSend.SocketList.Keys.Contains(dev.DevIP + ":" + dev.DevPort))
                             {
@@ -385,10 +385,10 @@ namespace DevOperate
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                EventLog.WriteEntry("AIPE", ex.Message + ">>ScanIP:" + ex.StackTrace, EventLogEntryType.Error);
+                catch (Exception ex)
+                {
+                    EventLog.WriteEntry("AIPE", ex.Message + ">>ScanIP:" + ex.StackTrace, EventLogEntryType.Error);
+                }
             }
         }
 
