@@ -301,6 +301,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ListenerTakesNoDeviceWhileAnEnqueuerHoldsTheQueue()
+        {
+            NetDev dev = new NetDev() { DevIP = "127.0.0.9", DevPort = "1" };
+            StartListener();
+            lock (ScanNetWorkDev.GetNetDevices)
+            {
+                ScanNetWorkDev.GetNetDevices.Enqueue(dev);
+                // longer than the listener's 500 ms poll
+                Thread.Sleep(1200);
+                Assert.Contains(dev, ScanNetWorkDev.GetNetDevices);
+            }
+            bool queued = true;
+            for (int i = 0; i < 100 && queued; i++)
+            {
+                Thread.Sleep(20);
+                lock (ScanNetWorkDev.GetNetDevices)
+                    queued = ScanNetWorkDev.GetNetDevices.Contains(dev);
+            }
+            Assert.False(queued);
+        }
+
+        [Fact]
         public void FrameQueuedWhileOfflineIsAnsweredAfterTheReconnect()
         {
             string key = "127.0.0.1:" + stub.TcpPort;

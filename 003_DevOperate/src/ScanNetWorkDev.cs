@@ -49,8 +49,8 @@ namespace DevOperate
 
         public static TaskFactory taskFactory = Task.Factory;//加入到线程池中的工场类
         /// <summary>
-        /// A plain Queue, filled elsewhere and drained by Listener; enqueueing and dequeueing from
-        /// different threads needs a lock around both.
+        /// A plain Queue, filled elsewhere and drained by Listener; enqueuers lock the queue itself,
+        /// as Listener does around its Dequeue.
         /// </summary>
         public static Queue<NetDev> GetNetDevices = new Queue<NetDev>();
 
@@ -360,7 +360,9 @@ namespace DevOperate
                     Thread.Sleep(500);
                     if (ScanNetWorkDev.GetNetDevices.Count > 0)
                     {
-                        NetDev dev = ScanNetWorkDev.GetNetDevices.Dequeue();
+                        NetDev dev;
+                        lock (ScanNetWorkDev.GetNetDevices)
+                            dev = ScanNetWorkDev.GetNetDevices.Dequeue();
                         if (dev != null)
                         {
                             // Writing under an event source needs that source to be registered or
