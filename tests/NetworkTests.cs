@@ -118,7 +118,7 @@ namespace Tests
         {
             byte[] reply = Reply(138, 0, 0, 0x60, 0xEA, 0x02, 0x00, 0x12, 0x81);
             new byte[] { 0x00, 0x40, 0xE1, 0x30, 0x00, 0x40 }.CopyTo(reply, 36);
-            new byte[] { 0xAB, 0xCD, 0xEF, 0x01, 0x02, 0x03 }.CopyTo(reply, 19);
+            new byte[] { 0xAB, 0xCD, 0xEF, 0x01, 0x02, 0x03 }.CopyTo(reply, 42);
             new byte[] { 127, 0, 0, 9 }.CopyTo(reply, 134);
             NetDev dev = ScanFake(reply);
             Assert.Equal("LP-GW101TP", dev.DevModel);

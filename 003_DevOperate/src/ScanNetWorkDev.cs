@@ -301,12 +301,12 @@ namespace DevOperate
                     dev.DevMac = dev.DevMac.Substring(0, Math.Min(17, dev.DevMac.Length));
                     if (IPValue[36] == 0x00 && IPValue[37] == 0x40 && IPValue[38] == 0xe1 && IPValue[39] == 0x30 && IPValue[40] == 0x00 && IPValue[41] == 0x40) ////针对蓝普网关
                     {
-                        // Six more bytes are appended below, so the string is always at least 17
-                        // characters long when Substring(0, 17) runs.
+                        // The gateway's own MAC, bytes 42..47, is appended after the 17 characters
+                        // above and is the part kept.
                         dev.DevMac = dev.DevMac.Replace(':', '-');
                         for (int j = 42; j < 48; j++)
-                            dev.DevMac = dev.DevMac + IPValue[j] + "-";
-                        dev.DevMac = dev.DevMac.Substring(0, 17);
+                            dev.DevMac = dev.DevMac + string.Format("{0:X2}-", IPValue[j]);
+                        dev.DevMac = dev.DevMac.Substring(17, 17);
                         // For the gateway the model string found above is carried in DevMask, and
                         // DevModel gets the gateway name.
                         dev.DevMask = dev.DevModel;
