@@ -138,8 +138,8 @@ namespace DevOperate
                 if (!socket.ReceiveFromAsync(e))
                 {
                     // ReceiveFromAsync returns false when it finished synchronously; Completed is
-                    // then not raised, so the result is handed on here instead.
-                    this.ProcessSent(e);
+                    // then not raised, so the datagram is parsed and the next receive started here.
+                    ReceiveSocketArgs_Completed(socket, e);
                 }
             }
             else//不支持或者已禁用重叠 I/O。 可能没有调用 bind。 
