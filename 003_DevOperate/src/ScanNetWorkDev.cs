@@ -464,8 +464,9 @@ namespace DevOperate
                     //重新开始侦听     
                     sendSocketArgs.Completed += SendSocketArgs_Completed;
                     // If SendToAsync finishes synchronously it returns false and
-                    // SendSocketArgs_Completed is not raised.
-                    my_socketList[_hostAddress.ToString()].SendToAsync(sendSocketArgs);
+                    // SendSocketArgs_Completed is not raised, so the args are handed on here.
+                    if (!my_socketList[_hostAddress.ToString()].SendToAsync(sendSocketArgs))
+                        ProcessSent(sendSocketArgs);
                     if (debug)
                         Console.WriteLine("Send " + BitConverter.ToString(buffer).Replace("-", " "));
                 }
