@@ -80,6 +80,16 @@ namespace Tests
             return reply;
         }
 
+        // One Listener for the whole run, as the application starts it once.
+        private static void StartListener()
+        {
+            if (listener == null)
+            {
+                listener = new Thread(new ScanNetWorkDev().Listener) { IsBackground = true };
+                listener.Start();
+            }
+        }
+
         private static DataFrame Request(string key, DataFrame frame)
         {
             byte[] reply = null;
@@ -108,7 +118,7 @@ namespace Tests
         {
             byte[] reply = Reply(138, 0, 0, 0x60, 0xEA, 0x02, 0x00, 0x12, 0x81);
             new byte[] { 0x00, 0x40, 0xE1, 0x30, 0x00, 0x40 }.CopyTo(reply, 36);
-            new byte[] { 0xAB, 0xCD, 0xEF, 0x01, 0x02, 0x03 }.CopyTo(reply, 19);
+            new byte[] { 0xAB, 0xCD, 0xEF, 0x01, 0x02, 0x03 }.CopyTo(reply, 42);
             new byte[] { 127, 0, 0, 9 }.CopyTo(reply, 134);
             NetDev dev = ScanFake(reply);
             Assert.Equal("LP-GW101TP", dev.DevModel);
@@ -235,11 +245,7 @@ namespace Tests
                 Assert.True(offline.Wait(2000));
                 Assert.False(TcpSend.OnlineTestList[key]);
 
-                if (listener == null)
-                {
-                    listener = new Thread(new ScanNetWorkDev().Listener) { IsBackground = true };
-                    listener.Start();
-                }
+                StartListener();
                 lock (ScanNetWorkDev.GetNetDevices)
                     ScanNetWorkDev.GetNetDevices.Enqueue(new NetDev() { DevIP = "127.0.0.1", DevPort = stub.TcpPort.ToString(), DevMac = StubMac });
                 Assert.True(back.Wait(3000));
@@ -251,6 +257,69 @@ namespace Tests
                 TcpSend.DevOffLine -= onOff;
                 TcpSend.DevReconnect -= onBack;
             }
+        }
+
+        [Fact]
+        public void ListenerKeepsWatchingAfterAReconnectHandlerThrows()
+        {
+            string key = "127.0.0.1:" + stub.TcpPort;
+            int reconnects = 0;
+            ManualResetEventSlim offline = new ManualResetEventSlim(), back = new ManualResetEventSlim();
+            TcpSend.OffLine onOff = k => { if (k == key) offline.Set(); };
+            // the first reconnect's handler fails, as a handler touching a form from this thread does
+            TcpSend.Reconnect onBack = k =>
+            {
+                if (k == key && Interlocked.Increment(ref reconnects) == 1)
+                    throw new InvalidOperationException("handler failed");
+                back.Set();
+            };
+            TcpSend.DevOffLine += onOff;
+            TcpSend.DevReconnect += onBack;
+            try
+            {
+                Assert.True(TcpSend.ConnectTCP(new NetSocket() { Host = "127.0.0.1", Port = stub.TcpPort, DevMac = StubMac, DevModel = "101DTU" }));
+                StartListener();
+                for (int round = 0; round < 2; round++)
+                {
+                    Request(key, new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
+                    offline.Reset();
+                    stub.Disconnect();
+                    Assert.True(offline.Wait(2000));
+                    lock (ScanNetWorkDev.GetNetDevices)
+                        ScanNetWorkDev.GetNetDevices.Enqueue(new NetDev() { DevIP = "127.0.0.1", DevPort = stub.TcpPort.ToString(), DevMac = StubMac });
+                    for (int i = 0; i < 150 && !TcpSend.OnlineTestList[key]; i++)
+                        Thread.Sleep(20);
+                    Assert.True(TcpSend.OnlineTestList[key]);
+                }
+                Assert.True(back.IsSet);
+            }
+            finally
+            {
+                TcpSend.DevOffLine -= onOff;
+                TcpSend.DevReconnect -= onBack;
+            }
+        }
+
+        [Fact]
+        public void ListenerTakesNoDeviceWhileAnEnqueuerHoldsTheQueue()
+        {
+            NetDev dev = new NetDev() { DevIP = "127.0.0.9", DevPort = "1" };
+            StartListener();
+            lock (ScanNetWorkDev.GetNetDevices)
+            {
+                ScanNetWorkDev.GetNetDevices.Enqueue(dev);
+                // longer than the listener's 500 ms poll
+                Thread.Sleep(1200);
+                Assert.Contains(dev, ScanNetWorkDev.GetNetDevices);
+            }
+            bool queued = true;
+            for (int i = 0; i < 100 && queued; i++)
+            {
+                Thread.Sleep(20);
+                lock (ScanNetWorkDev.GetNetDevices)
+                    queued = ScanNetWorkDev.GetNetDevices.Contains(dev);
+            }
+            Assert.False(queued);
         }
 
         [Fact]

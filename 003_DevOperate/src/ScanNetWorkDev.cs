@@ -49,8 +49,8 @@ namespace DevOperate
 
         public static TaskFactory taskFactory = Task.Factory;//加入到线程池中的工场类
         /// <summary>
-        /// A plain Queue, filled elsewhere and drained by Listener; enqueueing and dequeueing from
-        /// different threads needs a lock around both.
+        /// A plain Queue, filled elsewhere and drained by Listener; enqueuers lock the queue itself,
+        /// as Listener does around its Dequeue.
         /// </summary>
         public static Queue<NetDev> GetNetDevices = new Queue<NetDev>();
 
@@ -138,8 +138,8 @@ namespace DevOperate
                 if (!socket.ReceiveFromAsync(e))
                 {
                     // ReceiveFromAsync returns false when it finished synchronously; Completed is
-                    // then not raised, so the result is handed on here instead.
-                    this.ProcessSent(e);
+                    // then not raised, so the datagram is parsed and the next receive started here.
+                    ReceiveSocketArgs_Completed(socket, e);
                 }
             }
             else//不支持或者已禁用重叠 I/O。 可能没有调用 bind。 
@@ -301,12 +301,12 @@ namespace DevOperate
                     dev.DevMac = dev.DevMac.Substring(0, Math.Min(17, dev.DevMac.Length));
                     if (IPValue[36] == 0x00 && IPValue[37] == 0x40 && IPValue[38] == 0xe1 && IPValue[39] == 0x30 && IPValue[40] == 0x00 && IPValue[41] == 0x40) ////针对蓝普网关
                     {
-                        // Six more bytes are appended below, so the string is always at least 17
-                        // characters long when Substring(0, 17) runs.
+                        // The gateway's own MAC, bytes 42..47, is appended after the 17 characters
+                        // above and is the part kept.
                         dev.DevMac = dev.DevMac.Replace(':', '-');
                         for (int j = 42; j < 48; j++)
-                            dev.DevMac = dev.DevMac + IPValue[j] + "-";
-                        dev.DevMac = dev.DevMac.Substring(0, 17);
+                            dev.DevMac = dev.DevMac + string.Format("{0:X2}-", IPValue[j]);
+                        dev.DevMac = dev.DevMac.Substring(17, 17);
                         // For the gateway the model string found above is carried in DevMask, and
                         // DevModel gets the gateway name.
                         dev.DevMask = dev.DevModel;
@@ -349,22 +349,24 @@ namespace DevOperate
         //监听线程
         public void Listener()
         {
-            // The try wraps the endless loop, so the first exception is logged and listening stops
-            // for good.
-            try
+            // The try sits inside the endless loop, so an exception is logged and the next round
+            // goes on listening.
+            for (; ;)
             {
-                for (; ;)
+                try
                 {
                     // The queue is polled every 500 ms, so at most one device is handled per
                     // interval.
                     Thread.Sleep(500);
                     if (ScanNetWorkDev.GetNetDevices.Count > 0)
                     {
-                        NetDev dev = ScanNetWorkDev.GetNetDevices.Dequeue();
+                        NetDev dev;
+                        lock (ScanNetWorkDev.GetNetDevices)
+                            dev = ScanNetWorkDev.GetNetDevices.Dequeue();
                         if (dev != null)
                         {
                             // Writing under an event source needs that source to be registered or
-                            // the right to create it; failing that, it throws and ends the loop.
+                            // the right to create it; failing that, it throws and ends this round.
                             EventLog.WriteEntry("AIP", dev.DevIP + "处理上线token" + "::" + dev.DevMac, EventLogEntryType.Warning);
                             if (TcpSend.SocketList.Keys.Contains(dev.DevIP + ":" + dev.DevPort))
                             {
@@ -385,10 +387,10 @@ namespace DevOperate
                         }
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                EventLog.WriteEntry("AIPE", ex.Message + ">>ScanIP:" + ex.StackTrace, EventLogEntryType.Error);
+                catch (Exception ex)
+                {
+                    EventLog.WriteEntry("AIPE", ex.Message + ">>ScanIP:" + ex.StackTrace, EventLogEntryType.Error);
+                }
             }
         }
 
@@ -462,8 +464,9 @@ namespace DevOperate
                     //重新开始侦听     
                     sendSocketArgs.Completed += SendSocketArgs_Completed;
                     // If SendToAsync finishes synchronously it returns false and
-                    // SendSocketArgs_Completed is not raised.
-                    my_socketList[_hostAddress.ToString()].SendToAsync(sendSocketArgs);
+                    // SendSocketArgs_Completed is not raised, so the args are handed on here.
+                    if (!my_socketList[_hostAddress.ToString()].SendToAsync(sendSocketArgs))
+                        ProcessSent(sendSocketArgs);
                     if (debug)
                         Console.WriteLine("Send " + BitConverter.ToString(buffer).Replace("-", " "));
                 }
