@@ -57,8 +57,8 @@ namespace Tests
             }
         }
 
-        // The rules the band editor rests on: types 0 and 9 show the gain box and take their shelf
-        // order from the second combo (type 9: entry 0 is type 10), other types show that combo;
+        // The rules the band editor rests on: types 0 and 9 show the gain box and the second combo
+        // and take their shelf order from it (type 9: entry 0 is type 10), other types hide both;
         // focusing a box marks the band active (SendMessage goes to the control's own WndProc)
         // and keeps focus.
         [Fact]
@@ -75,11 +75,12 @@ namespace Tests
                 eq.TypeValue = 9;
                 Assert.Equal(new[] { 1, 1 }, new[] { slv.SelectedIndex, types });
                 Assert.True(gain.Visible);
+                Assert.True(slv.Visible);
                 slv.SelectedIndex = 0;
                 Assert.Equal(10, eq.TypeValue);
                 Assert.Equal(new[] { 10, 2 }, new[] { type.SelectedIndex, types });
                 Assert.False(gain.Visible);
-                Assert.True(slv.Visible);
+                Assert.False(slv.Visible);
                 Assert.Equal(12, eq.TypeItems.Length);
 
                 var box = Child<MyUpDownText>(eq, "txt_Q");
@@ -87,6 +88,21 @@ namespace Tests
                 Application.DoEvents();
                 Assert.True(eq.Activity);
                 Assert.True(box.Focused);
+            }
+        }
+
+        // C6: type 0 shows the shelf-order combo, and its second entry makes the band type 1.
+        [Fact]
+        public void EqShelfOrderIsOfferedForTypeZero()
+        {
+            var eq = new MyEqControl();
+            using (Host(eq))
+            {
+                var slv = Child<MyComboBox>(eq, "cob_SlvQ");
+                Child<MyComboBox>(eq, "cob_Type").SelectedIndex = 0;
+                Assert.True(slv.Visible);
+                slv.SelectedIndex = 1;
+                Assert.Equal(1, eq.TypeValue);
             }
         }
 

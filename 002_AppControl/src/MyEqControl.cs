@@ -2,10 +2,10 @@
  * Defines one equalizer band as a WinForms user control with filter-type and shelf-order combo
  * boxes, frequency, Q and gain step boxes, and a bypass button. InitializeComponent builds the
  * child controls, sets their ranges and steps, and wires their events back to handlers here. The
- * combo handlers swap between the gain box and the shelf-order combo and translate that combo's
- * index into a type number. Each value handler records its box in _changeValue and then raises
- * its change event, so every change is reported. The focus handlers share _focus and _lostfocus to
- * switch the Activity highlight on and off.
+ * combo handlers show the gain box and the shelf-order combo for types 0 and 9 only and translate
+ * that combo's index into a type number. Each value handler records its box in _changeValue and
+ * then raises its change event, so every change is reported. The focus handlers share _focus and
+ * _lostfocus to switch the Activity highlight on and off.
  */
 #pragma warning disable
 using System;
@@ -341,12 +341,12 @@ namespace AppControl
             // SelectedIndex is cast to byte, so an index of -1 (no selection, the initial state)
             // becomes 255.
             TypeValue = (byte)cob_Type.SelectedIndex;
-            // Types 0 and 9 show the gain box and hide the shelf-order combo; every other type
-            // does the reverse.
+            // Types 0 and 9 show the gain box and the shelf-order combo, whose handler maps their
+            // order; every other type hides both.
             bool type = (TypeValue == 0 || TypeValue == 9);
             txt_Gain.Visible = type;
             
-            cob_SlvQ.Visible = !type;
+            cob_SlvQ.Visible = type;
             // Only types 0 and 9 record Type as the last change; other types leave _changeValue as
             // it was.
             if (type)
@@ -546,7 +546,7 @@ namespace AppControl
         private MyUpDownText txt_Gain;
         private MyBaseButton btn_Bypass;
         /// <summary>
-        /// Starts hidden; cob_Type_MyTextChanged shows it for every type except 0 and 9.
+        /// Starts hidden; cob_Type_MyTextChanged shows it for types 0 and 9.
         /// </summary>
         private MyComboBox cob_SlvQ;
 
