@@ -106,6 +106,23 @@ namespace Tests
             }
         }
 
+        // C6: ValueChanged comes once for each value the user changes, and ChangeValue names it.
+        [Fact]
+        public void EqValueChangedReportsEveryValue()
+        {
+            var eq = new MyEqControl();
+            using (Host(eq))
+            {
+                string log = "";
+                eq.ValueChanged += (s, e) => log += eq.ChangeValue + ",";
+                Child<MyUpDownText>(eq, "txt_Freq").UpRow();
+                Child<MyUpDownText>(eq, "txt_Q").UpRow();
+                Child<MyUpDownText>(eq, "txt_Gain").DownRow();
+                Child<MyComboBox>(eq, "cob_Type").SelectedIndex = 4;
+                Assert.Equal("Freq,Q,Gain,Type,", log);
+            }
+        }
+
         // C6 thumbnail: a peaking band rises by its gain at fc and is flat far away; bypass is flat.
         [Fact]
         public void EqIconDrawsTheBandResponse()

@@ -4,8 +4,8 @@
  * child controls, sets their ranges and steps, and wires their events back to handlers here. The
  * combo handlers show the gain box and the shelf-order combo for types 0 and 9 only and translate
  * that combo's index into a type number. Each value handler records its box in _changeValue and
- * then raises its change event, so every change is reported. The focus handlers share _focus and
- * _lostfocus to switch the Activity highlight on and off.
+ * then raises its change event and ValueChanged, so every change is reported. The focus handlers
+ * share _focus and _lostfocus to switch the Activity highlight on and off.
  */
 #pragma warning disable
 using System;
@@ -347,9 +347,7 @@ namespace AppControl
             txt_Gain.Visible = type;
             
             cob_SlvQ.Visible = type;
-            // Only types 0 and 9 record Type as the last change; other types leave _changeValue as
-            // it was.
-            if (type)
+            // Every type records Type as the last change.
             _changeValue = ValueType.Type;
 
             // Preselects the shelf-order entry that maps back to the same type in
@@ -366,6 +364,7 @@ namespace AppControl
             {
                 TypeValueChanged(this, e);
             }
+            if (ValueChanged != null) ValueChanged(this, e);
         }
 
         private void cob_SlvQ_MyTextChanged(object sender, EventArgs e)
@@ -396,6 +395,7 @@ namespace AppControl
             {
                 FreqValueChanged(this, e);
             }
+            if (ValueChanged != null) ValueChanged(this, e);
         }
 
 		[Category("附加属性")]
@@ -409,6 +409,7 @@ namespace AppControl
             {
                 EqValueChanged(this, e);
             }
+            if (ValueChanged != null) ValueChanged(this, e);
         }
 
 		[Category("附加属性")]
@@ -422,6 +423,7 @@ namespace AppControl
             {
                 GainValueChanged(this, e);
             }
+            if (ValueChanged != null) ValueChanged(this, e);
         }
 
 		[Category("附加属性")]
