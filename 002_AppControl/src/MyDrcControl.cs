@@ -1003,10 +1003,9 @@ namespace AppControl
             }
             set
             {
-                // This setter does not refresh; the button's Visible changes on the next
-                // SetLableText call, for example when the control is shown or another appearance
-                // property is set.
+                // SetLableText hands the flag to the button's Visible.
                 this._buttonVisible = value;
+                this.SetLableText(null);
             }
         }
         /// <summary>
@@ -1733,8 +1732,7 @@ namespace AppControl
 
         private void MyDrcControl_VisibleChanged(object sender, EventArgs e)
         {
-            // Each time the control becomes visible it refreshes its children, which also applies
-            // changes made through setters that do not refresh, such as ButtonVisible.
+            // Each time the control becomes visible it refreshes its children.
             if (this.Visible)
             {
                 this.SetLableText(null);
