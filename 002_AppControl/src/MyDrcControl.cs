@@ -1719,12 +1719,15 @@ namespace AppControl
         {
             // The text positions come only from pLeft's width and the measured width of the sample
             // string, so both calls from pLeft_Paint draw the same text in the same places, using
-            // brushes in pLeft.ForeColor, which is set from TextColor.
+            // a brush in pLeft.ForeColor, which is set from TextColor.
             string s = "8888";
-            g.DrawString(s, font, new SolidBrush(this.pLeft.ForeColor), (float)(this.pLeft.Bounds.Width - 5) - 6f * g.MeasureString(s, font).Width, 0f);
-            // pLeft.Bounds.Width / 2 is integer division done before the float math, e.g. a width
-            // of 41 gives 20.
-            g.DrawString("88", font, new SolidBrush(this.pLeft.ForeColor), (float)(this.pLeft.Bounds.Width / 2) + 6f * g.MeasureString(s, font).Width, 2f);
+            using (SolidBrush brush = new SolidBrush(this.pLeft.ForeColor))
+            {
+                g.DrawString(s, font, brush, (float)(this.pLeft.Bounds.Width - 5) - 6f * g.MeasureString(s, font).Width, 0f);
+                // pLeft.Bounds.Width / 2 is integer division done before the float math, e.g. a
+                // width of 41 gives 20.
+                g.DrawString("88", font, brush, (float)(this.pLeft.Bounds.Width / 2) + 6f * g.MeasureString(s, font).Width, 2f);
+            }
         }
         private void DrawTickLine(Graphics g, RectangleF drawRect, int tickFrequency, int smallTickFrequency, float smallX, float smallY, int minimum, int maximum, Color tickColor)
         {
