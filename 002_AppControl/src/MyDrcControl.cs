@@ -1003,10 +1003,9 @@ namespace AppControl
             }
             set
             {
-                // This setter does not refresh; the button's Visible changes on the next
-                // SetLableText call, for example when the control is shown or another appearance
-                // property is set.
+                // SetLableText hands the flag to the button's Visible.
                 this._buttonVisible = value;
+                this.SetLableText(null);
             }
         }
         /// <summary>
@@ -1720,12 +1719,15 @@ namespace AppControl
         {
             // The text positions come only from pLeft's width and the measured width of the sample
             // string, so both calls from pLeft_Paint draw the same text in the same places, using
-            // brushes in pLeft.ForeColor, which is set from TextColor.
+            // a brush in pLeft.ForeColor, which is set from TextColor.
             string s = "8888";
-            g.DrawString(s, font, new SolidBrush(this.pLeft.ForeColor), (float)(this.pLeft.Bounds.Width - 5) - 6f * g.MeasureString(s, font).Width, 0f);
-            // pLeft.Bounds.Width / 2 is integer division done before the float math, e.g. a width
-            // of 41 gives 20.
-            g.DrawString("88", font, new SolidBrush(this.pLeft.ForeColor), (float)(this.pLeft.Bounds.Width / 2) + 6f * g.MeasureString(s, font).Width, 2f);
+            using (SolidBrush brush = new SolidBrush(this.pLeft.ForeColor))
+            {
+                g.DrawString(s, font, brush, (float)(this.pLeft.Bounds.Width - 5) - 6f * g.MeasureString(s, font).Width, 0f);
+                // pLeft.Bounds.Width / 2 is integer division done before the float math, e.g. a
+                // width of 41 gives 20.
+                g.DrawString("88", font, brush, (float)(this.pLeft.Bounds.Width / 2) + 6f * g.MeasureString(s, font).Width, 2f);
+            }
         }
         private void DrawTickLine(Graphics g, RectangleF drawRect, int tickFrequency, int smallTickFrequency, float smallX, float smallY, int minimum, int maximum, Color tickColor)
         {
@@ -1733,8 +1735,7 @@ namespace AppControl
 
         private void MyDrcControl_VisibleChanged(object sender, EventArgs e)
         {
-            // Each time the control becomes visible it refreshes its children, which also applies
-            // changes made through setters that do not refresh, such as ButtonVisible.
+            // Each time the control becomes visible it refreshes its children.
             if (this.Visible)
             {
                 this.SetLableText(null);
