@@ -1506,6 +1506,8 @@ namespace AppControl
             // The label positions below are computed in pixels, as is everything drawn later in
             // this paint, including the border.
             g.PageUnit = GraphicsUnit.Pixel;
+            // One brush for all the labels, disposed at the end.
+            SolidBrush brush = new SolidBrush(foreColor);
             SizeF sizeFont;
             RectangleF rectFont;
             //横排
@@ -1529,12 +1531,11 @@ namespace AppControl
                         sizeFont.Height);
                     // A white box behind each label hides the tick lines under the text.
                     g.FillRectangle(Brushes.White, rectFont);
-                    using (SolidBrush brush = new SolidBrush(foreColor))
-                        g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(),
-                            font,
-                            brush,
-                            rectFont.X,
-                            rectFont.Y);
+                    g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(),
+                        font,
+                        brush,
+                        rectFont.X,
+                        rectFont.Y);
                 }
             }
             //竖排
@@ -1553,10 +1554,10 @@ namespace AppControl
                 int heightDescrement = (int)((drawRect.Height - 2 - this.TrackerSize.Width) / count);
                 for (int i = 0; i < count + 1; i++)
                 {
-                    using (SolidBrush brush = new SolidBrush(foreColor))
-                        g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(), font, brush, drawRect.X + 1, 1 + TrackerSize.Width / 2f + heightDescrement * i - sizeFont.Height / 2);
+                    g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(), font, brush, drawRect.X + 1, 1 + TrackerSize.Width / 2f + heightDescrement * i - sizeFont.Height / 2);
                 }
             }
+            brush.Dispose();
         }
 
         /// <summary>
