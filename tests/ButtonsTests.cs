@@ -9,7 +9,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    // C1-C3: the buttons, button rows, toolbar and knob, driven through their mouse handlers and
+    // The buttons, button rows, toolbar and knob, driven through their mouse handlers and
     // painted with DrawToBitmap (which runs OnPaint, as a form's paint does).
     public class ButtonsTests
     {

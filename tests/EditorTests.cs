@@ -9,7 +9,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>C6 the EQ band editor MyEqControl and the curve thumbnail MyEqIcon, C7 the DRC editor.</summary>
+    /// <summary>The EQ band editor MyEqControl, the curve thumbnail MyEqIcon and the DRC editor.</summary>
     public class EditorTests
     {
         static T Child<T>(Control c, string name)
@@ -17,7 +17,7 @@ namespace Tests
             return (T)c.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(c);
         }
 
-        // C6: the user steps the frequency, picks a type, steps Q and gain; each raises its event
+        // The user steps the frequency, picks a type, steps Q and gain; each raises its event
         // and the band reads back what was entered.
         [Fact]
         public void EqBandEditorReportsWhatTheUserEnters()
@@ -42,7 +42,7 @@ namespace Tests
             }
         }
 
-        // C6: one Q step right after a gain change raises EqValueChanged once, with ChangeValue Q.
+        // One Q step right after a gain change raises EqValueChanged once, with ChangeValue Q.
         [Fact]
         public void EqBandEditorReportsAChangeAfterAnotherBox()
         {
@@ -91,7 +91,7 @@ namespace Tests
             }
         }
 
-        // C6: type 0 shows the shelf-order combo, and its second entry makes the band type 1.
+        // Type 0 shows the shelf-order combo, and its second entry makes the band type 1.
         [Fact]
         public void EqShelfOrderIsOfferedForTypeZero()
         {
@@ -106,7 +106,7 @@ namespace Tests
             }
         }
 
-        // C6: ValueChanged comes once for each value the user changes, and ChangeValue names it.
+        // ValueChanged comes once for each value the user changes, and ChangeValue names it.
         [Fact]
         public void EqValueChangedReportsEveryValue()
         {
@@ -123,7 +123,7 @@ namespace Tests
             }
         }
 
-        // C6 thumbnail: a peaking band rises by its gain at fc and is flat far away; bypass is flat.
+        // Thumbnail: a peaking band rises by its gain at fc and is flat far away; bypass is flat.
         [Fact]
         public void EqIconDrawsTheBandResponse()
         {
@@ -159,7 +159,7 @@ namespace Tests
             Assert.Equal(new[] { 0, 0f }, new[] { icon.IsHPF, icon.HPFInfoGain.Min() });
         }
 
-        // C7: dragging the slider moves the Hold box and reports Hold; a Hold entry moves the
+        // Dragging the slider moves the Hold box and reports Hold; a Hold entry moves the
         // slider; the wheel steps the slider and is relayed as BarMouseMove.
         [Fact]
         public void DrcSliderAndHoldBoxStayInStep()
@@ -185,7 +185,7 @@ namespace Tests
             }
         }
 
-        // C7: a host shows a device's settings: limits, then values, reach the boxes and the slider.
+        // A host shows a device's settings: limits, then values, reach the boxes and the slider.
         [Fact]
         public void DrcShowsTheValuesAHostSets()
         {
@@ -194,7 +194,7 @@ namespace Tests
             Assert.Equal(150, Child<MyNewTrackBar>(drc, "tBar").Value);
         }
 
-        // C7: with a FixValues table the Attack box holds an index and AttackValue is its entry.
+        // With a FixValues table the Attack box holds an index and AttackValue is its entry.
         [Fact]
         public void DrcAttackIndexGivesTheTableEntry()
         {

@@ -9,7 +9,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>C4 the fader MyNewTrackBar, C5 the channel strip MyTextBar.</summary>
+    /// <summary>The fader MyNewTrackBar and the channel strip MyTextBar.</summary>
     public class FaderTests
     {
         static void Press(Control c, int x, int y)
@@ -18,7 +18,7 @@ namespace Tests
             Raise(c, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
         }
 
-        // C4: a press on the track and a drag move the thumb; each move raises ValueChanged and
+        // A press on the track and a drag move the thumb; each move raises ValueChanged and
         // Scroll once, and a move without drag raises MouseMove once.
         [Fact]
         public void DraggingTheFaderSetsValueAndRaisesEachEventOnce()
@@ -173,7 +173,7 @@ namespace Tests
             return strip;
         }
 
-        // C5: moving the strip's fader changes Value and the box, and raises ValueChanged.
+        // Moving the strip's fader changes Value and the box, and raises ValueChanged.
         [Fact]
         public void MovingTheStripFaderUpdatesValueAndBox()
         {
@@ -199,7 +199,7 @@ namespace Tests
             }
         }
 
-        // C4: the readout the strip draws beside the fader is repainted after a fader drag, a
+        // The readout the strip draws beside the fader is repainted after a fader drag, a
         // typed value and a Value set by code.
         [Fact]
         public void EachValueChangeRepaintsTheReadout()
@@ -230,7 +230,7 @@ namespace Tests
             }
         }
 
-        // C5: keys typed into the box reach it past the strip: Enter moves the fader and raises
+        // Keys typed into the box reach it past the strip: Enter moves the fader and raises
         // UpDowClick, letters are ignored and a value past the range is held to it.
         [Fact]
         public void TypingIntoTheBoxMovesTheFader()

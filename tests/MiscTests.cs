@@ -12,7 +12,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>C8-C11: the menu bar skin, routing, the status screen and grid value editing.</summary>
+    /// <summary>The menu bar skin, routing, the status screen and grid value editing.</summary>
     public class MiscTests
     {
         static Bitmap Shot(Control c)
@@ -22,7 +22,7 @@ namespace Tests
             return bmp;
         }
 
-        // C8: Init installs the renderer built on the table; the bar, its border (BaseBorder read as
+        // Init installs the renderer built on the table; the bar, its border (BaseBorder read as
         // the table's Border), the bar separator (BaseItemSplitter read as ItemSplitter) and the
         // hovered bar item are painted from the skin, and a later Base reaches the renderer.
         [Fact]
@@ -48,7 +48,7 @@ namespace Tests
             }
         }
 
-        // C9: the default eight inputs; clicking inputs 1 and 3 routes both, clicking 1 again drops it.
+        // The default eight inputs; clicking inputs 1 and 3 routes both, clicking 1 again drops it.
         [Fact]
         public void ToggledInputsBuildTheRoute()
         {
@@ -95,7 +95,7 @@ namespace Tests
             Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(1, 10).ToArgb());
         }
 
-        // C11: the value column makes rows; a cell opened and left keeps its value, and a number
+        // The value column makes rows; a cell opened and left keeps its value, and a number
         // typed into its editor is stored as typed.
         [Fact]
         public void EditingAValueCellStoresTheTypedValue()
@@ -129,7 +129,7 @@ namespace Tests
 
         class SubValueCell : DataGridViewValueTextCell { }
 
-        // C10: the bar fills Value/MaxValue of the width; a drag moves the control by the mouse in
+        // The bar fills Value/MaxValue of the width; a drag moves the control by the mouse in
         // its parent's coordinates; a click opens the help file's text.
         [Fact]
         public void StatusScreenDrawsItsBarMovesInItsParentAndShowsHelp()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    // D5-D6: the device model built from the sample tables (Devices.xml) and the current device.
+    // The device model built from the sample tables (Devices.xml) and the current device.
     // CSysMess is static: each test makes its own model current under a fresh GUID.
     public class ModelTests
     {

@@ -1,4 +1,4 @@
-// D1-D3: discovery, online watch and ping, the TCP link, against the device stand-in
+// Discovery, online watch and ping, the TCP link, against the device stand-in
 // (stubs/DeviceStub) or a fake peer on loopback.
 using System;
 using System.Collections.Concurrent;

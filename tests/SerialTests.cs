@@ -1,4 +1,4 @@
-// D4: the serial link through PortHelper, against the device stand-in's socat line.
+// The serial link through PortHelper, against the device stand-in's socat line.
 using System;
 using System.Text;
 using System.Threading;

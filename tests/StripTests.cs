@@ -10,7 +10,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    // C5: MyNiceTextBar (fader + number box) and MyHighLowTextBar (slope editor), shown on a form
+    // MyNiceTextBar (fader + number box) and MyHighLowTextBar (slope editor), shown on a form
     // and driven through their children's input handlers.
     public class StripTests
     {

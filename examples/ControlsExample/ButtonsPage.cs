@@ -1,4 +1,4 @@
-// Buttons tab (C1-C3): the skinned buttons, the button rows, the toolbar and the knob. The
+// Buttons tab: the skinned buttons, the button rows, the toolbar and the knob. The
 // label at the bottom tells what the last click or turn did.
 using System;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace ControlsExample
             var status = new Label { Location = new Point(10, 540), Size = new Size(860, 20), Text = "click or turn something" };
             Action<string> show = text => status.Text = text;
 
-            // C1: buttons
+            // Buttons
             var nice = new MyBaseButton { ShowNice = true, Text = "MyBaseButton", Location = new Point(10, 10), Size = new Size(130, 30), BaseColor = Color.SteelBlue, RoundStyle = RoundStyle.Left, Radius = 8, IconImage = Swatch(18, 18, Color.Orange), TextAlighn = ContentAlignment.MiddleRight, ForeColor = Color.White };
             nice.Click += (s, e) => { nice.Checked = !nice.Checked; show("MyBaseButton click, Checked=" + nice.Checked); };
             var latched = new MyBaseButton { Text = "Checked (std)", Location = new Point(150, 10), Size = new Size(110, 30), Checked = true };
@@ -48,7 +48,7 @@ namespace ControlsExample
             var check = new MyCheckBox { Text = "MyCheckBox", Location = new Point(590, 15), Size = new Size(120, 20), ImageList = checkImages, Checked = true };
             check.CheckedChanged += (s, e) => show("MyCheckBox Checked=" + check.Checked);
 
-            // C2: button rows and the toolbar
+            // Button rows and the toolbar
             var single = new MyButtonList { Location = new Point(10, 70), Size = new Size(400, 25), BorderColor = Color.SteelBlue,
                 DataSource = new List<string> { "Low", "Mid", "High", "Off" } };
             single.SelectedName = "Mid";
@@ -62,7 +62,7 @@ namespace ControlsExample
                 bar.Items.Add(new ToolItem { Text = t, Image = Swatch(20, 20, Color.CornflowerBlue) });
             bar.ItemClick += (s, e) => show("ToolBar: " + ((ToolItem)s).Text + " (index " + bar.Items.GetIndexOfRange((ToolItem)s) + ")");
 
-            // C3: the knob
+            // The knob
             var knob = new MyKnobButton { Location = new Point(10, 240), Size = new Size(120, 120), MinValue = -20, MaxValue = 20, Value = 5, TickStep = 2 };
             knob.ValueChanged += (s, e) => show("MyKnobButton Value=" + knob.Value);
 

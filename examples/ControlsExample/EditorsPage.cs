@@ -1,4 +1,4 @@
-// Editors tab (C6-C7): an EQ band editor whose band is drawn in an EQ curve thumbnail beside it,
+// Editors tab: an EQ band editor whose band is drawn in an EQ curve thumbnail beside it,
 // and a DRC editor; the label under each shows what the user last changed.
 using System.Drawing;
 using System.Windows.Forms;

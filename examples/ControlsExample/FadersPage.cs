@@ -1,4 +1,4 @@
-// The "Faders" tab (C4-C5): MyNewTrackBar lying and standing, and the MyTextBar channel strip
+// The "Faders" tab: MyNewTrackBar lying and standing, and the MyTextBar channel strip
 // (fader, value box, level meter, mute/phase, EQ thumbnail); the label tells what happened.
 using System;
 using System.Drawing;
@@ -14,7 +14,7 @@ namespace ControlsExample
             TabPage page = NewPage(tabs, "Faders");
             var info = new Label { Location = new Point(10, 250), Size = new Size(560, 40), Text = "Drag a fader, type a value into the strip's box and press Enter, click mute or phase" };
 
-            // C4: the fader, once lying with ticks under it and labels over it, and once standing
+            // The fader, once lying with ticks under it and labels over it, and once standing
             // with labels beside it.
             var across = new MyNewTrackBar { Location = new Point(10, 10), Size = new Size(260, 50), Maximum = 100, Value = 30,
                 TrackerSize = new Size(13, 24), TickStyle = TickStyle.BottomRight, TextTickStyle = TickStyle.TopLeft, TickFrequency = 20, SmallTickFrequency = 5 };
@@ -25,7 +25,7 @@ namespace ControlsExample
             upright.Value = 20;
             upright.ValueChanged += (s, e) => info.Text = "Standing fader: Value " + e.Value;
 
-            // C5: the channel strip, -80..20 dB in tenths, with a level, mute on and one EQ band.
+            // The channel strip, -80..20 dB in tenths, with a level, mute on and one EQ band.
             var strip = new MyTextBar { Location = new Point(350, 10), FontColor = Color.White, TitleVisible = true };
             strip.Places = 1;
             strip.MaxValue = 20;

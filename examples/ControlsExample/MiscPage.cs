@@ -1,4 +1,4 @@
-// The "Misc" tab (C8-C11): a skinned menu bar, a routing control, a status screen with a help
+// The "Misc" tab: a skinned menu bar, a routing control, a status screen with a help
 // file, a grid column of values and the aqua pill drawing; the label at the bottom tells what
 // happened.
 using System;
@@ -17,7 +17,7 @@ namespace ControlsExample
             TabPage page = NewPage(tabs, "Menu, routing, screen, grid");
             var info = new Label { Location = new Point(10, 420), AutoSize = true, Text = "Click a menu, an input, the screen or edit a value" };
 
-            // C8: the menu bar, skinned by Init as a form does after setting the properties.
+            // The menu bar, skinned by Init as a form does after setting the properties.
             var menu = new MyMenuStrip
             {
                 Dock = DockStyle.None, Location = new Point(10, 10), Size = new Size(560, 26),
@@ -40,12 +40,12 @@ namespace ControlsExample
             menu.Items.AddRange(new ToolStripItem[] { file, view, new ToolStripSeparator(), new ToolStripMenuItem("Help", null, said) });
             menu.Init();
 
-            // C9: eight inputs (the default InputNum) routed to one output.
+            // Eight inputs (the default InputNum) routed to one output.
             var routing = new RoutingControl { Location = new Point(10, 50), Size = new Size(560, 80), OutputName = "Out1", OutPutText = "Amp" };
             routing.ButtonList.Size = new Size(500, 30);
             routing.ButtonClick += (s, e) => info.Text = "Route: " + string.Join(", ", routing.RouteList);
 
-            // C10: a status screen with its bar; a click opens Cfgs/LogNos/StatusHelp.txt.
+            // A status screen with its bar; a click opens Cfgs/LogNos/StatusHelp.txt.
             string help = Path.Combine(HelperHHTEnvironment.GetSystemRootFolder(), "Cfgs", "LogNos");
             Directory.CreateDirectory(help);
             File.WriteAllText(Path.Combine(help, "StatusHelp.txt"), "Status screen help\r\nThe bar shows how far the connection has come.");
@@ -57,7 +57,7 @@ namespace ControlsExample
             };
             screen.Move += (s, e) => info.Text = "Screen dragged to " + screen.Location;
 
-            // C11: a grid whose Gain column is edited with the value box.
+            // A grid whose Gain column is edited with the value box.
             var grid = new DataGridView { Location = new Point(330, 140), Size = new Size(240, 130), AllowUserToAddRows = false, RowHeadersVisible = false };
             grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Band", ReadOnly = true });
             grid.Columns.Add(new DataGridViewValueTextColumn { HeaderText = "Gain" });
@@ -66,7 +66,7 @@ namespace ControlsExample
             grid.Rows.Add("High", 6.0);
             grid.CellValueChanged += (s, e) => info.Text = "Grid: row " + e.RowIndex + " = " + grid[e.ColumnIndex, e.RowIndex].Value;
 
-            // C8: DrawMACStyleHelper's aqua pills.
+            // DrawMACStyleHelper's aqua pills.
             var pills = new Panel { Location = new Point(10, 290), Size = new Size(300, 110) };
             pills.Paint += (s, e) =>
             {

@@ -1,5 +1,5 @@
 // ControlsExample: one WinForms window that hosts one of each AppControl control, a tab per
-// job group. Each group fills its tab from a file of its own beside this one.
+// group of controls. Each group fills its tab from a file of its own beside this one.
 // Run: mono ControlsExample.exe   (add --shot file.png to save a picture of each tab and exit)
 using System;
 using System.Drawing;
@@ -16,11 +16,11 @@ namespace ControlsExample
             var form = new Form { Text = "AppControl controls", ClientSize = new Size(900, 620) };
             var tabs = new TabControl { Dock = DockStyle.Fill };
             form.Controls.Add(tabs);
-            AddButtons(tabs);   // C1-C3
-            AddFaders(tabs);    // C4-C5
-            AddStrips(tabs);    // C5
-            AddEditors(tabs);   // C6-C7
-            AddMisc(tabs);      // C8-C11
+            AddButtons(tabs);
+            AddFaders(tabs);
+            AddStrips(tabs);
+            AddEditors(tabs);
+            AddMisc(tabs);
             int shot = Array.IndexOf(args, "--shot");
             if (shot >= 0 && shot + 1 < args.Length)
             {

@@ -1,4 +1,4 @@
-// The "Strips" tab (job C5): a MyNiceTextBar gain strip and a MyHighLowTextBar slope editor,
+// The "Strips" tab: a MyNiceTextBar gain strip and a MyHighLowTextBar slope editor,
 // set up as a form uses them; what they raise is shown in the label below them.
 using System.Drawing;
 using System.Windows.Forms;

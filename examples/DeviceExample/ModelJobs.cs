@@ -1,4 +1,4 @@
-// D5-D6: builds the sample device's model from Devices.xml (DevHelper), makes it the current
+// Builds the sample device's model from Devices.xml (DevHelper), makes it the current
 // device (CSysMess.CurGUID) and queries it, then switches the language.
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
-// D1-D4 against the device stand-in (stubs/DeviceStub) on loopback: find the device, ping it,
-// the TCP link with a set and a get, the online watch after the device drops the link, and the
-// serial line.
+// Runs against the device stand-in (stubs/DeviceStub) on loopback: finds the device, pings it,
+// sets and gets over the TCP link, watches the link come back after the device drops it, and
+// uses the serial line.
 using System;
 using System.Collections.Concurrent;
 using System.Text;
@@ -17,7 +17,7 @@ namespace DeviceExample
             stub.Start();
             try
             {
-                // D1: the search datagram goes to the stand-in on loopback, not to 255.255.255.255
+                // The search datagram goes to the stand-in on loopback, not to 255.255.255.255
                 ScanNetWorkDev.BroadcastIP = "127.0.0.1";
                 ScanNetWorkDev.BroadcastPort = stub.UdpPort;
                 BlockingCollection<NetDev> found = new BlockingCollection<NetDev>();
@@ -32,11 +32,11 @@ namespace DeviceExample
                 }
                 Console.WriteLine("scan: model {0}, IP {1}, port {2}, MAC {3}", dev.DevModel, dev.DevIP, dev.DevPort, dev.DevMac);
 
-                // D2: ping
+                // Ping
                 Console.WriteLine("ping {0}: {1}", dev.DevIP, ScanNetWorkDev.PingIP(dev.DevIP));
                 ScanNetWorkDev.PingIPAndLog(dev.DevIP, 1);
 
-                // D3: the TCP link, a set and a get of the device name
+                // The TCP link, a set and a get of the device name
                 TcpSend.DevOffLine += key => Console.WriteLine("DevOffLine " + key);
                 ManualResetEvent back = new ManualResetEvent(false);
                 TcpSend.DevReconnect += key => { Console.WriteLine("DevReconnect " + key); back.Set(); };
@@ -46,7 +46,7 @@ namespace DeviceExample
                 Request(linkKey, new DataFrame(CFunIndex.PL_FUN_DEVNAME_SET, Encoding.ASCII.GetBytes("Hall A")));
                 Request(linkKey, new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]));
 
-                // D2: the device drops the link; the next scan finds it and Listener brings the link back
+                // The device drops the link; the next scan finds it and Listener brings the link back
                 new Thread(scan.Listener) { IsBackground = true }.Start();
                 ScanNetWorkDev.FoundNetDeviceEvents += d => { lock (ScanNetWorkDev.GetNetDevices) ScanNetWorkDev.GetNetDevices.Enqueue(d); };
                 stub.Disconnect();
@@ -60,7 +60,7 @@ namespace DeviceExample
                 TcpSend.AllTaskClose();
                 ScanNetWorkDev.clearSocket();
 
-                // D4: the serial line
+                // The serial line
                 Console.WriteLine("Exist {0}: {1}, OpenComPort: {2}", stub.SerialPortName, PortHelper.Exist(stub.SerialPortName), PortHelper.OpenComPort(stub.SerialPortName, 115200, 8));
                 byte[] get = new DataFrame(CFunIndex.PL_FUN_DEVNAME_GET, new byte[0]).Buffer;
                 PortHelper.ComPort.Write(get, 0, get.Length);

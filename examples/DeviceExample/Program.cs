@@ -1,5 +1,5 @@
 // DeviceExample: runs each DevOperate job against the device stand-in in stubs/ on loopback
-// and prints what came back. Each job group lives in a file of its own beside this one.
+// and prints what came back. Each group of jobs lives in a file of its own beside this one.
 using System;
 
 namespace DeviceExample
@@ -14,10 +14,10 @@ namespace DeviceExample
             Console.WriteLine("done");
         }
 
-        // D1-D4: find devices, online watch and ping, the TCP link, the serial link
+        // Find devices, online watch and ping, the TCP link, the serial link
         static partial void RunNetworkJobs();
 
-        // D5-D6: the current device and language, the device model built from tables
+        // The current device and language, the device model built from tables
         static partial void RunModelJobs();
     }
 }
