@@ -195,8 +195,8 @@ namespace AppControl
                     // meter 170 high, mod is 17 and the top is 210 - (170 - 17) - 1 = 56; buffer
                     // widens the rectangle.
                     int mod = ((this.levelHeight == 0) ? (this.Height - 2) : this.levelHeight) / 10;
-                    int num2 = (this.Height - (this.level.Height - mod)) - 1;
-                    base.Invalidate(new Rectangle(this.level.Location.X, num2, this.level.Width + this.buffer, this.level.Height + this.buffer));
+                    int meterTop = (this.Height - (this.level.Height - mod)) - 1;
+                    base.Invalidate(new Rectangle(this.level.Location.X, meterTop, this.level.Width + this.buffer, this.level.Height + this.buffer));
                 }
             }
         }
@@ -224,8 +224,8 @@ namespace AppControl
                         this.level.MinValue = value;
                     }
                     int mod = ((this.levelHeight == 0) ? (this.Height - 2) : this.levelHeight) / 10;
-                    int num2 = (this.Height - (this.level.Height - mod)) - 1;
-                    base.Invalidate(new Rectangle(this.level.Location.X, num2, this.level.Width + this.buffer, this.level.Height + this.buffer));
+                    int meterTop = (this.Height - (this.level.Height - mod)) - 1;
+                    base.Invalidate(new Rectangle(this.level.Location.X, meterTop, this.level.Width + this.buffer, this.level.Height + this.buffer));
                 }
             }
         }
@@ -244,8 +244,8 @@ namespace AppControl
                 // only that region is repainted.
                 this.level.Value = value;
                 int mod = ((this.levelHeight == 0) ? (this.Height - 2) : this.levelHeight) / 10;
-                int num2 = (this.Height - (this.level.Height - mod)) - 1;
-                base.Invalidate(new Rectangle(this.level.Location.X, num2, this.level.Width + this.buffer, this.level.Height + this.buffer));
+                int meterTop = (this.Height - (this.level.Height - mod)) - 1;
+                base.Invalidate(new Rectangle(this.level.Location.X, meterTop, this.level.Width + this.buffer, this.level.Height + this.buffer));
             }
         }
 
@@ -267,23 +267,23 @@ namespace AppControl
                 if (this.upDowTxt != null)
                 {
                     // Trims or pads the decimals. For 1.2345 with Places 2, the dot is at index 1,
-                    // num2 = (6 - 1) - 1 - 2 = 2, and two characters are cut, giving 1.23. For 1.5
-                    // with Places 3, num2 = -2 and two zeros give 1.500. Text with no dot, such as
+                    // extra = (6 - 1) - 1 - 2 = 2, and two characters are cut, giving 1.23. For 1.5
+                    // with Places 3, extra = -2 and two zeros give 1.500. Text with no dot, such as
                     // 2, or text formatted with a comma decimal separator under the current
                     // culture, is left as it is.
                     int startIndex = text.LastIndexOf('.');
                     if (startIndex > 0)
                     {
-                        int num2 = ((text.Length - startIndex) - 1) - this.Places;
-                        if (num2 != 0)
+                        int extra = ((text.Length - startIndex) - 1) - this.Places;
+                        if (extra != 0)
                         {
-                            if (num2 > 0)
+                            if (extra > 0)
                             {
-                                text = text.Substring(0, text.Length - num2);
+                                text = text.Substring(0, text.Length - extra);
                             }
                             else
                             {
-                                for (int i = -1 * num2; i > 0; i--)
+                                for (int i = -1 * extra; i > 0; i--)
                                 {
                                     text = text + "0";
                                 }
@@ -363,20 +363,20 @@ namespace AppControl
             }
             set
             {
-                // Negative counts are ignored. num becomes 10 to the power Places (2 gives 100),
+                // Negative counts are ignored. scale becomes 10 to the power Places (2 gives 100),
                 // the scale the text box and the fader share.
                 if (value >= 0)
                 {
                     this._places = value;
-                    double num = 1.0;
+                    double scale = 1.0;
                     for (int i = 0; i < this._places; i++)
                     {
-                        num *= 10.0;
+                        scale *= 10.0;
                     }
                     if (this.upDowTxt != null)
                     {
                         this.upDowTxt.Places = value;
-                        this.tBar.PlaceValue = (int)num;
+                        this.tBar.PlaceValue = (int)scale;
                     }
                     // Rerunning the setters rescales the fader range and position with the new
                     // PlaceValue and reformats the text. Maximum is set first, then Minimum, then
@@ -959,10 +959,10 @@ namespace AppControl
             // drawRect6 holds the labels and drawRect4 is the area left of the meter.
             this.drawRect = new RectangleF(this.level.Right + 10, this.tBar.position.X-5, 17f, this.tBarHeight + 8);
             this.drawRect2 = new RectangleF(0f, 0f, Width, Height);
-            this.drawRect3 = new RectangleF(0f, 0f, (float)Width, (float)Height);
-            this.drawRect4 = new RectangleF((float)3f, 0f, this.level.Left - 13, (float)(Height - 15));
-            this.drawRect5 = new RectangleF((float)(this.level.Right + 10), 0f, (float)((Width - this.level.Right) - 16), (float)(Height - 15));
-            this.drawRect6 = new RectangleF((float)(this.level.Right + 10), 0f, (float)(Width - 24), (float)(Height - 15));
+            this.drawRect3 = new RectangleF(0f, 0f, Width, Height);
+            this.drawRect4 = new RectangleF(3f, 0f, this.level.Left - 13, Height - 15);
+            this.drawRect5 = new RectangleF(this.level.Right + 10, 0f, (Width - this.level.Right) - 16, Height - 15);
+            this.drawRect6 = new RectangleF(this.level.Right + 10, 0f, Width - 24, Height - 15);
             Graphics graphics = e.Graphics;
             this.lbl_Text.Visible = this.TitleVisible;
 
@@ -992,39 +992,38 @@ namespace AppControl
             {
                 graphics.FillRectangle(MyResource.MapBrushBack, this.drawRect4);
             }
-            // num3 is the row just under the fader band where DrawTickLine starts its lines.
-            int num3 = (this.tBarTop + this.tBarHeight) + 1;
-            int height = this.Height - (this.tBarTop + this.tBarHeight);
+            // tickTop is the row just under the fader band where DrawTickLine starts its lines.
+            int tickTop = (this.tBarTop + this.tBarHeight) + 1;
             if (this._tickStyle == TickStyle.BottomRight)
             {
-                DrawTickLine(graphics, this.drawRect, this.tBarHeight, this._tickLargeStep, this.drawRect.X, (float)num3, this.tBar.Minimum, this.tBar.Maximum, this.TickColor);
+                DrawTickLine(graphics, this.drawRect, this.tBarHeight, this._tickLargeStep, this.drawRect.X, tickTop, this.tBar.Minimum, this.tBar.Maximum, this.TickColor);
                 DrawTickText(graphics, this.drawRect6, this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this.FontColor, this.normalize);
             }
             // The Both style passes a band one pixel taller; otherwise it draws the same as
             // BottomRight.
             if (this._tickStyle == TickStyle.Both)
             {
-                DrawTickLine(graphics, this.drawRect, this.tBarHeight + 1, this._tickLargeStep, this.drawRect.X, (float)num3, this.tBar.Minimum, this.tBar.Maximum, this.TickColor);
+                DrawTickLine(graphics, this.drawRect, this.tBarHeight + 1, this._tickLargeStep, this.drawRect.X, tickTop, this.tBar.Minimum, this.tBar.Maximum, this.TickColor);
                 DrawTickText(graphics, this.drawRect6, this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this.FontColor, this.normalize);
             }
             if (this.ShowUpDown)
             {
-                using (SolidBrush b1 = new SolidBrush(this.FontColor))
+                using (SolidBrush brush = new SolidBrush(this.FontColor))
                 {
                     int num6 = 12;
                     // Shows only the integer part of the text box value, left-padded to two
                     // characters: 5.7 gives 05, 0.5 gives 00 and -3.5 gives -3.
-                    string str2 = this.upDowTxt.Value.ToString();
-                    int num8 = str2.IndexOf('.');
-                    if (num8 > 0)
+                    string intPart = this.upDowTxt.Value.ToString();
+                    int dot = intPart.IndexOf('.');
+                    if (dot > 0)
                     {
-                        str2 = str2.Substring(0, num8);
+                        intPart = intPart.Substring(0, dot);
                     }
-                    if (str2.Length < 2)
+                    if (intPart.Length < 2)
                     {
-                        for (int i = 2 - str2.Length; i >= 1; i--)
+                        for (int i = 2 - intPart.Length; i >= 1; i--)
                         {
-                            str2 = "0" + str2;
+                            intPart = "0" + intPart;
                         }
                     }
 
@@ -1034,14 +1033,14 @@ namespace AppControl
                     // Before the strip first loses focus, the padded integer is drawn; afterwards
                     // a frame is drawn and the raw text box text shows instead.
                     if (_lostfocus != true)
-                        graphics.DrawString(str2, this.normalize, b1, rect);
+                        graphics.DrawString(intPart, this.normalize, brush, rect);
                     else
                     {
                         using (System.Drawing.Pen pen = new System.Drawing.Pen(FontColor))
                         {
                             graphics.DrawRectangle(pen, rect);
                         }
-                        graphics.DrawString(upDowTxt.Text, normalize, b1, rect);
+                        graphics.DrawString(upDowTxt.Text, normalize, brush, rect);
                     }
                 }
             }
@@ -1058,7 +1057,7 @@ namespace AppControl
         /// </summary>
         private bool Mod(int a, int b)
         {
-            if (((double)a) < 0)
+            if (a < 0)
                 return true;
 
             if (b == 0)
@@ -1079,14 +1078,14 @@ namespace AppControl
         {
             if (tickFrequency <= 0)
                 return;
-            int num;
+            int scaleHeight;
             int i;
             g.SmoothingMode = SmoothingMode.HighQuality;
             // Rounds the span up to whole tick steps: a span of 1000 with frequency 30 gives
-            // round(33.33 + 0.5) = 34 steps, or 1020 units, so num3 is pixels per unit over the
+            // round(33.33 + 0.5) = 34 steps, or 1020 units, so pixelsPerUnit spreads them over the
             // rectangle height.
-            int num2 = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
-            float num3 = drawRect.Height / ((float)num2);
+            int roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
+            float pixelsPerUnit = drawRect.Height / roundedSpan;
             using (SolidBrush brush = new SolidBrush(foreColor))
             {
                 if (Mod(this.tBarHeight, tickFrequency))
@@ -1097,7 +1096,7 @@ namespace AppControl
                         {
                             // Labels in this layout show the raw fader step i in black, placed
                             // from pTick.Top at half the step times the pixel scale.
-                            g.DrawString(i.ToString(), font, Brushes.Black, (float)(this.pTick.Left + 15), ((float)this.pTick.Top + ((i / 2) * num3)) - 4.5f);
+                            g.DrawString(i.ToString(), font, Brushes.Black, (float)(this.pTick.Left + 15), ((float)this.pTick.Top + ((i / 2) * pixelsPerUnit)) - 4.5f);
                         }
                     }
                 }
@@ -1106,18 +1105,18 @@ namespace AppControl
                     // The other layout spreads the scale over tBarHeight times PlaceValue scaled
                     // by 1.13 and rounded. It uses the fader's own range and labels marks in
                     // display units ((i + Minimum) / PlaceValue), one row per frequency step.
-                    num = this.tBarHeight;
-                    int num5 = (int)Math.Round(this.tBar.PlaceValue * 1.13);
-                    num = num * num5;
+                    scaleHeight = this.tBarHeight;
+                    int stretch = (int)Math.Round(this.tBar.PlaceValue * 1.13);
+                    scaleHeight = scaleHeight * stretch;
                     maximum = this.tBar.Maximum;
                     minimum = this.tBar.Minimum;
-                    num2 = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
-                    num3 = ((float)num) / ((float)num2);
-                    for (i = tickFrequency; i < num2; i += tickFrequency)
+                    roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
+                    pixelsPerUnit = ((float)scaleHeight) / ((float)roundedSpan);
+                    for (i = tickFrequency; i < roundedSpan; i += tickFrequency)
                     {
                         if (Mod(i, this._tickLargeStep))
                         {
-                            g.DrawString(((((float)i) + minimum) / this.tBar.PlaceValue).ToString(), font, brush, (float)(this.pTick.Left + 15), (3.5f + (i / tickFrequency) * num3) - 4.5f);
+                            g.DrawString(((((float)i) + minimum) / this.tBar.PlaceValue).ToString(), font, brush, (float)(this.pTick.Left + 15), (3.5f + (i / tickFrequency) * pixelsPerUnit) - 4.5f);
                         }
 
                     }
@@ -1127,9 +1126,9 @@ namespace AppControl
                 if (string.IsNullOrEmpty(this.Unit) == false)
                 {
                     if (Mod(tBarHeight, tickFrequency))
-                        g.DrawString(this.Unit, font, brush, (float)(this.pTick.Left + 15), (float)((float)this.pTick.Top + (this.tBarHeight / tickFrequency) * num3) + 2.5f);
+                        g.DrawString(this.Unit, font, brush, (float)(this.pTick.Left + 15), (float)((float)this.pTick.Top + (this.tBarHeight / tickFrequency) * pixelsPerUnit) + 2.5f);
                     else
-                        g.DrawString(this.Unit, font, brush, (float)(this.pTick.Left + 15), (float)((float)this.pTick.Top + (this.tBarHeight / tickFrequency) * num3) - 4.5f);
+                        g.DrawString(this.Unit, font, brush, (float)(this.pTick.Left + 15), (float)((float)this.pTick.Top + (this.tBarHeight / tickFrequency) * pixelsPerUnit) - 4.5f);
                 }
 
             }
@@ -1145,11 +1144,11 @@ namespace AppControl
         {
             if (tickFrequency <= 0)
                 return;
-            int num;
+            int scaleHeight;
             int i;
             g.SmoothingMode = SmoothingMode.HighQuality;
-            int num2 = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
-            float num3 = drawRect.Height / ((float)num2);
+            int roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
+            float pixelsPerUnit = drawRect.Height / roundedSpan;
             if (Mod(this.tBarHeight, tickFrequency))
             {
                 for (i = minimum; i <= maximum; i += tickFrequency)
@@ -1157,43 +1156,43 @@ namespace AppControl
                     if (!Mod(i, this._tickLargeStep))
                     {
                         using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * num3), smallX + 20f, smallY + (((float)i) * num3));
+                            g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * pixelsPerUnit), smallX + 20f, smallY + (((float)i) * pixelsPerUnit));
                     }
                     else
                     {
-                        using (System.Drawing.Pen pen2 = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen2, smallX + 13.5f, smallY + (((float)i) * num3), smallX + 25f, smallY + (((float)i) * num3));
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * pixelsPerUnit), smallX + 25f, smallY + (((float)i) * pixelsPerUnit));
                     }
                 }
             }
             else
             {
                 // Same scaled-height layout as in DrawTickText, with one row per frequency step.
-                num = this.tBarHeight;
-                int num5 = (int)Math.Round(this.tBar.PlaceValue * 1.13);
-                num = num * num5;
+                scaleHeight = this.tBarHeight;
+                int stretch = (int)Math.Round(this.tBar.PlaceValue * 1.13);
+                scaleHeight = scaleHeight * stretch;
                 maximum = this.tBar.Maximum;
                 minimum = this.tBar.Minimum;
-                num2 = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
-                num3 = ((float)num) / ((float)num2);
-                for (i = tickFrequency; i < num2; i += tickFrequency)
+                roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
+                pixelsPerUnit = ((float)scaleHeight) / ((float)roundedSpan);
+                for (i = tickFrequency; i < roundedSpan; i += tickFrequency)
                 {
                     if (!Mod(i, this._tickLargeStep))
                     {
-                        using (System.Drawing.Pen pen3 = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen3, smallX + 13.5f, smallY + ((i / tickFrequency) * num3), smallX + 20f, smallY + ((i / tickFrequency) * num3));
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen, smallX + 13.5f, smallY + ((i / tickFrequency) * pixelsPerUnit), smallX + 20f, smallY + ((i / tickFrequency) * pixelsPerUnit));
                     }
                     else
                     {
-                        using (System.Drawing.Pen pen4 = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen4, smallX + 13.5f, smallY + ((i / tickFrequency) * num3), smallX + 25f, smallY + ((i / tickFrequency) * num3));
+                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
+                            g.DrawLine(pen, smallX + 13.5f, smallY + ((i / tickFrequency) * pixelsPerUnit), smallX + 25f, smallY + ((i / tickFrequency) * pixelsPerUnit));
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Draws the scale inside pTick in its own coordinates, 2 pixels down (num2), with lines
+        /// Draws the scale inside pTick in its own coordinates, 2 pixels down (yOffset), with lines
         /// from 13.5 to 20 pixels in and labels at 25. Labels show the negated display value: mark
         /// 20 with Minimum 0 and PlaceValue 1 reads -20.
         /// </summary>
@@ -1203,7 +1202,7 @@ namespace AppControl
                 return;
             e.Graphics.SmoothingMode = SmoothingMode.HighQuality;
             float x = 3f;
-            float num2 = 2f;
+            float yOffset = 2f;
             using (SolidBrush brush = new SolidBrush(this.FontColor))
             {
                 using (System.Drawing.Pen pen = new System.Drawing.Pen(this.TickColor))
@@ -1216,8 +1215,8 @@ namespace AppControl
                         {
                             if (Mod(i, this._tickLargeStep))
                             {
-                                e.Graphics.DrawLine(pen, x + 13.5f, (float)(i + num2), x + 20f, (float)(i + num2));
-                                e.Graphics.DrawString(((float)i + (this.tBar.Minimum)) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, (float)(x + 25f), (float)((i + num2) - 4.5f));
+                                e.Graphics.DrawLine(pen, x + 13.5f, (float)(i + yOffset), x + 20f, (float)(i + yOffset));
+                                e.Graphics.DrawString(((float)i + (this.tBar.Minimum)) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, (float)(x + 25f), (float)((i + yOffset) - 4.5f));
                             }
                         }
                     }
@@ -1228,32 +1227,32 @@ namespace AppControl
                         // ones. The guard skips the list when the frequency exceeds tBarHeight.
                         if ((this.tBarHeight / this._tickFrequency) > 0)
                         {
-                            int[] num5 = new int[((this.tBarHeight / this._tickFrequency) - 1) + 1];
-                            for (int i = 0; i < num5.Length; i++)
+                            int[] marks = new int[((this.tBarHeight / this._tickFrequency) - 1) + 1];
+                            for (int i = 0; i < marks.Length; i++)
                             {
-                                num5[i] = (i + 1) * this._tickFrequency;
+                                marks[i] = (i + 1) * this._tickFrequency;
                             }
-                            foreach (int num6 in num5)
+                            foreach (int mark in marks)
                             {
-                                if (Mod(num6, this._tickLargeStep))
+                                if (Mod(mark, this._tickLargeStep))
                                 {
-                                    e.Graphics.DrawLine(pen, x + 13.5f, num6 + num2, x + 20f, num6 + num2);
-                                    e.Graphics.DrawString(((float)num6 + this.tBar.Minimum) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, (float)(x + 25f), (float)((num6 + num2) - 4.5f));
+                                    e.Graphics.DrawLine(pen, x + 13.5f, mark + yOffset, x + 20f, mark + yOffset);
+                                    e.Graphics.DrawString(((float)mark + this.tBar.Minimum) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, (float)(x + 25f), (float)((mark + yOffset) - 4.5f));
                                 }
                             }
                         }
                         // A closing mark and label at tBarHeight are always drawn in this layout,
                         // so the scale ends at the band's edge.
-                        e.Graphics.DrawLine(pen, x + 13.5f, this.tBarHeight + num2, x + 20f, this.tBarHeight + num2);
-                        e.Graphics.DrawLine(pen, x + 13.5f, this.tBarHeight + num2, x + 20f, this.tBarHeight + num2);
-                        e.Graphics.DrawString(((float)this.tBarHeight + this.tBar.Minimum) / this.tBar.PlaceValue * -1 + "", this.normalize, brush, (float)(x + 25f), (float)(((this.tBarHeight + num2) - 4.5f) + 1f));
+                        e.Graphics.DrawLine(pen, x + 13.5f, this.tBarHeight + yOffset, x + 20f, this.tBarHeight + yOffset);
+                        e.Graphics.DrawLine(pen, x + 13.5f, this.tBarHeight + yOffset, x + 20f, this.tBarHeight + yOffset);
+                        e.Graphics.DrawString(((float)this.tBarHeight + this.tBar.Minimum) / this.tBar.PlaceValue * -1 + "", this.normalize, brush, (float)(x + 25f), (float)(((this.tBarHeight + yOffset) - 4.5f) + 1f));
                     }
                     // The unit goes under the bottom mark, 1 pixel lower in the divisible layout
                     // than the label offset used otherwise.
                     if (string.IsNullOrEmpty(this.Unit) == false)
                     {
                         if (Mod(tBarHeight, _tickFrequency))
-                            e.Graphics.DrawString(this.Unit, normalize, brush, (float)(x + 25f), (float)(((this.tBarHeight + num2) - 4.5f) + 1f));
+                            e.Graphics.DrawString(this.Unit, normalize, brush, (float)(x + 25f), (float)(((this.tBarHeight + yOffset) - 4.5f) + 1f));
                         else
                             e.Graphics.DrawString(this.Unit, normalize, brush, (float)(x + 25f), (float)((this.tBarHeight - 4.5f) + 1f));
                     }
