@@ -1051,7 +1051,7 @@ namespace AppControl
         /// </summary>
         private void tBar_Scroll(object sender, EventArgs e)
         {
-            Value = (float)tBar.Value;
+            Value = tBar.Value;
             ValueChanged?.Invoke(this, e);
         }
 
@@ -1118,19 +1118,19 @@ namespace AppControl
         /// </summary>
         private void tBar_MouseDown(object sender, MouseEventArgs e)
         {
-            Value = (float)tBar.Value;
+            Value = tBar.Value;
             BarMouseDown?.Invoke(tBar, e);
         }
 
         private void tBar_MouseUp(object sender, MouseEventArgs e)
         {
-            Value = (float)tBar.Value;
+            Value = tBar.Value;
             BarMouseUp?.Invoke(tBar, e);
         }
 
         private void tBar_MouseMove(object sender, MouseEventArgs e)
         {
-            Value = (float)tBar.Value;
+            Value = tBar.Value;
             BarMouseMove?.Invoke(tBar, e);
         }
 
@@ -1142,8 +1142,8 @@ namespace AppControl
         private void tBar_MouseWheel(object sender, MouseEventArgs e)
         {
             Application.DoEvents();
-            int wheelIndex = e.Delta / Math.Abs(e.Delta);
-            Value = (float)(tBar.Value + wheelIndex * _tickLargeStep);
+            int direction = e.Delta / Math.Abs(e.Delta);
+            Value = tBar.Value + direction * _tickLargeStep;
             ValueChanged?.Invoke(this, new EventArgs());
         }
 
@@ -1262,26 +1262,26 @@ namespace AppControl
                     break;
             }
             // Span of the range, for example 250 when the range runs from -50 to 200.
-            int num = maximum - minimum;
-            int num2 = (int)(drawRect.Height / (float)TickFrequency);
-            int num4 = TickFrequency;
+            int span = maximum - minimum;
+            int xStep = (int)(drawRect.Height / (float)TickFrequency);
+            int labelStep = TickFrequency;
             // With a nonzero minimum, the span is counted down in chunks of _tickLargeStep. For a
             // span of 250 and a step of 100, the labels "100", "100" and "50" are drawn, and x
-            // shrinks by num2 after each full chunk.
+            // shrinks by xStep after each full chunk.
             if (minimum != 0)
             {
-                int num5 = num;
-                while (num5 > 0)
+                int remaining = span;
+                while (remaining > 0)
                 {
-                    if (num5 > _tickLargeStep)
+                    if (remaining > _tickLargeStep)
                     {
                         g.DrawString(_tickLargeStep.ToString(), font, new SolidBrush(foreColor), (float)TickFrequency, (float)y);
-                        num5 -= _tickLargeStep;
-                        TickFrequency -= num2;
+                        remaining -= _tickLargeStep;
+                        TickFrequency -= xStep;
                         continue;
                     }
-                    g.DrawString(num5.ToString(), font, new SolidBrush(foreColor), (float)TickFrequency, (float)y);
-                    num5 = 0;
+                    g.DrawString(remaining.ToString(), font, new SolidBrush(foreColor), (float)TickFrequency, (float)y);
+                    remaining = 0;
                 }
             }
             else
@@ -1289,21 +1289,20 @@ namespace AppControl
                 // With a zero minimum, each value is labelled at an x equal to the value itself.
                 // For maximum 300, TickFrequency 50 and step 100, the labels 0, 100, 200 and 300
                 // appear at x 0, 100, 200 and 300.
-                for (int j = 0; j <= num; j += num4)
+                for (int j = 0; j <= span; j += labelStep)
                 {
-                    int num6 = j % _tickLargeStep;
-                    if (num6 == 0)
+                    if (j % _tickLargeStep == 0)
                     {
-                        int num8;
+                        int x;
                         if (j == 0)
                         {
-                            num8 = 0;
-                            g.DrawString("0", font, new SolidBrush(foreColor), (float)num8, (float)y);
+                            x = 0;
+                            g.DrawString("0", font, new SolidBrush(foreColor), (float)x, (float)y);
                         }
                         else
                         {
-                            num8 = j;
-                            g.DrawString(num8.ToString(), font, new SolidBrush(foreColor), (float)num8, (float)y);
+                            x = j;
+                            g.DrawString(x.ToString(), font, new SolidBrush(foreColor), (float)x, (float)y);
                         }
                     }
                 }
@@ -1311,24 +1310,24 @@ namespace AppControl
         }
 
         /// <summary>
-        /// The tick count num2 is taken from the width divided by the current TickFrequency before
+        /// tickCount is taken from the width divided by the current TickFrequency before
         /// TickFrequency is reset to MyDataStruct.tickFreq. The count therefore uses the old
         /// frequency and the spacing uses the new one; the write also reaches tBar.
         /// </summary>
         private void DrawTickLine(Graphics g, RectangleF drawRect, int tickFrequency, int smallTickFrequency, float smallX, float smallY, int minimum, int maximum, Color tickColor)
         {
             Pen pen = new Pen(tickColor);
-            int num2 = (int)(drawRect.Width / (float)TickFrequency);
+            int tickCount = (int)(drawRect.Width / (float)TickFrequency);
             TickFrequency = MyDataStruct.tickFreq;
-            // With a nonzero minimum, a line is drawn at the left edge followed by num2 evenly
+            // With a nonzero minimum, a line is drawn at the left edge followed by tickCount evenly
             // spaced lines. Before the last one, TickFrequency is reset to maximum minus
             // drawRect.X.
             if (minimum != 0)
             {
                 g.DrawLine(pen, drawRect.X, drawRect.Y, drawRect.X, drawRect.Height - 1f);
-                for (int i = 1; i <= num2; i++)
+                for (int i = 1; i <= tickCount; i++)
                 {
-                    if (i == num2)
+                    if (i == tickCount)
                     {
                         TickFrequency = (int)((float)maximum - drawRect.X);
                         g.DrawLine(pen, drawRect.X + (float)(i * TickFrequency), drawRect.Y + 1f, drawRect.X + (float)(i * TickFrequency), drawRect.Height - 1f);
@@ -1341,19 +1340,19 @@ namespace AppControl
                 return;
             }
             // With a zero minimum, index j maps to one pixel. For _tickStep 10, _tickLargeStep 100
-            // and num2 200, lines go at 0, 10, …, 200; those at 0, 100 and 200 run full height,
+            // and tickCount 200, lines go at 0, 10, …, 200; those at 0, 100 and 200 run full height,
             // and the rest are shortened by smallY at each end.
             g.DrawLine(pen, drawRect.X, drawRect.Y, drawRect.X, drawRect.Height - 1f);
-            for (int j = 0; j <= num2; j++)
+            for (int j = 0; j <= tickCount; j++)
             {
-                int num4 = j % _tickLargeStep;
+                int largeRemainder = j % _tickLargeStep;
                 if (!Mod(j, _tickStep))
                 {
                     continue;
                 }
-                if (j == num2)
+                if (j == tickCount)
                 {
-                    if (num4 == 0)
+                    if (largeRemainder == 0)
                     {
                         g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f, drawRect.X + (float)j, drawRect.Height - 1f);
                     }
@@ -1362,7 +1361,7 @@ namespace AppControl
                         g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f + smallY, drawRect.X + (float)j, drawRect.Height - 1f - smallY);
                     }
                 }
-                else if (num4 == 0)
+                else if (largeRemainder == 0)
                 {
                     g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f, drawRect.X + (float)j, drawRect.Height - 1f);
                 }
