@@ -1335,7 +1335,7 @@ namespace AppControl
 				}
 				else	//user define
 				{
-					Pen trackLinePen=new Pen(this.TrackLineColor,(float)this.TrackLineHeight);
+					Pen trackLinePen=new Pen(this.TrackLineColor,this.TrackLineHeight);
                     g.DrawLine(trackLinePen, drawRect.Width / 2f, this.IndentWidth, drawRect.Width / 2f, (this.Height - this.IndentWidth));
 				}
 				//indent
@@ -1517,7 +1517,7 @@ namespace AppControl
                 // 2 gives count 5 and six labels. The step is the band width divided by count and
                 // truncated to int; a zero-width band falls back to the range span.
                 int count = (maximum - minimum) / tickFrequency;
-                int widthDescrement = drawRect.Width == 0 ? (Maximum - Minimum) : (int)(drawRect.Width / count);
+                int labelSpacing = drawRect.Width == 0 ? (Maximum - Minimum) : (int)(drawRect.Width / count);
                 for (int i = 0; i < count + 1; i++)
                 {
                     // The label text uses the Minimum property rather than the minimum parameter,
@@ -1525,7 +1525,7 @@ namespace AppControl
                     sizeFont = g.MeasureString(((Minimum * TickMultiple + i * TickMultiple * tickFrequency)).ToString(), font);
                     // Centres each label horizontally on TrackerSize.Width / 2 + IndentWidth + i *
                     // step, and vertically on the band middle plus 2.
-                    rectFont = new RectangleF(TrackerSize.Width / 2f + IndentWidth + i * widthDescrement - sizeFont.Width / 2
+                    rectFont = new RectangleF(TrackerSize.Width / 2f + IndentWidth + i * labelSpacing - sizeFont.Width / 2
                         , drawRect.Y + ((drawRect.Height - sizeFont.Height) / 2f) + 2,
                         sizeFont.Width,
                         sizeFont.Height);
@@ -1551,10 +1551,10 @@ namespace AppControl
                 // Labels advance down the track, from the thumb centre at Minimum (top) to that at
                 // Maximum, by the thumb's travel divided by count, each centred on its row at the
                 // band's left edge.
-                int heightDescrement = (int)((drawRect.Height - 2 - this.TrackerSize.Width) / count);
+                int labelSpacing = (int)((drawRect.Height - 2 - this.TrackerSize.Width) / count);
                 for (int i = 0; i < count + 1; i++)
                 {
-                    g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(), font, brush, drawRect.X + 1, 1 + TrackerSize.Width / 2f + heightDescrement * i - sizeFont.Height / 2);
+                    g.DrawString((Minimum * TickMultiple + i * TickMultiple * tickFrequency).ToString(), font, brush, drawRect.X + 1, 1 + TrackerSize.Width / 2f + labelSpacing * i - sizeFont.Height / 2);
                 }
             }
             brush.Dispose();
@@ -1585,7 +1585,7 @@ namespace AppControl
                 // Replaces the smallX argument with the spacing across Width minus the thumb width
                 // and indent. Width 113, thumb 13, IndentWidth 6 and ten small steps give 9.4,
                 // with lines at 12.5, 21.9 and so on; the loop stops before the last position.
-                smallX = countSmall == 0 ? (Maximum - Minimum) : (float)((float)Width - (float)(this.TrackerSize.Width + this.IndentWidth)) / (float)countSmall;
+                smallX = countSmall == 0 ? (Maximum - Minimum) : ((float)Width - (float)(this.TrackerSize.Width + this.IndentWidth)) / (float)countSmall;
                 for (int i = 0; i < countSmall; i++)
                 {
                     g.DrawLine(new Pen(tickColor), TrackerSize.Width / 2f + i * smallX + this.IndentWidth, smallY + drawRect.Y, TrackerSize.Width / 2f + i * smallX + this.IndentWidth, drawRect.Height + drawRect.Y);
@@ -1597,10 +1597,10 @@ namespace AppControl
                 // The major spacing spans Width minus half the thumb width: Width 113, thumb 13
                 // and range 0..10 at frequency 1 give 10.65, so the eleventh line lands at 113,
                 // the right edge.
-                float discrement = ((float)this.Width - (new Size(TrackerSize.Width, 0)).Width / 2f) / (float)count;
+                float spacing = ((float)this.Width - TrackerSize.Width / 2f) / (float)count;
                 for (int i = 0; i < count + 1; i++)
                 {
-                    g.DrawLine(new Pen(tickColor, 1), TrackerSize.Width / 2f + i * discrement, smallY + drawRect.Y, TrackerSize.Width / 2f + i * discrement, drawRect.Height + drawRect.Y);
+                    g.DrawLine(new Pen(tickColor, 1), TrackerSize.Width / 2f + i * spacing, smallY + drawRect.Y, TrackerSize.Width / 2f + i * spacing, drawRect.Height + drawRect.Y);
                 }
             }
             else//vertical
@@ -1613,10 +1613,10 @@ namespace AppControl
                 smallX = (drawRect.X + drawRect.Width - smallX) < IndentWidth ? (drawRect.X + drawRect.Width - smallX) : (drawRect.X + drawRect.Width - smallX) - IndentWidth;
                 // Small ticks are spaced over Height minus the thumb width and both indents:
                 // Height 200, thumb 13, IndentWidth 6 and ten steps give 17.5.
-                float discrement = (float)((float)Height - (float)this.TrackerSize.Width - (float)IndentWidth * 2) / (float)countSmall;
+                float spacing = ((float)Height - (float)this.TrackerSize.Width - (float)IndentWidth * 2) / (float)countSmall;
                 for (int i = 0; i < countSmall; i++)
                 {
-                    g.DrawLine(new Pen(tickColor), smallX + drawRect.X, TrackerSize.Width / 2f + i * discrement, drawRect.Width + smallX + drawRect.X, TrackerSize.Width / 2f + i * discrement);
+                    g.DrawLine(new Pen(tickColor), smallX + drawRect.X, TrackerSize.Width / 2f + i * spacing, drawRect.Width + smallX + drawRect.X, TrackerSize.Width / 2f + i * spacing);
                     #region 绘制刻度线
 					//count=(Maximum-Minimum)/tickFrequency
                     int count = tickFrequency == 0 ? (Maximum - Minimum) : (int)((Maximum - Minimum) / tickFrequency);
@@ -1624,10 +1624,10 @@ namespace AppControl
                     // 13, IndentWidth 6 and ten steps give (200 - 6.5 - 6) / 10 = 18.75, so 19.
                     // This inner loop depends only on j, so each outer pass draws the same major
                     // lines.
-                    int discrementLine = (int)((float)(drawRect.Height - TrackerSize.Width / 2f - IndentWidth) / count)+1;
+                    int lineSpacing = (int)((drawRect.Height - TrackerSize.Width / 2f - IndentWidth) / count)+1;
                     for (int j = 0; j < count + 1; j++)
                     {
-                        g.DrawLine(new Pen(tickColor, 1), smallX + drawRect.X, TrackerSize.Width / 2f + j * discrementLine, drawRect.Width + smallX + drawRect.X, TrackerSize.Width / 2f + j * discrementLine);
+                        g.DrawLine(new Pen(tickColor, 1), smallX + drawRect.X, TrackerSize.Width / 2f + j * lineSpacing, drawRect.Width + smallX + drawRect.X, TrackerSize.Width / 2f + j * lineSpacing);
                     }
                     #endregion
                 }
