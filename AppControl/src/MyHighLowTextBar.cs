@@ -62,17 +62,17 @@ namespace AppControl
         /// The bypass click handler writes 0 when the button is checked and 1 when it is not; the
         /// BypassValue setter accepts any byte.
         /// </summary>
-        private byte _bypassValue = (byte)0;                //当前旁通状态
+        private byte _bypassValue = 0;                      //当前旁通状态
         private bool _showBypassButton = true;              //显示旁通状态
         private TickMode _tickType = TickMode.Standard;     //刻度类型
         private Color _tickColor;                           //刻度线颜色
-        private byte[] _slopeValues = new byte[]{(byte)9,(byte)6,(byte)3,(byte)0};    // 坡度值数组
+        private byte[] _slopeValues = new byte[]{9,6,3,0};                            // 坡度值数组
         /// <summary>
         /// Last slope id seen; the SlopeId getter overwrites it from the drop-down, while the
         /// FcValue getter and upDowTxt_ValueChanged read this field directly rather than the
         /// property.
         /// </summary>
-        private byte _slopeId = (byte)0;                    // 坡度ID
+        private byte _slopeId = 0;                          // 坡度ID
         private int _textAndControlSpace = 2;               // 标题与空间间隔高度
         private RoundStyle _btnRoundStyle = RoundStyle.Left;// 圆角路径样式
         private int _btnRadius = 4;                         // 圆弧大小
@@ -262,15 +262,15 @@ namespace AppControl
             {
                 _fcValue = value;
                 
-                byte Id = 0; 
-                float Val = 0.0F;
+                byte id = 0; 
+                float amount = 0.0F;
                 // ValueToSlope returns the id and amount through the ref arguments; both start at
                 // 0, so anything it leaves unwritten stays 0.
-                SlopeTrans.ValueToSlope(_fcValue, ref Id, ref Val);
+                SlopeTrans.ValueToSlope(_fcValue, ref id, ref amount);
                 // The amount goes into the box before the type is selected, because the selection
                 // handler reads the box; the type is the id's, whatever range the amount is in.
-                upDowTxt.UpdownValue = Val;
-                SlopeId = Id;
+                upDowTxt.UpdownValue = amount;
+                SlopeId = id;
             }
         }
         
@@ -1190,8 +1190,7 @@ namespace AppControl
 	        var cnewr = Math.Max(Math.Min(r, 255), 0);
 	        var cnewg = Math.Max(Math.Min(g, 255), 0);
 	        var cnewb = Math.Max(Math.Min(b, 255), 0);
-	        Color newcolor = Color.FromArgb(cnewa, cnewr, cnewg, cnewb);
-	        return newcolor;
+	        return Color.FromArgb(cnewa, cnewr, cnewg, cnewb);
 	    }
 
         private void pnl_Control_Click(object sender, EventArgs e)
