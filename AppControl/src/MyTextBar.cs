@@ -62,7 +62,7 @@ namespace AppControl
         }
         /// <summary>
         /// OnPaint passes this to the channel button and, when true, fills the area left of the
-        /// meter (drawRect4) with the selection brush.
+        /// meter (selectionRect) with the selection brush.
         /// </summary>
         public  bool Selected
         {
@@ -945,7 +945,7 @@ namespace AppControl
             this.upDowTxt.D = true;
         }
 
-        private void c_MouseDown(object sender, MouseEventArgs e)
+        private void tBar_MouseUpFocus(object sender, MouseEventArgs e)
         {
             // Focusing the strip when a fader press ends (not while it drags: the fader ends a drag
             // when it loses focus) means a later focus loss reaches OnLostFocus.
@@ -956,13 +956,13 @@ namespace AppControl
         {
             // Rectangles are rebuilt on every paint. drawRect is the 17-pixel column right of the
             // meter for tick lines, starting 5 pixels above the fader anchor (position.X);
-            // drawRect6 holds the labels and drawRect4 is the area left of the meter.
+            // tickTextRect holds the labels and selectionRect is the area left of the meter.
             this.drawRect = new RectangleF(this.level.Right + 10, this.tBar.position.X-5, 17f, this.tBarHeight + 8);
-            this.drawRect2 = new RectangleF(0f, 0f, Width, Height);
+            this.readOnlyRect = new RectangleF(0f, 0f, Width, Height);
             this.drawRect3 = new RectangleF(0f, 0f, Width, Height);
-            this.drawRect4 = new RectangleF(3f, 0f, this.level.Left - 13, Height - 15);
+            this.selectionRect = new RectangleF(3f, 0f, this.level.Left - 13, Height - 15);
             this.drawRect5 = new RectangleF(this.level.Right + 10, 0f, (Width - this.level.Right) - 16, Height - 15);
-            this.drawRect6 = new RectangleF(this.level.Right + 10, 0f, Width - 24, Height - 15);
+            this.tickTextRect = new RectangleF(this.level.Right + 10, 0f, Width - 24, Height - 15);
             Graphics graphics = e.Graphics;
             this.lbl_Text.Visible = this.TitleVisible;
 
@@ -986,25 +986,25 @@ namespace AppControl
             graphics.DrawImage(this._backImage, 0, 0, this.Width, this.Height);
             if (this._readonly)
             {
-                graphics.FillRectangle(MyResource.MapBrushReadOnly, this.drawRect2);
+                graphics.FillRectangle(MyResource.MapBrushReadOnly, this.readOnlyRect);
             }
             if (this._selected)
             {
-                graphics.FillRectangle(MyResource.MapBrushBack, this.drawRect4);
+                graphics.FillRectangle(MyResource.MapBrushBack, this.selectionRect);
             }
             // tickTop is the row just under the fader band where DrawTickLine starts its lines.
             int tickTop = (this.tBarTop + this.tBarHeight) + 1;
             if (this._tickStyle == TickStyle.BottomRight)
             {
                 DrawTickLine(graphics, this.drawRect, this.tBarHeight, this._tickLargeStep, this.drawRect.X, tickTop, this.tBar.Minimum, this.tBar.Maximum, this.TickColor);
-                DrawTickText(graphics, this.drawRect6, this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this.FontColor, this.normalize);
+                DrawTickText(graphics, this.tickTextRect, this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this.FontColor, this.normalize);
             }
             // The Both style passes a band one pixel taller; otherwise it draws the same as
             // BottomRight.
             if (this._tickStyle == TickStyle.Both)
             {
                 DrawTickLine(graphics, this.drawRect, this.tBarHeight + 1, this._tickLargeStep, this.drawRect.X, tickTop, this.tBar.Minimum, this.tBar.Maximum, this.TickColor);
-                DrawTickText(graphics, this.drawRect6, this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this.FontColor, this.normalize);
+                DrawTickText(graphics, this.tickTextRect, this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this.FontColor, this.normalize);
             }
             if (this.ShowUpDown)
             {
@@ -1395,7 +1395,7 @@ namespace AppControl
             this.tBar.untouchable = false;
             this.tBar.Value = 0;
             this.tBar.ValueChanged += new ValueChangedHandler(this.tBar_Scroll);
-            this.tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.c_MouseDown);
+            this.tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseUpFocus);
             this.tBar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseMove);
             this.tBar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseUp);
             this.tBar.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.tBar_MouseWheel);
@@ -1626,11 +1626,11 @@ namespace AppControl
         /// Layout rectangles rebuilt at the start of each OnPaint.
         /// </summary>
         private System.Drawing.RectangleF drawRect;
-        private System.Drawing.RectangleF drawRect2;
+        private System.Drawing.RectangleF readOnlyRect;
         private System.Drawing.RectangleF drawRect3;
-        private System.Drawing.RectangleF drawRect4;
+        private System.Drawing.RectangleF selectionRect;
         private System.Drawing.RectangleF drawRect5;
-        private System.Drawing.RectangleF drawRect6;
+        private System.Drawing.RectangleF tickTextRect;
         private MyLevel level;
         private System.Windows.Forms.PictureBox pTick;
         private System.Windows.Forms.PictureBox pEq;
