@@ -300,14 +300,12 @@ namespace AppControl
                 }
                 return;
             }
-            Button pb = (Button)this;
+            Button pb = this;
             // These assignments run on every paint; the text is placed by TextAlighn instead.
             pb.FlatStyle = FlatStyle.Standard;
             pb.TextAlign = ContentAlignment.MiddleCenter;
             pb.ImageAlign = ContentAlignment.MiddleLeft;
             Graphics g = e.Graphics;
-
-            Rectangle contentRect = ClientRectangle;
 
             Rectangle imageRect = new Rectangle();
             Rectangle textRect = new Rectangle();
@@ -318,32 +316,32 @@ namespace AppControl
             Rectangle rect = new Rectangle(0, 0, this.Width - 1, this.Height - 1);
             // rect is one pixel smaller than the client area so that the fill and border path stay
             // inside the drawable pixels.
-            Color c, c2;
-            LinearGradientMode linearGradientModeHorizontal;
+            Color startColor, endColor;
+            LinearGradientMode gradientMode;
             if (_controlState == ControlState.Normal && _checked == false)
             {
                 //按钮正常状态
-                c = _baseColor;
+                startColor = _baseColor;
                 // Normal is a vertical gradient from BaseColor to a lighter shade of it; Hover
                 // uses fixed blues, and Pressed a flat fill.
-                c2 = ControlPaint.Light(_baseColor, 32);
-                linearGradientModeHorizontal = LinearGradientMode.Vertical;
+                endColor = ControlPaint.Light(_baseColor, 32);
+                gradientMode = LinearGradientMode.Vertical;
             }
             else if (_controlState == ControlState.Hover && _checked == false)
             {
                 //鼠标经过状态
-                c = Color.FromArgb(32, 138, 255);
-                c2 = Color.FromArgb(32, 64, 255);
-                linearGradientModeHorizontal = LinearGradientMode.Vertical;
+                startColor = Color.FromArgb(32, 138, 255);
+                endColor = Color.FromArgb(32, 64, 255);
+                gradientMode = LinearGradientMode.Vertical;
             }
             else
             {
                 //鼠标按下状态, and the checked (latched down) state
-                c = Color.FromArgb(128, 208, 255);
-                c2 = Color.FromArgb(128, 208, 255);
-                linearGradientModeHorizontal = LinearGradientMode.Vertical;
+                startColor = Color.FromArgb(128, 208, 255);
+                endColor = Color.FromArgb(128, 208, 255);
+                gradientMode = LinearGradientMode.Vertical;
             }
-            using (LinearGradientBrush b = new LinearGradientBrush(rect, c, c2, linearGradientModeHorizontal))
+            using (LinearGradientBrush b = new LinearGradientBrush(rect, startColor, endColor, gradientMode))
             using (GraphicsPath p = MethodApp.GetRoundRectPath(rect, _radius, _roundStyle))
             {
                 // The corners that RoundStyle names are rounded with Radius.

@@ -155,7 +155,7 @@ namespace AppControl
 
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            Button pb = (Button)this;
+            Button pb = this;
             pb.FlatStyle = FlatStyle.Standard;
             // pb is typed as Button, so this sets the base TextAlign and not the TextAlign
             // property that this class hides.
