@@ -544,8 +544,8 @@ namespace AppControl
             base.OnMouseUp(e);
             // The mouse coordinates are client coordinates, the same space as each item's
             // Rectangle, which OnPaint lays out.
-            var _point = new Point(e.X, e.Y);
-            SetMouseState(_point, ControlState.Hover);
+            var point = new Point(e.X, e.Y);
+            SetMouseState(point, ControlState.Hover);
             var items = _items;
             if (items.Count > 0)
             {
@@ -557,7 +557,7 @@ namespace AppControl
 
                     // The first enabled item containing the point wins and the loop breaks, so
                     // where rectangles overlap the lower index takes the click.
-                    if (items[i].Rectangle.Contains(_point))
+                    if (items[i].Rectangle.Contains(point))
                     {
                         if (_multiSelect)
                         {
