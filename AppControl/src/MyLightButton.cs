@@ -52,7 +52,7 @@ namespace AppControl
         /// </summary>
         private Image _hover = null;
 
-        private Color _HoverColor = MyColorManager.Normal;
+        private Color _hoverImageColor = MyColorManager.Normal;
 
         /// <summary>
         /// 颜色：图片模式
@@ -62,7 +62,7 @@ namespace AppControl
         /// <summary>
         /// 颜色：图片模式
         /// </summary>
-        private Color _NormalColor = MyColorManager.Normal;
+        private Color _normalImageColor = MyColorManager.Normal;
 
         /// <summary>
         /// 颜色：图片模式
@@ -72,7 +72,7 @@ namespace AppControl
         /// <summary>
         /// 颜色：图片模式
         /// </summary>
-        private Color _PressedColor = MyColorManager.Normal;
+        private Color _pressedImageColor = MyColorManager.Normal;
 
         #region 自定义属性
 
@@ -428,9 +428,9 @@ namespace AppControl
                 _drawimage = value;
                 if (_drawimage && _normal == null)
                 {
-                    _normal = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _NormalColor);
-                    _hover = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _HoverColor);
-                    _pressed = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _PressedColor);
+                    _normal = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _normalImageColor);
+                    _hover = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _hoverImageColor);
+                    _pressed = MyResource.Placeholder(Math.Max(Width, 1), Math.Max(Height, 1), _pressedImageColor);
                 }
                 if (_drawimage)
                 {
