@@ -91,7 +91,7 @@ namespace AppControl
         {
             if (this.Renderer is MacMenuStripRender)
             {
-                ((MacMenuStripRender)this.Renderer).Base = this.base1;
+                ((MacMenuStripRender)this.Renderer).Base = this.baseBack;
                 ((MacMenuStripRender)this.Renderer).BaseHoverFore = this.baseHoverFore;
                 ((MacMenuStripRender)this.Renderer).BaseFore = this.baseFore;
                 ((MacMenuStripRender)this.Renderer).BaseBorder = this.baseBorder;
@@ -113,7 +113,7 @@ namespace AppControl
         {
             if (this.Renderer is MacMenuStripRender)
             {
-                ((MacMenuStripRender)this.Renderer).Base = this.base1;
+                ((MacMenuStripRender)this.Renderer).Base = this.baseBack;
                 ((MacMenuStripRender)this.Renderer).BaseHoverFore = this.baseHoverFore;
                 ((MacMenuStripRender)this.Renderer).BaseFore = this.baseFore;
                 ((MacMenuStripRender)this.Renderer).BaseBorder = this.baseBorder;
@@ -188,17 +188,17 @@ namespace AppControl
         /// <summary>
         /// Backing field for Base; PaintRenderer copies it to the renderer's Base.
         /// </summary>
-        Color base1;
+        Color baseBack;
         [Description("Base背景颜色")]
         [Category("Base")]
         public Color Base
         {
-            get { return base1; }
+            get { return baseBack; }
             set
             {
-                if (base1 != value)
+                if (baseBack != value)
                 {
-                    base1 = value;
+                    baseBack = value;
                     PaintRenderer();
                 }
             }

@@ -145,7 +145,7 @@ namespace AppControl.Render
                 if (BaseForeAnamorphosis && halo > 0 && !BaseForeAnamorphosisColor.IsEmpty)
                 {
                     // 辉光: the text drawn in the glow colour all around its place first.
-                    Color text = e.TextColor;
+                    Color textColor = e.TextColor;
                     Rectangle rect = e.TextRectangle;
                     e.TextColor = BaseForeAnamorphosisColor;
                     for (int x = -halo; x <= halo; x++)
@@ -154,7 +154,7 @@ namespace AppControl.Render
                             e.TextRectangle = new Rectangle(rect.X + x, rect.Y + y, rect.Width, rect.Height);
                             base.OnRenderItemText(e);
                         }
-                    e.TextColor = text;
+                    e.TextColor = textColor;
                     e.TextRectangle = rect;
                 }
             }
