@@ -22,7 +22,7 @@ namespace AppControl
         /// Master list of sixteen labels; InputNum takes a prefix of it, so it must stay between 0
         /// and 16.
         /// </summary>
-        private List<string> Inlist = new List<string>() { 
+        private List<string> _allInputs = new List<string>() { 
             "输入1", "输入2", "输入3", "输入4",
             "输入5", "输入6", "输入7", "输入8",
             "输入9", "输入10", "输入11", "输入12",
@@ -114,7 +114,7 @@ namespace AppControl
             _inlist.Clear();
             for (int i = 0; i < _inputNum; i++)
             {
-                _inlist.Add(Inlist[i]);
+                _inlist.Add(_allInputs[i]);
             }
 
             btn_Inlist.DataSource = _inlist;
