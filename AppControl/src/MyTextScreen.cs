@@ -278,8 +278,8 @@ namespace AppControl
             // the empty-Text checks below, so the bar still shows when Text is empty.
             if (ShowLargeText == false)
             {
-                RectangleF rec3 = new RectangleF(2f, 2f, this.Width - 4f, this.Height - 4f);
-                DrawProgressBar(g, rec3);
+                RectangleF barRect = new RectangleF(2f, 2f, this.Width - 4f, this.Height - 4f);
+                DrawProgressBar(g, barRect);
             }
             if (_isInBottom == false)
             {
@@ -292,28 +292,28 @@ namespace AppControl
                 TextFormatFlags flags = TextFormatFlags.NoPadding;
                 string strContent = Text;
                 SizeF size = new SizeF();
-                Color color1 = this.LargeForeColor;
-                Font font1 = this.LargeTextFont;
+                Color textColor = this.LargeForeColor;
+                Font textFont = this.LargeTextFont;
                 // The large colour and font are used only when large text is shown; otherwise the
                 // control's ForeColor and Font apply.
                 if (ShowLargeText == false)
                 {
-                    color1 = ForeColor;
-                    font1 = Font;
+                    textColor = ForeColor;
+                    textFont = Font;
                 }
-                size = TextRenderer.MeasureText(strContent, font1, this.ClientRectangle.Size, flags);
+                size = TextRenderer.MeasureText(strContent, textFont, this.ClientRectangle.Size, flags);
 
                 int width = (int)size.Width;
                 // Centered horizontally and starting 25 px above mid-height. Example: Width 200,
                 // Height 100 and a measured width of 60 give x = 70, y = 25.
                 Rectangle rect = new Rectangle((Width - width) / 2, Height / 2 - 25, width, (int)(size.Height + 8));
                 g.FillRectangle(Brushes.Transparent, e.ClipRectangle);
-                TextRenderer.DrawText(g, strContent, font1, rect, color1, flags);
+                TextRenderer.DrawText(g, strContent, textFont, rect, textColor, flags);
                 // The title is centered below, starting 10 px under the first line's measured
                 // height, in a rectangle that extends Height further down.
                 Size titleSize = TextRenderer.MeasureText(TitleText, TitleFont, this.ClientRectangle.Size, flags);
-                Rectangle rect2 = new Rectangle((Width - titleSize.Width) / 2, Height / 2 - 25 + (int)(size.Height) + 10, titleSize.Width, Height);
-                TextRenderer.DrawText(g, TitleText, TitleFont, rect2, TitleForeColor, flags);
+                Rectangle titleRect = new Rectangle((Width - titleSize.Width) / 2, Height / 2 - 25 + (int)(size.Height) + 10, titleSize.Width, Height);
+                TextRenderer.DrawText(g, TitleText, TitleFont, titleRect, TitleForeColor, flags);
             }
             else if (_isInBottom == true)
             {
@@ -329,41 +329,41 @@ namespace AppControl
                     TextFormatFlags flags = TextFormatFlags.NoPadding;
                     string strContent = Text;
                     SizeF size = new SizeF();
-                    Color color1 = this.LargeForeColor;
-                    Font font1 = this.LargeTextFont;
-                    size = TextRenderer.MeasureText(strContent, font1, this.ClientRectangle.Size, flags);
+                    Color textColor = this.LargeForeColor;
+                    Font textFont = this.LargeTextFont;
+                    size = TextRenderer.MeasureText(strContent, textFont, this.ClientRectangle.Size, flags);
 
                     int width = (int)size.Width;
                     // Left-aligned, with its top one LargeTextFont line height above the bottom
                     // edge.
-                    Rectangle rect = new Rectangle(0, Height - font1.Height, width, (int)(size.Height + 8));
+                    Rectangle rect = new Rectangle(0, Height - textFont.Height, width, (int)(size.Height + 8));
                     g.FillRectangle(Brushes.Transparent, e.ClipRectangle);
-                    TextRenderer.DrawText(g, strContent, font1, rect, color1, flags);
+                    TextRenderer.DrawText(g, strContent, textFont, rect, textColor, flags);
                 }
                 else if (ShowLargeText == false && ShowBar == true)
                 {
                     // A 20-px bar whose top sits at three quarters of the height using integer
                     // division. Example: Height 100 gives 50 + 50/2 = 75, and Height 101 gives 50
                     // + 51/2 = 75.
-                    RectangleF rec3 = new RectangleF(2f, this.Height / 2 + (Height - this.Height / 2) / 2, this.Width - 4f, 20f);
-                    DrawProgressBar(g, rec3);
+                    RectangleF barRect = new RectangleF(2f, this.Height / 2 + (Height - this.Height / 2) / 2, this.Width - 4f, 20f);
+                    DrawProgressBar(g, barRect);
                     if (TitleText != "")
                     {
                         TextFormatFlags flags = TextFormatFlags.NoPadding;
                         string strContent = TitleText;
                         SizeF size = new SizeF();
-                        Color color1 = this.TitleForeColor;
-                        Font font1 = this.TitleFont;
+                        Color textColor = this.TitleForeColor;
+                        Font textFont = this.TitleFont;
 
-                        size = TextRenderer.MeasureText(strContent, font1, this.ClientRectangle.Size, flags);
+                        size = TextRenderer.MeasureText(strContent, textFont, this.ClientRectangle.Size, flags);
 
                         int width = (int)size.Width;
                         // The title sits one font height plus a quarter of the height above the
                         // bottom, just above the bar. Example: Height 100 and font height 21 give
                         // y = 100 − 21 − 25 = 54.
-                        Rectangle rect = new Rectangle(0, Height - font1.Height - (Height - this.Height / 2) / 2, width, (int)(size.Height + 8));
+                        Rectangle rect = new Rectangle(0, Height - textFont.Height - (Height - this.Height / 2) / 2, width, (int)(size.Height + 8));
                         g.FillRectangle(Brushes.Transparent, e.ClipRectangle);
-                        TextRenderer.DrawText(g, strContent, font1, rect, color1, flags);
+                        TextRenderer.DrawText(g, strContent, textFont, rect, textColor, flags);
 
                     }
 
@@ -377,16 +377,16 @@ namespace AppControl
                         TextFormatFlags flags = TextFormatFlags.NoPadding;
                         string strContent = TitleText;
                         SizeF size = new SizeF();
-                        Color color1 = this.TitleForeColor;
-                        Font font1 = this.TitleFont;
+                        Color textColor = this.TitleForeColor;
+                        Font textFont = this.TitleFont;
 
-                        size = TextRenderer.MeasureText(strContent, font1, this.ClientRectangle.Size, flags);
+                        size = TextRenderer.MeasureText(strContent, textFont, this.ClientRectangle.Size, flags);
 
 
                         int width = (int)size.Width;
-                        Rectangle rect = new Rectangle(0, Height - font1.Height - 10, width, (int)(size.Height + 8));
+                        Rectangle rect = new Rectangle(0, Height - textFont.Height - 10, width, (int)(size.Height + 8));
                         g.FillRectangle(Brushes.Transparent, e.ClipRectangle);
-                        TextRenderer.DrawText(g, strContent, font1, rect, color1, flags);
+                        TextRenderer.DrawText(g, strContent, textFont, rect, textColor, flags);
 
                     }
                 }
@@ -430,32 +430,32 @@ namespace AppControl
             RectangleF rec1 = new RectangleF(rec.X, rec.Y, width, rec.Height);
             // The red channel falls as Value rises. Both channels are clamped to 0–255 because a
             // Value outside 0..MaxValue gives numbers outside the colour range.
-            int n1 = (int)(256 * (MaxValue - Value) / MaxValue);
-            if (n1 < 0)
+            int red = (int)(256 * (MaxValue - Value) / MaxValue);
+            if (red < 0)
             {
-                n1 = 0;
+                red = 0;
             }
-            if (n1 > 255)
+            if (red > 255)
             {
-                n1 = 255;
+                red = 255;
             }
 
-            int n2 = (int)(256 * Value / MaxValue);
-            if (n2 < 0)
+            int green = (int)(256 * Value / MaxValue);
+            if (green < 0)
             {
-                n2 = 0;
+                green = 0;
             }
-            if (n2 > 255)
+            if (green > 255)
             {
-                n2 = 255;
+                green = 255;
             }
 
             // LinearGradientBrush needs a non-empty rectangle, so a zero or negative fill is
             // skipped.
             if (rec1.Width > 0 && rec1.Height > 0)
             {
-                using (LinearGradientBrush brush1 = new LinearGradientBrush(rec1, Color.FromArgb(n1, n2, 0), Color.Red, 0, false))
-                    g.FillRectangle(brush1, rec1);
+                using (LinearGradientBrush brush = new LinearGradientBrush(rec1, Color.FromArgb(red, green, 0), Color.Red, 0, false))
+                    g.FillRectangle(brush, rec1);
             }
             // The white top half is painted over both the fill and the background, leaving only
             // the lower half coloured.
