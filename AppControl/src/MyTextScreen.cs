@@ -406,21 +406,21 @@ namespace AppControl
         private void DrawProgressBar(Graphics g, RectangleF rec)
         {
             //绘制进度条
-            System.Drawing.Rectangle rec2 = new Rectangle();
-            rec2.Y = (int)rec.Y;
-            rec2.Height = (int)rec.Height;
-            rec2.X = (int)rec.X;
-            rec2.Width = (int)rec.Width;
+            System.Drawing.Rectangle outline = new Rectangle();
+            outline.Y = (int)rec.Y;
+            outline.Height = (int)rec.Height;
+            outline.X = (int)rec.X;
+            outline.Width = (int)rec.Width;
             using (Pen pen = new Pen(Color.Gray, 1))
-                g.DrawRectangle(pen, rec2);
+                g.DrawRectangle(pen, outline);
             using (SolidBrush back = new SolidBrush(this.BackColor))
                 g.FillRectangle(back, rec);
-            rec2.X += 1;
-            rec2.Y += 1;
-            rec2.Height -= 2;
-            rec2.Width -= 2;
+            outline.X += 1;
+            outline.Y += 1;
+            outline.Height -= 2;
+            outline.Width -= 2;
             using (Pen pen = new Pen(this.BackColor, 2))
-                g.DrawRectangle(pen, rec2);
+                g.DrawRectangle(pen, outline);
             int width = 0;
             // MaxValue 0 leaves the filled width at 0, so no gradient rectangle is painted.
             if (MaxValue != 0)
