@@ -1056,10 +1056,10 @@ namespace AppControl
                 // Two or more entries: the boxes hold an index into the table rather than a value,
                 // e.g. 8 entries give the range 0..7, and both reset to index 0, the first entry;
                 // Attack and Release share the same table.
-                txt_Attack.MinValue = (decimal)0;
+                txt_Attack.MinValue = 0m;
                 txt_Attack.MaxValue = (decimal)(this._fixValues.Length - 1);
 
-                txt_Release.MinValue = (decimal)0;
+                txt_Release.MinValue = 0m;
                 txt_Release.MaxValue = (decimal)(this._fixValues.Length - 1);
 
                 txt_Attack.Value = 0m;
@@ -1251,16 +1251,16 @@ namespace AppControl
             // Captions are read in a fixed order and joined as Name=Text pairs, e.g.
             // "Thrd=Thrd,Ratio=Ratio,...,ByPass=ByPass" with the designer captions, which is the
             // format SetLableText parses, so the result can be passed back to it.
-            string text = this.lbl_Thrd.Text;
-            string text2 = this.lbl_Ratio.Text;
-            string text3 = this.lbl_Hold.Text;
-            string text4 = this.lbl_Attack.Text;
-            string text5 = this.lbl_Release.Text;
-            string text6 = this.lbl_Knee.Text;
-            string text7 = this.btn_ByPass.Text;
+            string thrdText = this.lbl_Thrd.Text;
+            string ratioText = this.lbl_Ratio.Text;
+            string holdText = this.lbl_Hold.Text;
+            string attackText = this.lbl_Attack.Text;
+            string releaseText = this.lbl_Release.Text;
+            string kneeText = this.lbl_Knee.Text;
+            string byPassText = this.btn_ByPass.Text;
             // A caption that contains ',' or '=' does not survive that round trip, because
             // SetLableText splits on both and then skips or cuts such entries.
-            return new StringBuilder().Append("Thrd=").Append(text).Append(",Ratio=").Append(text2).Append(",Hold=").Append(text3).Append(",Attack=").Append(text4).Append(",Release=").Append(text5).Append(",Knee=").Append(text6).Append(",ByPass=").Append(text7).ToString();
+            return new StringBuilder().Append("Thrd=").Append(thrdText).Append(",Ratio=").Append(ratioText).Append(",Hold=").Append(holdText).Append(",Attack=").Append(attackText).Append(",Release=").Append(releaseText).Append(",Knee=").Append(kneeText).Append(",ByPass=").Append(byPassText).ToString();
         }
         /// <summary>
         /// 设置数值框中标题文本
@@ -1698,21 +1698,21 @@ namespace AppControl
         /// <param name="e"></param>
         private void pLeft_Paint(object sender, PaintEventArgs e)
         {
-            // flag (BottomRight or Both) draws in the upper half of pLeft and flag2 (TopLeft or
+            // drawUpper (BottomRight or Both) draws in the upper half of pLeft and drawLower (TopLeft or
             // Both) in the lower half, and TickStyle.None draws nothing; with pLeft at 40 by 190
             // the halves are (0, 0, 40, 95) and (0, 95, 40, 95).
-            bool flag = this._tickStyle == TickStyle.Both || this._tickStyle == TickStyle.BottomRight;
-            bool flag2 = this._tickStyle == TickStyle.Both || this._tickStyle == TickStyle.TopLeft;
-            if (flag)
+            bool drawUpper = this._tickStyle == TickStyle.Both || this._tickStyle == TickStyle.BottomRight;
+            bool drawLower = this._tickStyle == TickStyle.Both || this._tickStyle == TickStyle.TopLeft;
+            if (drawUpper)
             {
                 // The rectangle comes from pLeft.Bounds, which is in this control's coordinates;
                 // it lines up with pLeft's own drawing coordinates because pLeft is docked at the
                 // corner (0, 0).
-                this.DrawTickText(e.Graphics, new RectangleF((float)this.pLeft.Bounds.Left, (float)this.pLeft.Bounds.Top, (float)this.pLeft.Bounds.Width, (float)this.pLeft.Bounds.Height / 2f), this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this._tickColor, this.TextFont);
+                this.DrawTickText(e.Graphics, new RectangleF(this.pLeft.Bounds.Left, this.pLeft.Bounds.Top, this.pLeft.Bounds.Width, this.pLeft.Bounds.Height / 2f), this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this._tickColor, this.TextFont);
             }
-            if (flag2)
+            if (drawLower)
             {
-                this.DrawTickText(e.Graphics, new RectangleF((float)this.pLeft.Bounds.Left, (float)this.pLeft.Bounds.Top + (float)this.pLeft.Bounds.Height / 2f, (float)this.pLeft.Bounds.Width, (float)this.pLeft.Bounds.Height / 2f), this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this._tickColor, this.TextFont);
+                this.DrawTickText(e.Graphics, new RectangleF(this.pLeft.Bounds.Left, this.pLeft.Bounds.Top + this.pLeft.Bounds.Height / 2f, this.pLeft.Bounds.Width, this.pLeft.Bounds.Height / 2f), this._tickFrequency, this.tBar.Minimum, this.tBar.Maximum, this._tickColor, this.TextFont);
             }
         }
         private void DrawTickText(Graphics g, RectangleF drawRect, int tickFrequency, int minimum, int maximum, Color foreColor, Font font)
@@ -1720,13 +1720,13 @@ namespace AppControl
             // The text positions come only from pLeft's width and the measured width of the sample
             // string, so both calls from pLeft_Paint draw the same text in the same places, using
             // a brush in pLeft.ForeColor, which is set from TextColor.
-            string s = "8888";
+            string sample = "8888";
             using (SolidBrush brush = new SolidBrush(this.pLeft.ForeColor))
             {
-                g.DrawString(s, font, brush, (float)(this.pLeft.Bounds.Width - 5) - 6f * g.MeasureString(s, font).Width, 0f);
+                g.DrawString(sample, font, brush, this.pLeft.Bounds.Width - 5 - 6f * g.MeasureString(sample, font).Width, 0f);
                 // pLeft.Bounds.Width / 2 is integer division done before the float math, e.g. a
                 // width of 41 gives 20.
-                g.DrawString("88", font, brush, (float)(this.pLeft.Bounds.Width / 2) + 6f * g.MeasureString(s, font).Width, 2f);
+                g.DrawString("88", font, brush, this.pLeft.Bounds.Width / 2 + 6f * g.MeasureString(sample, font).Width, 2f);
             }
         }
         private void DrawTickLine(Graphics g, RectangleF drawRect, int tickFrequency, int smallTickFrequency, float smallX, float smallY, int minimum, int maximum, Color tickColor)
