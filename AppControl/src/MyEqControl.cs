@@ -343,10 +343,10 @@ namespace AppControl
             TypeValue = (byte)cob_Type.SelectedIndex;
             // Types 0 and 9 show the gain box and the shelf-order combo, whose handler maps their
             // order; every other type hides both.
-            bool type = (TypeValue == 0 || TypeValue == 9);
-            txt_Gain.Visible = type;
+            bool hasShelfOrder = (TypeValue == 0 || TypeValue == 9);
+            txt_Gain.Visible = hasShelfOrder;
             
-            cob_SlvQ.Visible = type;
+            cob_SlvQ.Visible = hasShelfOrder;
             // Every type records Type as the last change.
             _changeValue = ValueType.Type;
 
@@ -520,7 +520,7 @@ namespace AppControl
 			}
 		}
 
-		private void c_Click(object sender, EventArgs e)
+		private void txt_Click(object sender, EventArgs e)
 		{
 			if (_isKeyPress) { _lostfocus = true; }
 			// Clicking a box activates the band when no box holds focus.
@@ -594,7 +594,7 @@ namespace AppControl
             this.txt_Freq.GotFocus += new System.EventHandler(this.txt_GotFocus);
             this.txt_Freq.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_KeyPress);
             this.txt_Freq.LostFocus += new System.EventHandler(this.txt_LostFocus);
-            this.txt_Freq.Click += new System.EventHandler(this.c_Click);
+            this.txt_Freq.Click += new System.EventHandler(this.txt_Click);
             // 
             // cob_Type
             // 
@@ -658,7 +658,7 @@ namespace AppControl
             this.txt_Q.GotFocus += new System.EventHandler(this.txt_GotFocus);
             this.txt_Q.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_KeyPress);
             this.txt_Q.LostFocus += new System.EventHandler(this.txt_LostFocus);
-            this.txt_Q.Click += new System.EventHandler(this.c_Click);
+            this.txt_Q.Click += new System.EventHandler(this.txt_Click);
             // 
             // txt_Gain
             // 
@@ -686,7 +686,7 @@ namespace AppControl
             this.txt_Gain.GotFocus += new System.EventHandler(this.txt_GotFocus);
             this.txt_Gain.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txt_KeyPress);
             this.txt_Gain.LostFocus += new System.EventHandler(this.txt_LostFocus);
-            this.txt_Gain.Click += new System.EventHandler(this.c_Click);
+            this.txt_Gain.Click += new System.EventHandler(this.txt_Click);
             // 
             // btn_Bypass
             // 
@@ -754,7 +754,7 @@ namespace AppControl
 		}
         #endregion
 		/// <summary>
-		/// Read by c_Click; when true, a click marks _lostfocus.
+		/// Read by txt_Click; when true, a click marks _lostfocus.
 		/// </summary>
 		private bool _isKeyPress = false;
 
