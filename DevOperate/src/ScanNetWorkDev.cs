@@ -156,7 +156,6 @@ namespace DevOperate
         ///// <param name="ip"></param>
         private void AnalyezReceiveData(Byte[] receiveBuffer, Int32 bufferLength, string ip)
         {
-            Byte[] tempBuffer = receiveBuffer;
             ArrayList datlist = new ArrayList();
             // Is this the same address as we sent to. If so this is our reply.
             NetDev dev = new NetDev();
@@ -165,34 +164,33 @@ namespace DevOperate
             dev.DevMask = "";
             // Sized to the whole datagram, so the length checks below test the datagram length,
             // not the length of the current frame.
-            Byte[] IPValue = new Byte[bufferLength];
+            Byte[] reply = new Byte[bufferLength];
             //前6位：255.255.255.255表示设备是响应的ping查询，
             //01-00后一个位数表示设备类型，第一位01-设备为101DTU，
             //第二位01-00后面的数字是固件版本号，这里是第一版。如果设备为102DTU，那么01-00应该为02-00.
 
-            int flag = 0, Datalen = bufferLength;
-            // GetByteData must set size past flag on every round, or this loop never ends.
-            while (flag < Datalen)
+            int start = 0;
+            // GetByteData must set next past start on every round, or this loop never ends.
+            while (start < bufferLength)
             {
-                int size = 0;
-                Byte[] dat = GetByteData(tempBuffer, flag, Datalen, ref size);
-                datlist.Add(dat);
-                flag = size;
+                int next = 0;
+                datlist.Add(GetByteData(receiveBuffer, start, bufferLength, ref next));
+                start = next;
             }
             for (int i = 0; i < datlist.Count; i++)
             {
                 Byte[] item = (Byte[])datlist[i];
-                Array.Copy(item, IPValue, Math.Min(item.Length, IPValue.Length));
+                Array.Copy(item, reply, Math.Min(item.Length, reply.Length));
                 // 应答报文至少包含到第42个字节的固定字段
-                if (IPValue.Length < 42)
+                if (reply.Length < 42)
                     return;
                 // && binds tighter than ||, so the four-byte prefix at 0..3 gates only the 01-00
                 // case; 02-00, 03-00 and the gateway pattern at 6..11 match without it.
-                if ((IPValue[0] == (byte)0x00 && IPValue[1] == (byte)0x04 && IPValue[2] == (byte)0x15 && IPValue[3] == (byte)0xBA)
-                    && (IPValue[4] == (byte)0x01) && (IPValue[5] == (byte)0x00)
-                    || (IPValue[4] == (byte)0x02) && (IPValue[5] == (byte)0x00)
-                    || (IPValue[4] == (byte)0x03) && (IPValue[5] == (byte)0x00)
-                    || (IPValue[6] == 0x00 && IPValue[7] == 0x40 && IPValue[8] == 0xe1 && IPValue[9] == 0x30 && IPValue[10] == 0x00 && IPValue[11] == 0x40) ////针对蓝普网关
+                if ((reply[0] == 0x00 && reply[1] == 0x04 && reply[2] == 0x15 && reply[3] == 0xBA)
+                    && (reply[4] == 0x01) && (reply[5] == 0x00)
+                    || (reply[4] == 0x02) && (reply[5] == 0x00)
+                    || (reply[4] == 0x03) && (reply[5] == 0x00)
+                    || (reply[6] == 0x00 && reply[7] == 0x40 && reply[8] == 0xe1 && reply[9] == 0x30 && reply[10] == 0x00 && reply[11] == 0x40) ////针对蓝普网关
                     ) // Yes: we found a device!
                 {
                     // Is this the Mac or IP address we want?
@@ -201,33 +199,33 @@ namespace DevOperate
 
                     dev.DevID = "";
                     //配置命令
-                    string DevOrder = string.Format("{0:X2}-{1:X2}", IPValue[4], IPValue[5]);
+                    string modelCode = string.Format("{0:X2}-{1:X2}", reply[4], reply[5]);
 
                     byte[] IP = new byte[4];
-                    Array.Copy(IPValue, 18, IP, 0, 4);
+                    Array.Copy(reply, 18, IP, 0, 4);
                     // Big-endian port from bytes 16-17, e.g. 0xEA,0x60 gives 234*256+96 = 60000.
-                    dev.DevPort = ((int)IPValue[16] * 256 + (int)IPValue[17]).ToString();
-                    dev.DevIP = (int)IP[0] + "." + (int)IP[1] + "." + (int)IP[2] + "." + (int)IP[3];
+                    dev.DevPort = (reply[16] * 256 + reply[17]).ToString();
+                    dev.DevIP = IP[0] + "." + IP[1] + "." + IP[2] + "." + IP[3];
                     if (dev.DevIP == "0.0.0.0")
                         dev.DevIP = ip.Split(':')[0];
                     // The same six-byte gateway marker, here at offsets 36..41, switches to the
                     // gateway layout.
-                    if (IPValue[36] == 0x00 && IPValue[37] == 0x40 && IPValue[38] == 0xe1 && IPValue[39] == 0x30 && IPValue[40] == 0x00 && IPValue[41] == 0x40) ////针对蓝普网关
+                    if (reply[36] == 0x00 && reply[37] == 0x40 && reply[38] == 0xe1 && reply[39] == 0x30 && reply[40] == 0x00 && reply[41] == 0x40) ////针对蓝普网关
                     {
                         // The gateway layout reads its address from bytes 134..137, so at least
                         // 138 bytes are needed.
-                        if (IPValue.Length < 138)
+                        if (reply.Length < 138)
                             return;
-                        DevOrder = string.Format("{0:X2}-{1:X2}", IPValue[6], IPValue[7]);
-                        Array.Copy(IPValue, 134, IP, 0, 4);
+                        modelCode = string.Format("{0:X2}-{1:X2}", reply[6], reply[7]);
+                        Array.Copy(reply, 134, IP, 0, 4);
                         // Unlike the layout above, the gateway port is little-endian, e.g. bytes
                         // 2-3 = 0x60,0xEA give 0xEA*256+0x60 = 60000.
-                        dev.DevPort = ((int)IPValue[3] * 256 + (int)IPValue[2]).ToString();
-                        dev.DevIP = (int)IP[0] + "." + (int)IP[1] + "." + (int)IP[2] + "." + (int)IP[3];
+                        dev.DevPort = (reply[3] * 256 + reply[2]).ToString();
+                        dev.DevIP = IP[0] + "." + IP[1] + "." + IP[2] + "." + IP[3];
                     }
 
                     // An unrecognised model code returns without raising FoundNetDeviceEvents.
-                    switch (DevOrder)
+                    switch (modelCode)
                     {
                         case "01-00":
                             dev.DevModel = "101DTU";
@@ -245,20 +243,20 @@ namespace DevOperate
                         default:
                             return;
                     }
-                    if (IPValue.Length > 20)
+                    if (reply.Length > 20)
                     {
-                        Array.Copy(IPValue, 20, IP, 0, 4);
-                        dev.DevMask = (int)IP[0] + "." + (int)IP[1] + "." + (int)IP[2] + "." + (int)IP[3];
+                        Array.Copy(reply, 20, IP, 0, 4);
+                        dev.DevMask = IP[0] + "." + IP[1] + "." + IP[2] + "." + IP[3];
                     }
                     // Instance fields, overwritten for every matching frame, so they hold the
                     // values of the last reply parsed.
-                    LocalPort = ((int)IPValue[14] * 256 + (int)IPValue[15]);
-                    RemotePort = ((int)IPValue[16] * 256 + (int)IPValue[17]);
+                    LocalPort = (reply[14] * 256 + reply[15]);
+                    RemotePort = (reply[16] * 256 + reply[17]);
                     // A high nibble of 8 in byte 7 selects the port-remapping branch; any other
                     // value is stored as DevState.
-                    if ((IPValue[7] & 0xF0) == 0x80)
+                    if ((reply[7] & 0xF0) == 0x80)
                     {
-                        if (IPValue[37] == 0xE1)
+                        if (reply[37] == 0xE1)
                         {
 
                         }
@@ -270,11 +268,11 @@ namespace DevOperate
                             if ((LocalPort > 59999) && (LocalPort < 60107))
                             {
                                 WCHLocalPort = LocalPort;
-                                LocalPort = ((int)IPValue[10] * 256 + (int)IPValue[11]);
+                                LocalPort = (reply[10] * 256 + reply[11]);
 
                                 WCHRemotePort = RemotePort;
-                                RemotePort = ((int)IPValue[12] * 256 + (int)IPValue[13]);
-                                Array.Copy(IPValue, 12, IP, 0, 4);
+                                RemotePort = (reply[12] * 256 + reply[13]);
+                                Array.Copy(reply, 12, IP, 0, 4);
                                 //设置远程IP                    
                                 WCHm_RemoteEP = new IPEndPoint(new IPAddress(IP), WCHRemotePort);
                             }
@@ -283,29 +281,29 @@ namespace DevOperate
                     }
                     else
                     {
-                        dev.DevState = IPValue[7];
+                        dev.DevState = reply[7];
                     }
                     dev.DevLocalPort = LocalPort;
                     dev.DevRemotePort = RemotePort;
 
                     // The remote IP for m_RemoteEP comes from bytes 8..11.
-                    Array.Copy(IPValue, 8, IP, 0, 4);
-                    dev.DevRemoteIP = (int)IP[0] + "." + (int)IP[1] + "." + (int)IP[2] + "." + (int)IP[3];
+                    Array.Copy(reply, 8, IP, 0, 4);
+                    dev.DevRemoteIP = IP[0] + "." + IP[1] + "." + IP[2] + "." + IP[3];
                     //设置远程IP                    
                     m_RemoteEP = new IPEndPoint(new IPAddress(IP), RemotePort);
 
                     // MAC bytes are written in hex, each followed by ':'; the next line keeps at
                     // most 17 characters.
                     for (int j = 0; j < 6; j++)
-                        dev.DevMac = dev.DevMac + string.Format("{0:X2}:", IPValue[19 + j]);
+                        dev.DevMac = dev.DevMac + string.Format("{0:X2}:", reply[19 + j]);
                     dev.DevMac = dev.DevMac.Substring(0, Math.Min(17, dev.DevMac.Length));
-                    if (IPValue[36] == 0x00 && IPValue[37] == 0x40 && IPValue[38] == 0xe1 && IPValue[39] == 0x30 && IPValue[40] == 0x00 && IPValue[41] == 0x40) ////针对蓝普网关
+                    if (reply[36] == 0x00 && reply[37] == 0x40 && reply[38] == 0xe1 && reply[39] == 0x30 && reply[40] == 0x00 && reply[41] == 0x40) ////针对蓝普网关
                     {
                         // The gateway's own MAC, bytes 42..47, is appended after the 17 characters
                         // above and is the part kept.
                         dev.DevMac = dev.DevMac.Replace(':', '-');
                         for (int j = 42; j < 48; j++)
-                            dev.DevMac = dev.DevMac + string.Format("{0:X2}-", IPValue[j]);
+                            dev.DevMac = dev.DevMac + string.Format("{0:X2}-", reply[j]);
                         dev.DevMac = dev.DevMac.Substring(17, 17);
                         // For the gateway the model string found above is carried in DevMask, and
                         // DevModel gets the gateway name.
