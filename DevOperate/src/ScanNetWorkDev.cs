@@ -120,10 +120,6 @@ namespace DevOperate
             // Data is parsed only when the sender's endpoint is known.
             if (e.RemoteEndPoint != null)
             {
-                ///检索此端点的IP：
-                IPEndPoint _comming = (IPEndPoint)e.RemoteEndPoint;
-                Byte[] recBytes = new Byte[e.BytesTransferred];
-                Array.Copy(e.Buffer, recBytes, e.BytesTransferred);
                 processReceived(e);
             }
             // Keeps receiving only while the socket is in non-blocking mode; otherwise the event
@@ -326,7 +322,7 @@ namespace DevOperate
         {
             // The "addr:port" string built here is split at ':' by AnalyezReceiveData to recover
             // the address.
-            IPEndPoint _comming = (IPEndPoint)e.RemoteEndPoint;
+            IPEndPoint remote = (IPEndPoint)e.RemoteEndPoint;
             Byte[] recBytes = new Byte[e.BytesTransferred];
 
             // Copy out the data received.
@@ -334,7 +330,7 @@ namespace DevOperate
 
             // If the sender sent to our local part then we want the sender's ip address
             // as a string.
-            string ip = _comming.Address.ToString() + ":" + _comming.Port + "";
+            string ip = remote.Address.ToString() + ":" + remote.Port + "";
 
             // Analyez the to determine if the ip address matches.
             AnalyezReceiveData(recBytes, e.BytesTransferred, ip);
@@ -420,9 +416,7 @@ namespace DevOperate
         /// </summary>
         public void ScanStart()
         {
-            byte[] cmdLP;
-            cmdLP = GetCmdDataLP();
-            ScanStart(cmdLP);
+            ScanStart(GetCmdDataLP());
         }
         /// <summary>
         /// 初始化发送指令
@@ -433,9 +427,9 @@ namespace DevOperate
             if (debug)
                 Console.WriteLine("Completed NetWork Initialization");
             IPAddress _hostAddress = IPAddress.Parse(BroadcastIP);
-            IPEndPoint comDueue;
+            IPEndPoint broadcastEP;
 
-            comDueue = new IPEndPoint(_hostAddress, BroadcastPort);
+            broadcastEP = new IPEndPoint(_hostAddress, BroadcastPort);
 
             // The broadcast is sent only if a socket is stored under the broadcast address.
             if (my_socketList.Count > 0 && my_socketList.ContainsKey(_hostAddress.ToString()))
@@ -443,7 +437,6 @@ namespace DevOperate
                 // The broadcast is skipped while unread data is still waiting on that socket.
                 if (my_socketList[_hostAddress.ToString()].Available == 0)
                 {
-                    byte[] cmd;
                     // 初始化设置Datagram大小=105个字节
                     byte[] Datagram = new byte[105];
                     // 复制buffer到Datagram
@@ -454,11 +447,10 @@ namespace DevOperate
                     Array.Copy(GetLocalIP(), 8, Datagram, 24, 4);//获取本机IP
                     Array.Copy(GetLocalMask(), 0, Datagram, 28, 4);
                     Array.Copy(GetLocalMAC(), 0, Datagram, 32, 6);
-                    cmd = Datagram;
 
                     // 发送网络广播
-                    SocketAsyncEventArgs sendSocketArgs = new SocketAsyncEventArgs() { RemoteEndPoint = comDueue };
-                    sendSocketArgs.SetBuffer(cmd, 0, cmd.Length);
+                    SocketAsyncEventArgs sendSocketArgs = new SocketAsyncEventArgs() { RemoteEndPoint = broadcastEP };
+                    sendSocketArgs.SetBuffer(Datagram, 0, Datagram.Length);
                     //重新开始侦听     
                     sendSocketArgs.Completed += SendSocketArgs_Completed;
                     // If SendToAsync finishes synchronously it returns false and
