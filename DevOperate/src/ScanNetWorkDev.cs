@@ -426,16 +426,16 @@ namespace DevOperate
             StartReceive();
             if (debug)
                 Console.WriteLine("Completed NetWork Initialization");
-            IPAddress _hostAddress = IPAddress.Parse(BroadcastIP);
+            IPAddress broadcastAddress = IPAddress.Parse(BroadcastIP);
             IPEndPoint broadcastEP;
 
-            broadcastEP = new IPEndPoint(_hostAddress, BroadcastPort);
+            broadcastEP = new IPEndPoint(broadcastAddress, BroadcastPort);
 
             // The broadcast is sent only if a socket is stored under the broadcast address.
-            if (my_socketList.Count > 0 && my_socketList.ContainsKey(_hostAddress.ToString()))
+            if (my_socketList.Count > 0 && my_socketList.ContainsKey(broadcastAddress.ToString()))
             {
                 // The broadcast is skipped while unread data is still waiting on that socket.
-                if (my_socketList[_hostAddress.ToString()].Available == 0)
+                if (my_socketList[broadcastAddress.ToString()].Available == 0)
                 {
                     // 初始化设置Datagram大小=105个字节
                     byte[] Datagram = new byte[105];
@@ -455,7 +455,7 @@ namespace DevOperate
                     sendSocketArgs.Completed += SendSocketArgs_Completed;
                     // If SendToAsync finishes synchronously it returns false and
                     // SendSocketArgs_Completed is not raised, so the args are handed on here.
-                    if (!my_socketList[_hostAddress.ToString()].SendToAsync(sendSocketArgs))
+                    if (!my_socketList[broadcastAddress.ToString()].SendToAsync(sendSocketArgs))
                         ProcessSent(sendSocketArgs);
                     if (debug)
                         Console.WriteLine("Send " + BitConverter.ToString(buffer).Replace("-", " "));
