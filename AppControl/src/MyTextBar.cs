@@ -959,9 +959,9 @@ namespace AppControl
             // tickTextRect holds the labels and selectionRect is the area left of the meter.
             this.drawRect = new RectangleF(this.level.Right + 10, this.tBar.position.X-5, 17f, this.tBarHeight + 8);
             this.readOnlyRect = new RectangleF(0f, 0f, Width, Height);
-            this.drawRect3 = new RectangleF(0f, 0f, Width, Height);
+            this.controlRect = new RectangleF(0f, 0f, Width, Height);
             this.selectionRect = new RectangleF(3f, 0f, this.level.Left - 13, Height - 15);
-            this.drawRect5 = new RectangleF(this.level.Right + 10, 0f, (Width - this.level.Right) - 16, Height - 15);
+            this.rightOfMeterRect = new RectangleF(this.level.Right + 10, 0f, (Width - this.level.Right) - 16, Height - 15);
             this.tickTextRect = new RectangleF(this.level.Right + 10, 0f, Width - 24, Height - 15);
             Graphics graphics = e.Graphics;
             this.lbl_Text.Visible = this.TitleVisible;
@@ -1627,9 +1627,9 @@ namespace AppControl
         /// </summary>
         private System.Drawing.RectangleF drawRect;
         private System.Drawing.RectangleF readOnlyRect;
-        private System.Drawing.RectangleF drawRect3;
+        private System.Drawing.RectangleF controlRect;
         private System.Drawing.RectangleF selectionRect;
-        private System.Drawing.RectangleF drawRect5;
+        private System.Drawing.RectangleF rightOfMeterRect;
         private System.Drawing.RectangleF tickTextRect;
         private MyLevel level;
         private System.Windows.Forms.PictureBox pTick;
