@@ -291,7 +291,7 @@ namespace Tests
                         Thread.Sleep(20);
                     Assert.True(TcpSend.OnlineTestList[key]);
                 }
-                Assert.True(back.IsSet);
+                Assert.True(back.Wait(2000));
             }
             finally
             {
