@@ -1084,7 +1084,7 @@ namespace AppControl
             // Rounds the span up to whole tick steps: a span of 1000 with frequency 30 gives
             // round(33.33 + 0.5) = 34 steps, or 1020 units, so pixelsPerUnit spreads them over the
             // rectangle height.
-            int roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
+            int roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
             float pixelsPerUnit = drawRect.Height / roundedSpan;
             using (SolidBrush brush = new SolidBrush(foreColor))
             {
@@ -1096,7 +1096,7 @@ namespace AppControl
                         {
                             // Labels in this layout show the raw fader step i in black, placed
                             // from pTick.Top at half the step times the pixel scale.
-                            g.DrawString(i.ToString(), font, Brushes.Black, (float)(this.pTick.Left + 15), ((float)this.pTick.Top + ((i / 2) * pixelsPerUnit)) - 4.5f);
+                            g.DrawString(i.ToString(), font, Brushes.Black, this.pTick.Left + 15, (this.pTick.Top + ((i / 2) * pixelsPerUnit)) - 4.5f);
                         }
                     }
                 }
@@ -1110,13 +1110,13 @@ namespace AppControl
                     scaleHeight = scaleHeight * stretch;
                     maximum = this.tBar.Maximum;
                     minimum = this.tBar.Minimum;
-                    roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
-                    pixelsPerUnit = ((float)scaleHeight) / ((float)roundedSpan);
+                    roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
+                    pixelsPerUnit = (float)scaleHeight / roundedSpan;
                     for (i = tickFrequency; i < roundedSpan; i += tickFrequency)
                     {
                         if (Mod(i, this._tickLargeStep))
                         {
-                            g.DrawString(((((float)i) + minimum) / this.tBar.PlaceValue).ToString(), font, brush, (float)(this.pTick.Left + 15), (3.5f + (i / tickFrequency) * pixelsPerUnit) - 4.5f);
+                            g.DrawString((((float)i + minimum) / this.tBar.PlaceValue).ToString(), font, brush, this.pTick.Left + 15, (3.5f + (i / tickFrequency) * pixelsPerUnit) - 4.5f);
                         }
 
                     }
@@ -1126,9 +1126,9 @@ namespace AppControl
                 if (string.IsNullOrEmpty(this.Unit) == false)
                 {
                     if (Mod(tBarHeight, tickFrequency))
-                        g.DrawString(this.Unit, font, brush, (float)(this.pTick.Left + 15), (float)((float)this.pTick.Top + (this.tBarHeight / tickFrequency) * pixelsPerUnit) + 2.5f);
+                        g.DrawString(this.Unit, font, brush, this.pTick.Left + 15, this.pTick.Top + (this.tBarHeight / tickFrequency) * pixelsPerUnit + 2.5f);
                     else
-                        g.DrawString(this.Unit, font, brush, (float)(this.pTick.Left + 15), (float)((float)this.pTick.Top + (this.tBarHeight / tickFrequency) * pixelsPerUnit) - 4.5f);
+                        g.DrawString(this.Unit, font, brush, this.pTick.Left + 15, this.pTick.Top + (this.tBarHeight / tickFrequency) * pixelsPerUnit - 4.5f);
                 }
 
             }
@@ -1147,7 +1147,7 @@ namespace AppControl
             int scaleHeight;
             int i;
             g.SmoothingMode = SmoothingMode.HighQuality;
-            int roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
+            int roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
             float pixelsPerUnit = drawRect.Height / roundedSpan;
             if (Mod(this.tBarHeight, tickFrequency))
             {
@@ -1156,12 +1156,12 @@ namespace AppControl
                     if (!Mod(i, this._tickLargeStep))
                     {
                         using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * pixelsPerUnit), smallX + 20f, smallY + (((float)i) * pixelsPerUnit));
+                            g.DrawLine(pen, smallX + 13.5f, smallY + (i * pixelsPerUnit), smallX + 20f, smallY + (i * pixelsPerUnit));
                     }
                     else
                     {
                         using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + (((float)i) * pixelsPerUnit), smallX + 25f, smallY + (((float)i) * pixelsPerUnit));
+                            g.DrawLine(pen, smallX + 13.5f, smallY + (i * pixelsPerUnit), smallX + 25f, smallY + (i * pixelsPerUnit));
                     }
                 }
             }
@@ -1173,8 +1173,8 @@ namespace AppControl
                 scaleHeight = scaleHeight * stretch;
                 maximum = this.tBar.Maximum;
                 minimum = this.tBar.Minimum;
-                roundedSpan = ((int)Math.Round((double)((((double)(maximum - minimum)) / ((double)tickFrequency)) + 0.5))) * tickFrequency;
-                pixelsPerUnit = ((float)scaleHeight) / ((float)roundedSpan);
+                roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
+                pixelsPerUnit = (float)scaleHeight / roundedSpan;
                 for (i = tickFrequency; i < roundedSpan; i += tickFrequency)
                 {
                     if (!Mod(i, this._tickLargeStep))
@@ -1215,8 +1215,8 @@ namespace AppControl
                         {
                             if (Mod(i, this._tickLargeStep))
                             {
-                                e.Graphics.DrawLine(pen, x + 13.5f, (float)(i + yOffset), x + 20f, (float)(i + yOffset));
-                                e.Graphics.DrawString(((float)i + (this.tBar.Minimum)) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, (float)(x + 25f), (float)((i + yOffset) - 4.5f));
+                                e.Graphics.DrawLine(pen, x + 13.5f, i + yOffset, x + 20f, i + yOffset);
+                                e.Graphics.DrawString(((float)i + this.tBar.Minimum) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, x + 25f, (i + yOffset) - 4.5f);
                             }
                         }
                     }
@@ -1237,7 +1237,7 @@ namespace AppControl
                                 if (Mod(mark, this._tickLargeStep))
                                 {
                                     e.Graphics.DrawLine(pen, x + 13.5f, mark + yOffset, x + 20f, mark + yOffset);
-                                    e.Graphics.DrawString(((float)mark + this.tBar.Minimum) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, (float)(x + 25f), (float)((mark + yOffset) - 4.5f));
+                                    e.Graphics.DrawString(((float)mark + this.tBar.Minimum) / this.tBar.PlaceValue*-1 + "", this.normalize, brush, x + 25f, (mark + yOffset) - 4.5f);
                                 }
                             }
                         }
@@ -1245,16 +1245,16 @@ namespace AppControl
                         // so the scale ends at the band's edge.
                         e.Graphics.DrawLine(pen, x + 13.5f, this.tBarHeight + yOffset, x + 20f, this.tBarHeight + yOffset);
                         e.Graphics.DrawLine(pen, x + 13.5f, this.tBarHeight + yOffset, x + 20f, this.tBarHeight + yOffset);
-                        e.Graphics.DrawString(((float)this.tBarHeight + this.tBar.Minimum) / this.tBar.PlaceValue * -1 + "", this.normalize, brush, (float)(x + 25f), (float)(((this.tBarHeight + yOffset) - 4.5f) + 1f));
+                        e.Graphics.DrawString(((float)this.tBarHeight + this.tBar.Minimum) / this.tBar.PlaceValue * -1 + "", this.normalize, brush, x + 25f, ((this.tBarHeight + yOffset) - 4.5f) + 1f);
                     }
                     // The unit goes under the bottom mark, 1 pixel lower in the divisible layout
                     // than the label offset used otherwise.
                     if (string.IsNullOrEmpty(this.Unit) == false)
                     {
                         if (Mod(tBarHeight, _tickFrequency))
-                            e.Graphics.DrawString(this.Unit, normalize, brush, (float)(x + 25f), (float)(((this.tBarHeight + yOffset) - 4.5f) + 1f));
+                            e.Graphics.DrawString(this.Unit, normalize, brush, x + 25f, ((this.tBarHeight + yOffset) - 4.5f) + 1f);
                         else
-                            e.Graphics.DrawString(this.Unit, normalize, brush, (float)(x + 25f), (float)((this.tBarHeight - 4.5f) + 1f));
+                            e.Graphics.DrawString(this.Unit, normalize, brush, x + 25f, (this.tBarHeight - 4.5f) + 1f);
                     }
                 }
             }
