@@ -760,12 +760,12 @@ namespace AppControl
 					// 10, Value 5, Width 113 and thumb width 13 give X = 5 * 100 / 10 = 50. Only
 					// the position is filled in, and width and height stay 0, so callers add
 					// TrackerSize themselves.
-					float X=((((float)this.Value-(float)this.Minimum)*(float)(this.Width-this.TrackerSize.Width))/(float)(this.Maximum-this.Minimum));
+					float X=((float)this.Value-this.Minimum)*(this.Width-this.TrackerSize.Width)/(this.Maximum-this.Minimum);
                     return new RectangleF(X, 0, 0, 0);
 				}		
 				else
 				{
-					float Y=((((float)this.Value-(float)this.Minimum)*(float)(this.Height-this.TrackerSize.Height))/(float)(this.Maximum-this.Minimum));
+					float Y=((float)this.Value-this.Minimum)*(this.Height-this.TrackerSize.Height)/(this.Maximum-this.Minimum);
 					return new RectangleF(0,Y,0,0);
 				}
 			}
@@ -1054,7 +1054,7 @@ namespace AppControl
 				// drawRect, so passing drawRect.Height - SmallTickWidth gives lines SmallTickWidth
 				// long at the bottom of this band, which is the bottom of the control.
 				RectangleF drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height,this.Width, (this.Height-trackerRect.Height)/2f);
-                DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Width / (float)this.Maximum, drawRect.Height - this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
+                DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Width / this.Maximum, drawRect.Height - this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
 		
 			}
 		
@@ -1064,7 +1064,7 @@ namespace AppControl
 				RectangleF drawRect=new RectangleF(0,0,this.Width, this.Height-trackerRect.Height);
 				// Band above the thumb; smallY = SmallTickWidth starts each line SmallTickWidth
 				// below the top and runs it to the band bottom, at Height minus the thumb height.
-				DrawTickLine(g,drawRect,TickFrequency, SmallTickFrequency, drawRect.Width/(float)Maximum, this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
+				DrawTickLine(g,drawRect,TickFrequency, SmallTickFrequency, drawRect.Width/Maximum, this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
 			}
 		
 			//3:TickStyle Both
@@ -1074,13 +1074,13 @@ namespace AppControl
 					// For Both, each band gets half the space outside the thumb, and the lower and
 					// upper calls use the same smallY rules as the single-sided cases.
 					RectangleF drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height,this.Width, (this.Height-trackerRect.Height)/2f);
-                    DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Width / (float)Maximum, drawRect.Height - this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
+                    DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Width / Maximum, drawRect.Height - this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
 				}
 			
 				{	
 
 					RectangleF drawRect=new RectangleF(0,0,this.Width, (this.Height-trackerRect.Height)/2f);
-					DrawTickLine(g,drawRect,this.TickFrequency, SmallTickFrequency, drawRect.Width/(float)Maximum, this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
+					DrawTickLine(g,drawRect,this.TickFrequency, SmallTickFrequency, drawRect.Width/Maximum, this.SmallTickWidth, this.Minimum, this.Maximum, TickColor, Orientation.Horizontal);
 				}
 			}
 		
@@ -1091,7 +1091,7 @@ namespace AppControl
 				// and Both case matched above; the band runs from IndentWidth to the left edge of
 				// a centred thumb.
 				RectangleF drawRect=new RectangleF(this.IndentWidth,0,(this.Width-trackerRect.Width)/2f-this.IndentWidth, this.Height);
-				DrawTickLine(g,drawRect,this.TickFrequency, SmallTickFrequency, drawRect.Height/(float)Maximum, this.Width-(((float)this.Width-(float)this.TrackerSize.Width)/2)+this.IndentWidth, this.Maximum, this.Minimum, TickColor, Orientation.Vertical);
+				DrawTickLine(g,drawRect,this.TickFrequency, SmallTickFrequency, drawRect.Height/Maximum, this.Width-((float)this.Width-this.TrackerSize.Width)/2+this.IndentWidth, this.Maximum, this.Minimum, TickColor, Orientation.Vertical);
 			}
 		
 			//5:TickStyle Right
@@ -1100,7 +1100,7 @@ namespace AppControl
 				// Band to the right of the thumb, starting at the thumb's left edge plus
 				// TrackerSize.Width and ending IndentWidth short of the half width.
 				RectangleF drawRect=new RectangleF((this.Width-trackerRect.Width)/2f+this.TrackerSize.Width, 0,(this.Width-trackerRect.Width)/2f-this.IndentWidth, this.Height);
-				DrawTickLine(g,drawRect,TickFrequency, SmallTickFrequency, drawRect.Height/(float)Maximum, this.Width-(((float)this.Width-(float)this.TrackerSize.Width)/2)+this.IndentWidth, Minimum,  Maximum, TickColor, Orientation.Vertical);
+				DrawTickLine(g,drawRect,TickFrequency, SmallTickFrequency, drawRect.Height/Maximum, this.Width-((float)this.Width-this.TrackerSize.Width)/2+this.IndentWidth, Minimum,  Maximum, TickColor, Orientation.Vertical);
 			}
 		
 			//6:TickStyle Both
@@ -1108,11 +1108,11 @@ namespace AppControl
 			{
 				{
 					RectangleF drawRect=new RectangleF((this.Width-trackerRect.Width)/2f+this.TrackerSize.Width,0,(this.Width-trackerRect.Width/2f-(this.Width-trackerRect.Width)+this.IndentWidth), this.Height);
-                    DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Height / (float)Maximum, drawRect.Width - this.SmallTickWidth, Minimum, Maximum, TickColor, Orientation.Vertical);
+                    DrawTickLine(g, drawRect, TickFrequency, SmallTickFrequency, drawRect.Height / Maximum, drawRect.Width - this.SmallTickWidth, Minimum, Maximum, TickColor, Orientation.Vertical);
 				}
 				{
 					RectangleF drawRect=new RectangleF(this.IndentWidth, 0,(this.Width-this.TrackerSize.Width)/2f-this.IndentWidth, this.Height);
-					DrawTickLine(g,drawRect,TickFrequency, SmallTickFrequency, drawRect.Height/(float)Maximum, this.Width-(((float)this.Width-(float)this.TrackerSize.Width)/2)+this.IndentWidth,  Maximum, Minimum, TickColor, Orientation.Vertical);
+					DrawTickLine(g,drawRect,TickFrequency, SmallTickFrequency, drawRect.Height/Maximum, this.Width-((float)this.Width-this.TrackerSize.Width)/2+this.IndentWidth,  Maximum, Minimum, TickColor, Orientation.Vertical);
 				}
 			}
 			#endregion
@@ -1129,7 +1129,7 @@ namespace AppControl
 				// The label font is a third of the thumb height in points, in the control font's
 				// face and style, so thumb height 9 gives 3; a new Font is made for each band on
 				// every paint and disposed after it.
-				tickFont = new Font(Font.Name, (float)TrackerSize.Height/3f, Font.Style);
+				tickFont = new Font(Font.Name, TrackerSize.Height/3f, Font.Style);
                 DrawTickTextLine(g, drawRect, TickFrequency, Minimum, Maximum, TickColor, tickFont, Orientation.Horizontal);
                 tickFont.Dispose();
 			}
@@ -1139,7 +1139,7 @@ namespace AppControl
 			else if(_textTickStyle==TickStyle.TopLeft && this.Orientation==Orientation.Horizontal)
 			{
 				RectangleF drawRect=new RectangleF(0,0,this.Width, this.Height-trackerRect.Height);
-				Font tickFont = new Font(Font.Name, (float)TrackerSize.Height/3f, Font.Style);
+				Font tickFont = new Font(Font.Name, TrackerSize.Height/3f, Font.Style);
 				DrawTickTextLine(g,drawRect,TickFrequency,Minimum,Maximum, TickColor, tickFont, Orientation.Horizontal);
 				tickFont.Dispose();
 			}
@@ -1150,7 +1150,7 @@ namespace AppControl
 				//third param=number of interval
 			
 					RectangleF drawRect=new RectangleF(0,trackerRect.Y+this.TrackerSize.Height-doDrawRect.Y,this.Width, (this.Height-trackerRect.Height)/2f);
-                    Font tickFont = new Font(Font.Name, (float)TrackerSize.Height / 3f, Font.Style);
+                    Font tickFont = new Font(Font.Name, TrackerSize.Height / 3f, Font.Style);
                     DrawTickTextLine(g, drawRect, TickFrequency, Minimum, Maximum, TickColor, tickFont, Orientation.Horizontal);
                     tickFont.Dispose();
 				}
@@ -1159,7 +1159,7 @@ namespace AppControl
 					//third param=number of interval
 					RectangleF drawRect=new RectangleF(0,0,this.Width, (this.Height-trackerRect.Height)/2f);
          
-					Font tickFont = new Font(Font.Name , (float)TrackerSize.Height / 3f, Font.Style);
+					Font tickFont = new Font(Font.Name , TrackerSize.Height / 3f, Font.Style);
 					DrawTickTextLine(g, drawRect, TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Horizontal);
 					tickFont.Dispose();
 				}
@@ -1171,7 +1171,7 @@ namespace AppControl
                 RectangleF drawRect;
                 Font tickFont;
 				drawRect=new RectangleF(this.IndentWidth,0,(this.Width-trackerRect.Width)/2f-this.IndentWidth, this.Height);
-				tickFont = new Font(Font.Name , (float)TrackerSize.Height/3f, Font.Style);
+				tickFont = new Font(Font.Name , TrackerSize.Height/3f, Font.Style);
                 DrawTickTextLine(g, drawRect, TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Vertical);
                 tickFont.Dispose();
 		
@@ -1181,7 +1181,7 @@ namespace AppControl
 			else if(_textTickStyle==TickStyle.BottomRight)
 			{
 				RectangleF drawRect=new RectangleF((this.Width-trackerRect.Width)/2+this.TrackerSize.Width, 0,(this.Width-trackerRect.Width)/2f-this.IndentWidth, this.Height);
-				Font tickFont = new Font(Font.Name ,(float)TrackerSize.Height/3f, Font.Style);
+				Font tickFont = new Font(Font.Name ,TrackerSize.Height/3f, Font.Style);
 				DrawTickTextLine(g,drawRect,TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Vertical);	
 				tickFont.Dispose();
 			}
@@ -1193,7 +1193,7 @@ namespace AppControl
                     RectangleF drawRect;
                     Font tickFont;
 					drawRect=new RectangleF((this.Width-trackerRect.Width)/2f+this.TrackerSize.Width,0,(this.Width-trackerRect.Width/2f-(this.Width-trackerRect.Width)+this.IndentWidth), this.Height);
-					tickFont = new Font(Font.Name ,(float)TrackerSize.Height/3f, Font.Style);
+					tickFont = new Font(Font.Name ,TrackerSize.Height/3f, Font.Style);
                     DrawTickTextLine(g, drawRect, TickFrequency, this.Minimum, this.Maximum, TickColor, tickFont, Orientation.Vertical);
                     tickFont.Dispose();
 
@@ -1202,7 +1202,7 @@ namespace AppControl
                     RectangleF drawRect;
                     Font tickFont;
 					drawRect=new RectangleF(this.IndentWidth, 0,(this.Width-this.TrackerSize.Width)/2f-this.IndentWidth, this.Height);
-					tickFont=new Font(Font.Name,(float)TrackerSize.Height/3f,Font.Style);
+					tickFont=new Font(Font.Name,TrackerSize.Height/3f,Font.Style);
 					DrawTickTextLine(g,drawRect,TickFrequency,this.Minimum,this.Maximum, TickColor, tickFont, Orientation.Vertical);
 					tickFont.Dispose();
 				}
@@ -1585,7 +1585,7 @@ namespace AppControl
                 // Replaces the smallX argument with the spacing across Width minus the thumb width
                 // and indent. Width 113, thumb 13, IndentWidth 6 and ten small steps give 9.4,
                 // with lines at 12.5, 21.9 and so on; the loop stops before the last position.
-                smallX = countSmall == 0 ? (Maximum - Minimum) : ((float)Width - (float)(this.TrackerSize.Width + this.IndentWidth)) / (float)countSmall;
+                smallX = countSmall == 0 ? (Maximum - Minimum) : ((float)Width - (this.TrackerSize.Width + this.IndentWidth)) / countSmall;
                 for (int i = 0; i < countSmall; i++)
                 {
                     g.DrawLine(new Pen(tickColor), TrackerSize.Width / 2f + i * smallX + this.IndentWidth, smallY + drawRect.Y, TrackerSize.Width / 2f + i * smallX + this.IndentWidth, drawRect.Height + drawRect.Y);
@@ -1593,11 +1593,11 @@ namespace AppControl
 
                 //landmark ticks
                 // (Maximum-Minimum)/tickFrequency =int
-                int count = tickFrequency == 0 ? (Maximum - Minimum) : (int)((Maximum - Minimum) / tickFrequency);
+                int count = tickFrequency == 0 ? (Maximum - Minimum) : (Maximum - Minimum) / tickFrequency;
                 // The major spacing spans Width minus half the thumb width: Width 113, thumb 13
                 // and range 0..10 at frequency 1 give 10.65, so the eleventh line lands at 113,
                 // the right edge.
-                float spacing = ((float)this.Width - TrackerSize.Width / 2f) / (float)count;
+                float spacing = (this.Width - TrackerSize.Width / 2f) / count;
                 for (int i = 0; i < count + 1; i++)
                 {
                     g.DrawLine(new Pen(tickColor, 1), TrackerSize.Width / 2f + i * spacing, smallY + drawRect.Y, TrackerSize.Width / 2f + i * spacing, drawRect.Height + drawRect.Y);
@@ -1606,20 +1606,20 @@ namespace AppControl
             else//vertical
             {
 	            // Count of small steps; a zero frequency falls back to one step per unit of range.
-	            int countSmall = smallTickFrequency == 0 ? (Maximum - Minimum) : (int)((Maximum - Minimum) / smallTickFrequency);
+	            int countSmall = smallTickFrequency == 0 ? (Maximum - Minimum) : (Maximum - Minimum) / smallTickFrequency;
                 // Here smallX arrives as a line length and becomes a horizontal offset. That
                 // offset is the band's right edge minus smallX, less IndentWidth unless the result
                 // is already under IndentWidth.
                 smallX = (drawRect.X + drawRect.Width - smallX) < IndentWidth ? (drawRect.X + drawRect.Width - smallX) : (drawRect.X + drawRect.Width - smallX) - IndentWidth;
                 // Small ticks are spaced over Height minus the thumb width and both indents:
                 // Height 200, thumb 13, IndentWidth 6 and ten steps give 17.5.
-                float spacing = ((float)Height - (float)this.TrackerSize.Width - (float)IndentWidth * 2) / (float)countSmall;
+                float spacing = ((float)Height - this.TrackerSize.Width - (float)IndentWidth * 2) / countSmall;
                 for (int i = 0; i < countSmall; i++)
                 {
                     g.DrawLine(new Pen(tickColor), smallX + drawRect.X, TrackerSize.Width / 2f + i * spacing, drawRect.Width + smallX + drawRect.X, TrackerSize.Width / 2f + i * spacing);
                     #region 绘制刻度线
 					//count=(Maximum-Minimum)/tickFrequency
-                    int count = tickFrequency == 0 ? (Maximum - Minimum) : (int)((Maximum - Minimum) / tickFrequency);
+                    int count = tickFrequency == 0 ? (Maximum - Minimum) : (Maximum - Minimum) / tickFrequency;
                     // Major spacing is truncated and then increased by 1: a band 200 high, thumb
                     // 13, IndentWidth 6 and ten steps give (200 - 6.5 - 6) / 10 = 18.75, so 19.
                     // This inner loop depends only on j, so each outer pass draws the same major
