@@ -1263,7 +1263,7 @@ namespace AppControl
             }
             // Span of the range, for example 250 when the range runs from -50 to 200.
             int span = maximum - minimum;
-            int xStep = (int)(drawRect.Height / (float)TickFrequency);
+            int xStep = (int)(drawRect.Height / TickFrequency);
             int labelStep = TickFrequency;
             // With a nonzero minimum, the span is counted down in chunks of _tickLargeStep. For a
             // span of 250 and a step of 100, the labels "100", "100" and "50" are drawn, and x
@@ -1275,12 +1275,12 @@ namespace AppControl
                 {
                     if (remaining > _tickLargeStep)
                     {
-                        g.DrawString(_tickLargeStep.ToString(), font, new SolidBrush(foreColor), (float)TickFrequency, (float)y);
+                        g.DrawString(_tickLargeStep.ToString(), font, new SolidBrush(foreColor), TickFrequency, y);
                         remaining -= _tickLargeStep;
                         TickFrequency -= xStep;
                         continue;
                     }
-                    g.DrawString(remaining.ToString(), font, new SolidBrush(foreColor), (float)TickFrequency, (float)y);
+                    g.DrawString(remaining.ToString(), font, new SolidBrush(foreColor), TickFrequency, y);
                     remaining = 0;
                 }
             }
@@ -1297,12 +1297,12 @@ namespace AppControl
                         if (j == 0)
                         {
                             x = 0;
-                            g.DrawString("0", font, new SolidBrush(foreColor), (float)x, (float)y);
+                            g.DrawString("0", font, new SolidBrush(foreColor), x, y);
                         }
                         else
                         {
                             x = j;
-                            g.DrawString(x.ToString(), font, new SolidBrush(foreColor), (float)x, (float)y);
+                            g.DrawString(x.ToString(), font, new SolidBrush(foreColor), x, y);
                         }
                     }
                 }
@@ -1317,7 +1317,7 @@ namespace AppControl
         private void DrawTickLine(Graphics g, RectangleF drawRect, int tickFrequency, int smallTickFrequency, float smallX, float smallY, int minimum, int maximum, Color tickColor)
         {
             Pen pen = new Pen(tickColor);
-            int tickCount = (int)(drawRect.Width / (float)TickFrequency);
+            int tickCount = (int)(drawRect.Width / TickFrequency);
             TickFrequency = MyDataStruct.tickFreq;
             // With a nonzero minimum, a line is drawn at the left edge followed by tickCount evenly
             // spaced lines. Before the last one, TickFrequency is reset to maximum minus
@@ -1329,12 +1329,12 @@ namespace AppControl
                 {
                     if (i == tickCount)
                     {
-                        TickFrequency = (int)((float)maximum - drawRect.X);
-                        g.DrawLine(pen, drawRect.X + (float)(i * TickFrequency), drawRect.Y + 1f, drawRect.X + (float)(i * TickFrequency), drawRect.Height - 1f);
+                        TickFrequency = (int)(maximum - drawRect.X);
+                        g.DrawLine(pen, drawRect.X + i * TickFrequency, drawRect.Y + 1f, drawRect.X + i * TickFrequency, drawRect.Height - 1f);
                     }
                     else
                     {
-                        g.DrawLine(pen, drawRect.X + (float)(i * TickFrequency), drawRect.Y + 1f, drawRect.X + (float)(i * TickFrequency), drawRect.Height - 1f);
+                        g.DrawLine(pen, drawRect.X + i * TickFrequency, drawRect.Y + 1f, drawRect.X + i * TickFrequency, drawRect.Height - 1f);
                     }
                 }
                 return;
@@ -1354,20 +1354,20 @@ namespace AppControl
                 {
                     if (largeRemainder == 0)
                     {
-                        g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f, drawRect.X + (float)j, drawRect.Height - 1f);
+                        g.DrawLine(pen, drawRect.X + j, drawRect.Y + 1f, drawRect.X + j, drawRect.Height - 1f);
                     }
                     else
                     {
-                        g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f + smallY, drawRect.X + (float)j, drawRect.Height - 1f - smallY);
+                        g.DrawLine(pen, drawRect.X + j, drawRect.Y + 1f + smallY, drawRect.X + j, drawRect.Height - 1f - smallY);
                     }
                 }
                 else if (largeRemainder == 0)
                 {
-                    g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f, drawRect.X + (float)j, drawRect.Height - 1f);
+                    g.DrawLine(pen, drawRect.X + j, drawRect.Y + 1f, drawRect.X + j, drawRect.Height - 1f);
                 }
                 else
                 {
-                    g.DrawLine(pen, drawRect.X + (float)j, drawRect.Y + 1f + smallY, drawRect.X + (float)j, drawRect.Height - 1f - smallY);
+                    g.DrawLine(pen, drawRect.X + j, drawRect.Y + 1f + smallY, drawRect.X + j, drawRect.Height - 1f - smallY);
                 }
             }
         }
