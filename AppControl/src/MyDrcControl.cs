@@ -862,7 +862,7 @@ namespace AppControl
         [Description("保持时间")]
         [Category("附加属性")]
         [DefaultValue(typeof(uint), "0")]
-        public uint HoldValue { get { return (uint)this.txt_Hold.Value; } set { this.txt_Hold.Value = (decimal)value; } }
+        public uint HoldValue { get { return (uint)this.txt_Hold.Value; } set { this.txt_Hold.Value = value; } }
         /// <summary>
         /// 定义该控件保持时间的最大值属性
         /// </summary>
@@ -925,19 +925,19 @@ namespace AppControl
         [Category("附加属性")]
         [Description("拐点")]
         [DefaultValue(typeof(uint), "0")]
-        public uint KneeValue { get { return (uint)this.txt_Knee.Value; } set { this.txt_Knee.Value = (decimal)value; } }
+        public uint KneeValue { get { return (uint)this.txt_Knee.Value; } set { this.txt_Knee.Value = value; } }
         /// <summary>
         /// 定义该控件拐点的最大值属性
         /// </summary>
         [Category("附加属性")]
         [Description("拐点最大值")]
-        public uint KneeMaxValue { get { return (uint)this.txt_Knee.MaxValue; } set { this.txt_Knee.MaxValue = (decimal)value; } }
+        public uint KneeMaxValue { get { return (uint)this.txt_Knee.MaxValue; } set { this.txt_Knee.MaxValue = value; } }
         /// <summary>
         /// 定义该控件拐点的最小值属性
         /// </summary>
         [Description("拐点最小值")]
         [Category("附加属性")]
-        public uint KneeMinValue { get { return (uint)this.txt_Knee.MinValue; } set { this.txt_Knee.MinValue = (decimal)value; } }
+        public uint KneeMinValue { get { return (uint)this.txt_Knee.MinValue; } set { this.txt_Knee.MinValue = value; } }
         /// <summary>
         /// 定义该控件按钮的背景颜色
         /// </summary>
@@ -1029,25 +1029,25 @@ namespace AppControl
                 // assigned before values so each value is set against its new range.
                 if (this._fixValues == null || this._fixValues.Length == 0)
                 {
-                    txt_Attack.MinValue = (decimal)AttackMinValue;
-                    txt_Attack.MaxValue = (decimal)AttackMaxValue;
+                    txt_Attack.MinValue = AttackMinValue;
+                    txt_Attack.MaxValue = AttackMaxValue;
 
-                    txt_Release.MinValue = (decimal)ReleaseMinValue;
-                    txt_Release.MaxValue = (decimal)ReleaseMaxValue;
+                    txt_Release.MinValue = ReleaseMinValue;
+                    txt_Release.MaxValue = ReleaseMaxValue;
 
-                    txt_Attack.Value = (decimal)this.AttackValue;
-                    txt_Release.Value = (decimal)this.ReleaseValue;
+                    txt_Attack.Value = this.AttackValue;
+                    txt_Release.Value = this.ReleaseValue;
                     return;
                 }
                 // A one-entry table pins both boxes by using that entry's value as both the
                 // minimum and the maximum.
                 if (this._fixValues.Length == 1)
                 {
-                    txt_Attack.MinValue = (decimal)this._fixValues[0];
-                    txt_Attack.MaxValue = (decimal)this._fixValues[0];
+                    txt_Attack.MinValue = this._fixValues[0];
+                    txt_Attack.MaxValue = this._fixValues[0];
 
-                    txt_Release.MinValue = (decimal)this._fixValues[0];
-                    txt_Release.MaxValue = (decimal)this._fixValues[0];
+                    txt_Release.MinValue = this._fixValues[0];
+                    txt_Release.MaxValue = this._fixValues[0];
 
                     txt_Attack.Value = 0m;
                     txt_Release.Value = 0m;
@@ -1057,10 +1057,10 @@ namespace AppControl
                 // e.g. 8 entries give the range 0..7, and both reset to index 0, the first entry;
                 // Attack and Release share the same table.
                 txt_Attack.MinValue = 0m;
-                txt_Attack.MaxValue = (decimal)(this._fixValues.Length - 1);
+                txt_Attack.MaxValue = this._fixValues.Length - 1;
 
                 txt_Release.MinValue = 0m;
-                txt_Release.MaxValue = (decimal)(this._fixValues.Length - 1);
+                txt_Release.MaxValue = this._fixValues.Length - 1;
 
                 txt_Attack.Value = 0m;
                 txt_Release.Value = 0m;
@@ -1376,11 +1376,11 @@ namespace AppControl
                 // txt_Hold, e.g. a slider at 12 sets Hold to 12.
                 if (trackBar.Name.Equals("tBar2"))
                 {
-                    this.txt_Ratio.Value = (decimal)trackBar.Value;
+                    this.txt_Ratio.Value = trackBar.Value;
                 }
                 else
                 {
-                    this.txt_Hold.Value = (decimal)trackBar.Value;
+                    this.txt_Hold.Value = trackBar.Value;
                 }
                 // This raise passes new EventArgs and does not set _logo itself, so Logo still
                 // reports whichever box handler ran last; when assigning txt_Hold raised that
