@@ -1010,7 +1010,7 @@ namespace AppControl
             {
                 using (SolidBrush brush = new SolidBrush(this.FontColor))
                 {
-                    int num6 = 12;
+                    int textHeight = 12;
                     // Shows only the integer part of the text box value, left-padded to two
                     // characters: 5.7 gives 05, 0.5 gives 00 and -3.5 gives -3.
                     string intPart = this.upDowTxt.Value.ToString();
@@ -1029,7 +1029,7 @@ namespace AppControl
 
                     // Places the text just right of the thumb's right edge, at position.X + 19
                     // vertically, as a single 15-pixel line.
-                    Rectangle rect = new Rectangle(this.tBar.Location.X + ((int)this.tBar.ThumbRect.Right) + 4, (this.tBar.position.X - (15 - num6)) + 22, base.Width - this.tBar.Right, 15);
+                    Rectangle rect = new Rectangle(this.tBar.Location.X + ((int)this.tBar.ThumbRect.Right) + 4, (this.tBar.position.X - (15 - textHeight)) + 22, base.Width - this.tBar.Right, 15);
                     // Before the strip first loses focus, the padded integer is drawn; afterwards
                     // a frame is drawn and the raw text box text shows instead.
                     if (_lostfocus != true)
