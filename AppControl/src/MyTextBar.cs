@@ -1149,19 +1149,19 @@ namespace AppControl
             g.SmoothingMode = SmoothingMode.HighQuality;
             int roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
             float pixelsPerUnit = drawRect.Height / roundedSpan;
+            // One pen for all the lines, disposed at the end.
+            System.Drawing.Pen pen = new System.Drawing.Pen(tickColor);
             if (Mod(this.tBarHeight, tickFrequency))
             {
                 for (i = minimum; i <= maximum; i += tickFrequency)
                 {
                     if (!Mod(i, this._tickLargeStep))
                     {
-                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + (i * pixelsPerUnit), smallX + 20f, smallY + (i * pixelsPerUnit));
+                        g.DrawLine(pen, smallX + 13.5f, smallY + (i * pixelsPerUnit), smallX + 20f, smallY + (i * pixelsPerUnit));
                     }
                     else
                     {
-                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + (i * pixelsPerUnit), smallX + 25f, smallY + (i * pixelsPerUnit));
+                        g.DrawLine(pen, smallX + 13.5f, smallY + (i * pixelsPerUnit), smallX + 25f, smallY + (i * pixelsPerUnit));
                     }
                 }
             }
@@ -1179,16 +1179,15 @@ namespace AppControl
                 {
                     if (!Mod(i, this._tickLargeStep))
                     {
-                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + ((i / tickFrequency) * pixelsPerUnit), smallX + 20f, smallY + ((i / tickFrequency) * pixelsPerUnit));
+                        g.DrawLine(pen, smallX + 13.5f, smallY + ((i / tickFrequency) * pixelsPerUnit), smallX + 20f, smallY + ((i / tickFrequency) * pixelsPerUnit));
                     }
                     else
                     {
-                        using (System.Drawing.Pen pen = new System.Drawing.Pen(tickColor))
-                            g.DrawLine(pen, smallX + 13.5f, smallY + ((i / tickFrequency) * pixelsPerUnit), smallX + 25f, smallY + ((i / tickFrequency) * pixelsPerUnit));
+                        g.DrawLine(pen, smallX + 13.5f, smallY + ((i / tickFrequency) * pixelsPerUnit), smallX + 25f, smallY + ((i / tickFrequency) * pixelsPerUnit));
                     }
                 }
             }
+            pen.Dispose();
         }
 
         /// <summary>
