@@ -20,11 +20,8 @@ namespace Tests
 
         static Color Pixel(Control c, int x, int y)
         {
-            using (var bmp = new Bitmap(c.Width, c.Height))
-            {
-                c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
+            using (Bitmap bmp = Shot(c))
                 return bmp.GetPixel(x, y);
-            }
         }
 
         static void Click(Control c, int x, int y, MouseButtons button = MouseButtons.Left)

@@ -79,13 +79,6 @@ namespace Tests
             Assert.Equal(new[] { 20, 30, 25 }, new[] { bar.Minimum, bar.Maximum, bar.Value });
         }
 
-        static Bitmap Shot(Control c)
-        {
-            var bmp = new Bitmap(c.Width, c.Height);
-            c.DrawToBitmap(bmp, new Rectangle(Point.Empty, c.Size));
-            return bmp;
-        }
-
         // Rows of the bitmap where a pixel is near the given color.
         static bool[] RowsWith(Bitmap bmp, Color color)
         {

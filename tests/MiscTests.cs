@@ -15,13 +15,6 @@ namespace Tests
     /// <summary>The menu bar skin, routing, the status screen and grid value editing.</summary>
     public class MiscTests
     {
-        static Bitmap Shot(Control c)
-        {
-            var bmp = new Bitmap(c.Width, c.Height);
-            c.DrawToBitmap(bmp, new Rectangle(Point.Empty, c.Size));
-            return bmp;
-        }
-
         // Init installs the renderer built on the table; the bar, its border (BaseBorder read as
         // the table's Border), the bar separator (BaseItemSplitter read as ItemSplitter) and the
         // hovered bar item are painted from the skin, and a later Base reaches the renderer.

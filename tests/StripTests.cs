@@ -54,11 +54,10 @@ namespace Tests
         {
             var strip = new MyNiceTextBar { MaxValue = 12, MinValue = -60, Places = 1, Value = -20 };
             using (Host(strip))
-            using (var bmp = new Bitmap(strip.UpDownText.Width, strip.UpDownText.Height))
+            using (Bitmap bmp = Shot(strip.UpDownText)) // the box alone
             {
                 MyUpDownText box = strip.UpDownText;
                 Control arrows = box.Controls[0];
-                box.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size)); // the box alone
                 Color back = bmp.GetPixel(bmp.Width - 3, 2);
                 int left = 0, right = 0;
                 for (int x = 2; x < bmp.Width - 2; x++)

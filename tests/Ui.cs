@@ -18,6 +18,14 @@ namespace Tests
             return form;
         }
 
+        // Paints c into a bitmap through DrawToBitmap, which runs its OnPaint as a form's paint does.
+        public static Bitmap Shot(Control c)
+        {
+            var bmp = new Bitmap(c.Width, c.Height);
+            c.DrawToBitmap(bmp, new Rectangle(Point.Empty, c.Size));
+            return bmp;
+        }
+
         // Runs c's protected input handler (OnMouseDown, OnKeyPress...) as the window system would.
         public static void Raise(Control c, string method, EventArgs e)
         {
