@@ -1078,7 +1078,6 @@ namespace AppControl
         {
             if (tickFrequency <= 0)
                 return;
-            int scaleHeight;
             int i;
             g.SmoothingMode = SmoothingMode.HighQuality;
             // Rounds the span up to whole tick steps: a span of 1000 with frequency 30 gives
@@ -1105,9 +1104,7 @@ namespace AppControl
                     // The other layout spreads the scale over tBarHeight times PlaceValue scaled
                     // by 1.13 and rounded. It uses the fader's own range and labels marks in
                     // display units ((i + Minimum) / PlaceValue), one row per frequency step.
-                    scaleHeight = this.tBarHeight;
-                    int stretch = (int)Math.Round(this.tBar.PlaceValue * 1.13);
-                    scaleHeight = scaleHeight * stretch;
+                    int scaleHeight = this.tBarHeight * (int)Math.Round(this.tBar.PlaceValue * 1.13);
                     maximum = this.tBar.Maximum;
                     minimum = this.tBar.Minimum;
                     roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
@@ -1144,7 +1141,6 @@ namespace AppControl
         {
             if (tickFrequency <= 0)
                 return;
-            int scaleHeight;
             int i;
             g.SmoothingMode = SmoothingMode.HighQuality;
             int roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
@@ -1168,9 +1164,7 @@ namespace AppControl
             else
             {
                 // Same scaled-height layout as in DrawTickText, with one row per frequency step.
-                scaleHeight = this.tBarHeight;
-                int stretch = (int)Math.Round(this.tBar.PlaceValue * 1.13);
-                scaleHeight = scaleHeight * stretch;
+                int scaleHeight = this.tBarHeight * (int)Math.Round(this.tBar.PlaceValue * 1.13);
                 maximum = this.tBar.Maximum;
                 minimum = this.tBar.Minimum;
                 roundedSpan = (int)Math.Round((double)(maximum - minimum) / tickFrequency + 0.5) * tickFrequency;
